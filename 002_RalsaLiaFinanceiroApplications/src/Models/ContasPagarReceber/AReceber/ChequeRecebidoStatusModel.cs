@@ -1,0 +1,16 @@
+namespace RalsaLia.Financeiro.Applications.Models.ContasPagarReceber.AReceber
+{
+    /// <summary>
+    /// NaoDefinido is 0, so it is the default when no status is set.
+    /// </summary>
+    public enum ChequeRecebidoStatusModel
+    {
+        NaoDefinido,
+        Compensado,
+        Devolucao,
+        Negociacao,
+        Calcionado,
+        Reapresentacao,
+        Desconto
+    }
+}

@@ -1,0 +1,14 @@
+namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
+{
+    /// <summary>
+    /// The members carry explicit numeric codes (100, 103, 135, 155), so a cast from an unlisted
+    /// code is undefined.
+    /// </summary>
+    public enum NotaFiscalSaidaNfceStatusSefazModel
+    {
+        AceitaPelaSefazSemErro = 100,
+        EnviouEVoltouComErro = 103,
+        NotaFiscalCancelada = 135,
+        NotaFiscalCancelada2 = 155
+    }
+}

@@ -1,0 +1,12 @@
+namespace RalsaLia.Financeiro.Applications.Models.Produtos
+{
+    /// <summary>
+    /// NaoUsa is 0, so reductions are off by default.
+    /// </summary>
+    public enum ProdutoBaseReducaoTipoIpiModel
+    {
+        NaoUsa,
+        Em,
+        Para
+    }
+}

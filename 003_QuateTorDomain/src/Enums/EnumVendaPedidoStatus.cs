@@ -1,0 +1,14 @@
+namespace QuateTor.Domain.Enums
+{
+    /// <summary>
+    /// Status <see cref="VendaPedido"/>
+    /// </summary>
+    public enum EnumVendaPedidoStatus
+    {
+        /// <summary>
+        /// Values start at 1, so a default of 0 matches no defined order status.
+        /// </summary>
+        PedidoVendido = 1,
+        PedidoCancelado = 2
+    }
+}

@@ -1,0 +1,15 @@
+using DomainValidation.Interfaces.Specification;
+using QuateTor.Domain.Entities.Emails;
+using QuateTor.Domain.Validation.Geral;
+
+namespace QuateTor.Domain.Specification.Emails
+{
+    public class EmailConfiguracaoDevePossuirSmtpValidoSpecification : ISpecification<EmailConfiguracao>
+    {
+        public bool IsSatisfiedBy(EmailConfiguracao emailConfiguracao)
+        {
+            // The SMTP host must not be empty, as judged by StringValidacao.
+            return !StringValidacao.StringEstaVazia(emailConfiguracao.Smtp);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using DomainValidation.Interfaces.Specification;
+using QuateTor.Domain.Entities.Empresas;
+using QuateTor.Domain.ValueObjects.Geral;
+
+namespace QuateTor.Domain.Specification.Empresas
+{
+    public class EmpresaCnpjlNaoPodeConterCaracteresEspeciaisSpecification : ISpecification<Empresa>
+    {
+        public bool IsSatisfiedBy(Empresa empresa)
+        {
+            // Passes when the CNPJ has no special characters, as judged by Texto.
+            return !Texto.VerificarSeExisteCaracteresEspeciais(empresa.Cnpj);
+        }
+    }
+}

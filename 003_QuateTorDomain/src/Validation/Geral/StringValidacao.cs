@@ -1,0 +1,23 @@
+namespace QuateTor.Domain.Validation.Geral
+{
+    public class StringValidacao
+    {
+        /// <summary>
+        /// Null, empty or whitespace-only text counts as empty.
+        /// </summary>
+        public static bool StringEstaVazia(string texto)
+        {
+            if (string.IsNullOrEmpty(texto))
+            {
+                return true;
+            }
+
+            if (string.IsNullOrWhiteSpace(texto))
+            {
+                return true;
+            }
+
+            return false;
+        }
+    }
+}

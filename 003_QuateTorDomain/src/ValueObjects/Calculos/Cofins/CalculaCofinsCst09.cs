@@ -1,0 +1,23 @@
+using QuateTor.Domain.ValueObjects.Calculos.Abstracoes;
+using QuateTor.Domain.Entities.Vendas;
+using QuateTor.Domain.Entities.Empresas;
+
+namespace QuateTor.Domain.ValueObjects.Calculos.Cofins
+{
+    /// <summary>
+    /// COFINS for CST 09, which carries only the code.
+    /// </summary>
+    public class CalculaCofinsCst09 : CalculaCofinsCst
+    {
+        public override VendaItemCofins ObterCofins(VendaItem vendaItem, EmpresaConfiguracao empresaConfiguracao)
+        {
+            // Base, rate and amount keep their defaults for this code.
+            var vendaItemCofins = new VendaItemCofins
+            {
+                Cst = vendaItem.Produto.CstPisCofins,
+            };
+
+            return vendaItemCofins;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace RalsaLia.Common.ValueObjects
+{
+    public class RetornoService
+    {
+        public bool Sucesso { get; set; }
+
+        public string Mensagem { get; set; }
+    }
+}
