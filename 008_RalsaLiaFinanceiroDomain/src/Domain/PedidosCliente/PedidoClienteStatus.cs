@@ -8,6 +8,10 @@ namespace RalsaLia.Financeiro.Domain.Domain.PedidosCliente
     {
         Aberto = 0,
         Fechado = 1,
+        /// <summary>
+        /// Closing an order invoices it: the same stored value as Fechado.
+        /// </summary>
+        Faturado = Fechado,
         Cancelado = 2,
         Produzir = 3,
         SemSaldo = 4,

@@ -6,6 +6,7 @@ namespace RalsaLia.Financeiro.Domain.Domain.NotasFiscais.Saidas
     public enum NotaFiscalSaidaCfeStatus
     {
         Enviado = 0,
-        Cancelado = 1
+        Cancelado = 1,
+        Cancelada = Cancelado
     }
 }

@@ -67,6 +67,11 @@ namespace RalsaLia.Financeiro.Domain.Services.ContasPagarReceber.APagar
             return _contaPagarRepository.ObterTodosPorNotaFiscalSaida(notaFiscalSaidaId, empresaId);
         }
 
+        public System.Collections.Generic.IEnumerable<ContaPagar> ObterTodos()
+        {
+            return _contaPagarRepository.ObterTodos();
+        }
+
         public void Dispose()
         {
             _contaPagarRepository.Dispose();

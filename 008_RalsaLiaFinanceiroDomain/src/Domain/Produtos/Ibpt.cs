@@ -1,0 +1,25 @@
+using System;
+
+namespace RalsaLia.Financeiro.Domain.Domain.Produtos
+{
+    /// <summary>
+    /// Tax-rate table entry (federal, state and municipal rates) with its validity window.
+    /// </summary>
+    public class Ibpt
+    {
+        public int IbptId { get; set; }
+        public string Codigo { get; set; }
+        public string Excecao { get; set; }
+        public IbptTipo Tipo { get; set; }
+        public string Descricao { get; set; }
+        public decimal AliquotaNacionalFederal { get; set; }
+        public decimal AliquotaImportadoFederal { get; set; }
+        public decimal AliquotaEstadual { get; set; }
+        public decimal AliquotaMunicipal { get; set; }
+        public DateTime DataVigenciaInicio { get; set; }
+        public DateTime DataVigenciaFim { get; set; }
+        public string Chave { get; set; }
+        public string Versao { get; set; }
+        public string Fonte { get; set; }
+    }
+}
