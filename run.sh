@@ -5,12 +5,36 @@ cd "$(dirname "$0")"
 NUGET="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
 export MONO_IOMAP=all
 
+# Installs what a new machine lacks (Debian packages) and starts Firebird with SYSDBA/masterkey.
+setup() {
+  local need=()
+  command -v mono >/dev/null || need+=(mono-complete)
+  command -v isql-fb >/dev/null || need+=(firebird3.0-server)
+  if [ ${#need[@]} -gt 0 ]; then
+    apt-get update -qq
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+  fi
+  if ! pgrep -x firebird >/dev/null; then
+    echo "create or alter user SYSDBA password 'masterkey'; commit;" |
+      isql-fb -q -user SYSDBA /var/lib/firebird/3.0/system/security3.fdb >/dev/null
+    su -s /bin/sh firebird -c '/usr/sbin/fbguard -daemon -forever'
+    for _ in $(seq 30); do
+      (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break
+      sleep 1
+    done
+  fi
+}
+
 build() { dotnet build QuateTor.sln -c Debug -nologo -v q; }
+
+# The programs are Brazilian: dates and numbers are read and written in pt-BR.
+mono_br() { LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono "$@"; }
 
 case "${1:-test}" in
   build) build ;;
   test)
+    setup
     build
-    mono "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none ;;
+    mono_br "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none ;;
   *) echo "usage: ./run.sh [build|test]" >&2; exit 2 ;;
 esac

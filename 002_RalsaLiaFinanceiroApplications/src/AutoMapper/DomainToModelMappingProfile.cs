@@ -23,13 +23,13 @@ namespace RalsaLia.Financeiro.Applications.AutoMapper
     public class DomainToModelMappingProfile : Profile
     {
         /// <summary>
-        /// AutoMapper calls this override once, when the profile is added to its configuration.
+        /// AutoMapper runs this constructor once, when the profile is added to its configuration.
         /// Maps declared here exist only after that registration. Each CreateMap call uses
         /// AutoMapper's convention mapping, which matches source and destination members by name. A
         /// member renamed on only one side is left unmapped, with no error at map time unless the
         /// configuration is validated.
         /// </summary>
-        protected override void Configure()
+        public DomainToModelMappingProfile()
         {
             // Product maps, covering catalogue, packaging, stock, pricing, taxes and stock-card
             // records. Nested members such as a product's group or stock are mapped through the

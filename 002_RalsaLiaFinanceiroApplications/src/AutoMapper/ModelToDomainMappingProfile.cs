@@ -34,11 +34,11 @@ namespace RalsaLia.Financeiro.Applications.AutoMapper
     public class ModelToDomainMappingProfile : Profile
     {
         /// <summary>
-        /// AutoMapper calls this override once when the profile is added to its configuration.
+        /// AutoMapper runs this constructor once when the profile is added to its configuration.
         /// Every CreateMap here matches members by name, so a model property with no same-named
         /// member on the entity stays at its default value.
         /// </summary>
-        protected override void Configure()
+        public ModelToDomainMappingProfile()
         {
             // Product maps come first: the product itself, its grouping, packaging, stock type,
             // value and the tax records attached to it (IPI, internal and external ICMS, PIS,

@@ -1,0 +1,160 @@
+using Unity;
+using RalsaLia.Financeiro.Applications.Interfaces.Balancas;
+using RalsaLia.Financeiro.Applications.Interfaces.Bancarios;
+using RalsaLia.Financeiro.Applications.Interfaces.ContasPagarReceber;
+using RalsaLia.Financeiro.Applications.Interfaces.Escritorios;
+using RalsaLia.Financeiro.Applications.Interfaces.FornecedoresClientes;
+using RalsaLia.Financeiro.Applications.Interfaces.Funcionarios;
+using RalsaLia.Financeiro.Applications.Interfaces.Historicos;
+using RalsaLia.Financeiro.Applications.Interfaces.NotasFiscais;
+using RalsaLia.Financeiro.Applications.Interfaces.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Applications.Interfaces.PedidosCliente;
+using RalsaLia.Financeiro.Applications.Interfaces.Produtos;
+using RalsaLia.Financeiro.Applications.Services.Balancas;
+using RalsaLia.Financeiro.Applications.Services.Bancarios;
+using RalsaLia.Financeiro.Applications.Services.ContasPagarReceber;
+using RalsaLia.Financeiro.Applications.Services.Escritorios;
+using RalsaLia.Financeiro.Applications.Services.FornecedoresClientes;
+using RalsaLia.Financeiro.Applications.Services.Funcionarios;
+using RalsaLia.Financeiro.Applications.Services.Historicos;
+using RalsaLia.Financeiro.Applications.Services.NotasFiscais;
+using RalsaLia.Financeiro.Applications.Services.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Applications.Services.PedidosCliente;
+using RalsaLia.Financeiro.Applications.Services.Produtos;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Balancas;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Bancarios;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.ContasPagarReceber;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.ContasPagarReceber.APagar;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.ContasPagarReceber.AReceber;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Empresas;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Escritorios;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.FornecedoresClientes;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Funcionarios;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Hisotiricos;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.NotasFiscais;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.PedidosCliente;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.Produtos;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Balancas;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Bancarios;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.ContasPagarReceber;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.ContasPagarReceber.APagar;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.ContasPagarReceber.AReceber;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Empresas;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Escritorios;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.FornecedoresClientes;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Funcionarios;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Historicos;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.NotasFiscais;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.PedidosCliente;
+using RalsaLia.Financeiro.Domain.Interfaces.Services.Produtos;
+using RalsaLia.Financeiro.Domain.Services.Balancas;
+using RalsaLia.Financeiro.Domain.Services.Bancarios;
+using RalsaLia.Financeiro.Domain.Services.ContasPagarReceber;
+using RalsaLia.Financeiro.Domain.Services.ContasPagarReceber.APagar;
+using RalsaLia.Financeiro.Domain.Services.ContasPagarReceber.AReceber;
+using RalsaLia.Financeiro.Domain.Services.Empresas;
+using RalsaLia.Financeiro.Domain.Services.Escritorios;
+using RalsaLia.Financeiro.Domain.Services.FornecedoresClientes;
+using RalsaLia.Financeiro.Domain.Services.Funcionarios;
+using RalsaLia.Financeiro.Domain.Services.Historicos;
+using RalsaLia.Financeiro.Domain.Services.NotasFiscais;
+using RalsaLia.Financeiro.Domain.Services.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Domain.Services.PedidosCliente;
+using RalsaLia.Financeiro.Domain.Services.Produtos;
+using RalsaLia.Financeiro.Infra.Data.Repositories.Balancas;
+using RalsaLia.Financeiro.Infra.Data.Repositories.Bancarios;
+using RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber;
+using RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.APagar;
+using RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.AReceber;
+using RalsaLia.Financeiro.Infra.Data.Repositories.Escritorios;
+using RalsaLia.Financeiro.Infra.Data.Repositories.FornecedoresClientes;
+using RalsaLia.Financeiro.Infra.Data.Repositories.Funcionarios;
+using RalsaLia.Financeiro.Infra.Data.Repositories.Historicos;
+using RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais;
+using RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Infra.Data.Repositories.PedidosCliente;
+using RalsaLia.Financeiro.Infra.TorviRel.Repositories.Empresas;
+using RalsaLia.Financeiro.Infra.TorviRel.Repositories.Produtos;
+
+namespace RalsaLia.Infra.CrossCutting.IoC
+{
+    /// <summary>
+    /// Registers the ERP's app services, domain services and repositories in the Unity container that
+    /// the programs resolve them from.
+    /// </summary>
+    public class DependencyResolver
+    {
+        public static void Resolve(UnityContainer container)
+        {
+            container.RegisterType<IBalancaAppService, BalancaAppService>();
+            container.RegisterType<IBancoContaAppService, BancoContaAppService>();
+            container.RegisterType<ICartaoAppService, CartaoAppService>();
+            container.RegisterType<IEscritorioAppService, EscritorioAppService>();
+            container.RegisterType<IFornecedorClienteAppService, FornecedorClienteAppService>();
+            container.RegisterType<IFuncionarioVendedorAppService, FuncionarioVendedorAppService>();
+            container.RegisterType<IHistoricoConfiguracaoAppService, HistoricoConfiguracaoAppService>();
+            container.RegisterType<INotaFiscalSaidaAppService, NotaFiscalSaidaAppService>();
+            container.RegisterType<INotaFiscalSaidaCfeAppService, NotaFiscalSaidaCfeAppService>();
+            container.RegisterType<INotaFiscalSaidaNfceAppService, NotaFiscalSaidaNfceAppService>();
+            container.RegisterType<IPedidoClienteAppService, PedidoClienteAppService>();
+            container.RegisterType<IProdutoAppService, ProdutoAppService>();
+            container.RegisterType<IProdutoFichaEstoqueAppService, ProdutoFichaEstoqueAppService>();
+            container.RegisterType<IStatusGerenciadorNotaFiscalAppService, StatusGerenciadorNotaFiscalAppService>();
+
+            container.RegisterType<IBalancaService, BalancaService>();
+            container.RegisterType<IBancoContaService, BancoContaService>();
+            container.RegisterType<ICartaoService, CartaoService>();
+            container.RegisterType<IContaPagarService, ContaPagarService>();
+            container.RegisterType<IContaReceberService, ContaReceberService>();
+            container.RegisterType<IEmbalagemService, EmbalagemService>();
+            container.RegisterType<IEmpresaService, EmpresaService>();
+            container.RegisterType<IEscritorioService, EscritorioService>();
+            container.RegisterType<IFornecedorClienteService, ForncedorClienteService>();
+            container.RegisterType<IFuncionarioVendedorService, FuncionarioVendedorService>();
+            container.RegisterType<IHistoricoConfiguracaoService, HistoricoConfiguracaoService>();
+            container.RegisterType<INotaFiscalSaidaCfeService, NotaFiscalSaidaCfeService>();
+            container.RegisterType<INotaFiscalSaidaDuplicataService, NotaFiscalSaidaDuplicataService>();
+            container.RegisterType<INotaFiscalSaidaNfceHistoricoService, NotaFiscalSaidaNfceHistoricoService>();
+            container.RegisterType<INotaFiscalSaidaNfceService, NotaFiscalSaidaNfceService>();
+            container.RegisterType<INotaFiscalSaidaService, NotaFiscalSaidaService>();
+            container.RegisterType<IPagamentoService, PagamentoService>();
+            container.RegisterType<IPedidoClienteNotaFiscalService, PedidoClienteNotaFiscalService>();
+            container.RegisterType<IPedidoClienteService, PedidoClienteService>();
+            container.RegisterType<IProdutoFichaEstoqueService, ProdutoFichaEstoqueService>();
+            container.RegisterType<IProdutoService, ProdutoService>();
+            container.RegisterType<IRecebimentoService, RecebimentoService>();
+            container.RegisterType<IStatusGerenciadorNotaFiscalService, StatusGerenciadorNotaFiscalService>();
+
+            container.RegisterType<IBalancaRepository, BalancaRepository>();
+            container.RegisterType<IBancoAgenciaRepository, BancoAgenciaRepository>();
+            container.RegisterType<IBancoContaMovimentoRepository, BancoContaMovimentoRepository>();
+            container.RegisterType<IBancoContaRepository, BancoContaRepository>();
+            container.RegisterType<ICartaoMovimentoRepository, CartaoMovimentoRepository>();
+            container.RegisterType<ICartaoRepository, CartaoRepository>();
+            container.RegisterType<IChequeRecebidoHistoricoRepository, ChequeRecebidoHistoricoRepository>();
+            container.RegisterType<IChequeRecebidoRepository, ChequeRecebidoRepository>();
+            container.RegisterType<IContaPagarRepository, ContaPagarRepository>();
+            container.RegisterType<IContaReceberRepository, ContaReceberRepository>();
+            container.RegisterType<IEmbalagemRepository, EmbalagemRepository>();
+            container.RegisterType<IEmpresaRepository, EmpresaRepository>();
+            container.RegisterType<IEscritorioRepository, EscritorioRepository>();
+            container.RegisterType<IFornecedorClienteRepository, FornecedorClienteRepository>();
+            container.RegisterType<IFuncionarioVendedorRepository, FuncionarioVendedorRepository>();
+            container.RegisterType<IHistoricoConfiguracaoRepository, HistoricoConfiguracaoRepository>();
+            container.RegisterType<ILivroCaixaRepository, LivroCaixaRepository>();
+            container.RegisterType<INotaFiscalSaidaCfeRepository, NotaFiscalSaidaCfeRepository>();
+            container.RegisterType<INotaFiscalSaidaDuplicataRepository, NotaFiscalSaidaDuplicataRepository>();
+            container.RegisterType<INotaFiscalSaidaNfceHistoricoRepository, NotaFiscalSaidaNfceHistoricoRepository>();
+            container.RegisterType<INotaFiscalSaidaNfceRepository, NotaFiscalSaidaNfceRepository>();
+            container.RegisterType<INotaFiscalSaidaPagamentoAVistaRepository, NotaFiscalSaidaPagamentoAVistaRepository>();
+            container.RegisterType<INotaFiscalSaidaRepository, NotaFiscalSaidaRepository>();
+            container.RegisterType<IPedidoClienteNotaFiscalRepository, PedidoClienteNotaFiscalRepository>();
+            container.RegisterType<IPedidoClienteRepository, PedidoClienteRepository>();
+            container.RegisterType<IProdutoFichaEstoqueRepository, ProdutoFichaEstoqueRepository>();
+            container.RegisterType<IProdutoRepository, ProdutoRepository>();
+            container.RegisterType<IStatusGerenciadorNotaFiscalRepository, StatusGerenciadorNotaFiscalRepository>();
+        }
+    }
+}
