@@ -9,6 +9,8 @@ namespace QuateTor.Domain.Enums
         /// Values start at 1, so a default of 0 matches no defined order status.
         /// </summary>
         PedidoVendido = 1,
-        PedidoCancelado = 2
+        Ativo = PedidoVendido,
+        PedidoCancelado = 2,
+        Cancelado = PedidoCancelado
     }
 }

@@ -9,6 +9,9 @@ namespace QuateTor.Domain.Enums
         /// Values start at 1, so a default of 0 matches no defined order type.
         /// </summary>
         PedidoNormal = 1,
-        PedidoComanda = 2
+        Pedido = PedidoNormal,
+        PedidoComanda = 2,
+        Comanda = PedidoComanda,
+        Orcamento = 3
     }
 }

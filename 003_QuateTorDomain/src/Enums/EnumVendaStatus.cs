@@ -10,10 +10,20 @@ namespace QuateTor.Domain.Enums
         /// </summary>
         Nenhum = 0,
         Aberto = 1,
+        Aberta = Aberto,
+        NaoFinalizada = Aberto,
         Pagamento = 2,
+        FinalizarPagamento = Pagamento,
         Finalizado = 3,
+        FINALIZADO = Finalizado,
+        FecharPdv = Finalizado,
         Transmitindo = 4,
+        EmFinalizacao = Transmitindo,
         Enviado = 5,
-        Cancelado = 6
+        EmitidaNaoEnviada = Enviado,
+        Cancelado = 6,
+        CANCELADO = Cancelado,
+        Cancelada = Cancelado,
+        CanceladoComNota = Cancelado
     }
 }

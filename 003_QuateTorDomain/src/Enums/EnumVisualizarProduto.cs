@@ -7,6 +7,7 @@ namespace QuateTor.Domain.Enums
     {
         Codigo = 1,
         ReferenciaProduto = 2,
+        Referencia = ReferenciaProduto,
         CodigoBarras = 3
     }
 }

@@ -2,6 +2,7 @@ using System.Runtime.Serialization;
 using QuateTor.Domain.Entities.Produtos;
 using QuateTor.Domain.Enums;
 using QuateTor.Domain.ValueObjects.Calculos.Calculos;
+using Calculos = QuateTor.Domain.ValueObjects.Calculos.Calculos;
 using QuateTor.Domain.ValueObjects.Calculos.Calculos.ValorAproximado;
 using DomainValidation.Validation;
 

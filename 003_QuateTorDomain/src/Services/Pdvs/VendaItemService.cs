@@ -7,6 +7,7 @@ using QuateTor.Domain.Interfaces.Services.Pdvs;
 using QuateTor.Domain.Validation.Produtos;
 using QuateTor.Domain.Validation.Vendas.Itens;
 using QuateTor.Domain.ValueObjects.Calculos;
+using Calculos = QuateTor.Domain.ValueObjects.Calculos.Calculos;
 using System.Collections.Generic;
 
 namespace QuateTor.Domain.Services.Pdvs

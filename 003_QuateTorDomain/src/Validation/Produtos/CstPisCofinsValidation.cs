@@ -3,8 +3,7 @@ namespace QuateTor.Domain.Validation.Produtos
     public class CstPisCofinsValidation
     {
         /// <summary>
-        /// The listed codes return true, but so does any other non-empty string through the default
-        /// case. Effectively only null or empty fail.
+        /// Only the listed codes, the ones the PIS and COFINS calculators handle, return true.
         /// </summary>
         public static bool CstPisCofinsValidar(string cstPisCofins)
         {
@@ -33,7 +32,7 @@ namespace QuateTor.Domain.Validation.Produtos
                 case "99":
                     return true;
                 default:
-                    return !string.IsNullOrEmpty(cstPisCofins);
+                    return false;
             }
         }
     }

@@ -144,7 +144,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Produtos
                     Enum.TryParse(exportacao.Texto.Substring(427, 1).Trim(), out origemCadastroProduto);
                     produto.OrigemCadastroProduto = origemCadastroProduto;
 
-                    produto.DefinirCest(new Cest { Codigo = exportacao.Texto.Substring(428, 10).Trim() });
+                    produto.DefinirCest(new Entities.Produtos.Cest { Codigo = exportacao.Texto.Substring(428, 10).Trim() });
                     produto.EmbalagemId = int.Parse(exportacao.Texto.Substring(438, 4).Trim());
 
                     produtos.Add(produto);

@@ -1,0 +1,11 @@
+namespace QuateTor.Domain.Enums
+{
+    /// <summary>
+    /// Como o valor de uma forma de pagamento pode ser alterado.
+    /// </summary>
+    public enum EnumFormaPagamentoTipoAlteracaoValor
+    {
+        Restritivo = 0,
+        ParaExatamenteOValorRestante = 1
+    }
+}

@@ -1,0 +1,11 @@
+namespace QuateTor.Domain.Enums
+{
+    /// <summary>
+    /// Indicador de rateio do desconto sobre subtotal do ISSQN, gravado pelo nome.
+    /// </summary>
+    public enum EnumIndicadorRateio
+    {
+        N = 0,
+        Todos = 1
+    }
+}

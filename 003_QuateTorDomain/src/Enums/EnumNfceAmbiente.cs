@@ -1,0 +1,11 @@
+namespace QuateTor.Domain.Enums
+{
+    /// <summary>
+    /// Ambiente da NFC-e, como no financeiro.
+    /// </summary>
+    public enum EnumNfceAmbiente
+    {
+        Producao = 1,
+        Homologacao = 2
+    }
+}

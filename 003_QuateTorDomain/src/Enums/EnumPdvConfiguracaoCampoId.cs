@@ -1,0 +1,10 @@
+namespace QuateTor.Domain.Enums
+{
+    /// <summary>
+    /// Ids dos campos de configuração do PDV (pdv_configuracao_campos).
+    /// </summary>
+    public enum EnumPdvConfiguracaoCampoId
+    {
+        Pacote = 1
+    }
+}
