@@ -35,6 +35,6 @@ case "${1:-test}" in
   test)
     setup
     build
-    mono_br "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none ;;
+    mono_br "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none -noshadow ;;
   *) echo "usage: ./run.sh [build|test]" >&2; exit 2 ;;
 esac

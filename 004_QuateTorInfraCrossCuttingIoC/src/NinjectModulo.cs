@@ -45,7 +45,6 @@ using QuateTor.Infra.Data.Repositories.Terceiros;
 using QuateTor.Domain.Interfaces.Services.Financeiro.Exportacao;
 using QuateTor.Domain.Services.Financeiro.Exportacao;
 using QuateTor.Infra.Data.Repositories.Financeiro.Exportacao;
-using QuateTor.Infra.Data.Repositories.Pdv;
 
 namespace QuateTor.Infra.CrossCutting.IoC
 {

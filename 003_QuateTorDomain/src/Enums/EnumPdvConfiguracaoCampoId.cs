@@ -5,6 +5,6 @@ namespace QuateTor.Domain.Enums
     /// </summary>
     public enum EnumPdvConfiguracaoCampoId
     {
-        Pacote = 1
+        Pacote = 3
     }
 }

@@ -9,7 +9,7 @@ using System.Data;
 namespace QuateTor.Infra.Data.Contexts
 {
     /// <summary>
-    /// Each instance holds one open connection to the database configured under the Esocial type,
+    /// Each instance holds one open connection to the database configured under the Arquivo type,
     /// from construction until Dispose.
     /// </summary>
     public class FbAdoArquivosContext : IDisposable
@@ -19,7 +19,7 @@ namespace QuateTor.Infra.Data.Contexts
 
         public FbAdoArquivosContext()
         {
-            var bd = BancoDados.ObterPorTipoBd(EnumTipoBD.Esocial);
+            var bd = BancoDados.ObterPorTipoBd(EnumTipoBD.Arquivo);
 
             // When the database is not marked remote, the configured DataSource is ignored and the
             // server is always localhost.

@@ -1,11 +1,11 @@
 namespace QuateTor.Domain.Validation.Geral
 {
-    public class StringValidacao
+    public static class StringValidacao
     {
         /// <summary>
         /// Null, empty or whitespace-only text counts as empty.
         /// </summary>
-        public static bool StringEstaVazia(string texto)
+        public static bool StringEstaVazia(this string texto)
         {
             if (string.IsNullOrEmpty(texto))
             {

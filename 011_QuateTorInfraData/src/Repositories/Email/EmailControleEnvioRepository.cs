@@ -46,7 +46,7 @@ namespace QuateTor.Infra.Data.Repositories.Email
                 "); "
                , emailControleEnvio.EmailControleEnvioId
                , DateTime.Now.Date.ToString("dd.MM.yyyy")
-               , DateTime.Now.ToString("HH.mm.ssss")
+               , DateTime.Now.ToString("HH:mm:ss")
                , Sql(emailControleEnvio.EmailEmitente)
                , Sql(emailControleEnvio.EmailDestinatario)
                , emailControleEnvio.TipoEnvio.GetHashCode()

@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace QuateTor.Infra.Data.Repositories.Pdv
+namespace QuateTor.Infra.Data.Repositories.Pdvs
 {
     public class CartaoRepository : ICartaoRepository
     {

@@ -1,7 +1,6 @@
 using FirebirdSql.Data.FirebirdClient;
 using QuateTor.Domain.Entities.FluxosCaixa;
 using QuateTor.Domain.Entities.Vendas;
-using QuateTor.Domain.Exceptions;
 using QuateTor.Domain.Interfaces.Repositories.Pdvs;
 using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.Data.Contexts;
