@@ -10,6 +10,7 @@ setup() {
   local need=()
   command -v mono >/dev/null || need+=(mono-complete)
   command -v isql-fb >/dev/null || need+=(firebird3.0-server)
+  command -v gcc >/dev/null || need+=(gcc)
   if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null

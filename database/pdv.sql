@@ -242,7 +242,7 @@ insert into pdv_configuracao_campos values (18, 'Iniciar no campo produto', 1);
 insert into pdv_configuracao (pdv_configuracao_campos_id, empresa_id, data_cadastro, campo_numerico)
   select pdv_configuracao_campos_id, 0, current_date,
     case pdv_configuracao_campos_id when 1 then 1 when 2 then 1 when 3 then 1 when 5 then 1 when 6 then 1 when 7 then 1
-      when 8 then 1 when 9 then 1 when 10 then 1 when 13 then 1 when 14 then 1 when 18 then 1 else 0 end
+      when 10 then 1 when 13 then 1 when 14 then 1 when 18 then 1 else 0 end
   from pdv_configuracao_campos;
 
 insert into registro (aplicacao_id, registro, demonstracao) values (0, '', 1);

@@ -2,4 +2,3 @@
 namespace QuateTor.Domain.ValueObjects.Calculos.FluxosCaixa.FluxosCaixa { }
 namespace QuateTor.Domain.Validation.Arquivos.Produtos { }
 namespace QuateTor.Domain.Validation.Arquivos.TabelasPrecos { }
-namespace QuateTor.Domain.ValueObjects.Impressao { }

@@ -1,7 +1,6 @@
 using System.Text;
 using QuateTor.Domain.Enums;
 using QuateTor.Infra.Xml.XmlSat;
-using QuateTor.Domain.Modelos.SATFiscal.NLL;
 
 namespace QuateTor.Infra.Xml.XmlSat.ConsultarSATs
 {

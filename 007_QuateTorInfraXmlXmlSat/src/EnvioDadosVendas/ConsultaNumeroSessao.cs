@@ -1,7 +1,6 @@
 using System.Xml;
 using QuateTor.Domain.Enums;
 using System.Xml.XPath;
-using QuateTor.Infra.Xml.XmlSat.Entity;
 
 namespace QuateTor.Infra.Xml.XmlSat.EnvioDadosVendas
 {

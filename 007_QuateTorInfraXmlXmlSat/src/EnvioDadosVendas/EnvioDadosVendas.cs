@@ -177,10 +177,9 @@ namespace QuateTor.Infra.Xml.XmlSat.EnvioDadosVendas
                 // The backup holds the decoded XML and is named by the coupon key, e.g.
                 // "<key>_env.xml".
                 EscreveSegundoArquivo(dadosVenda, caminhoNomeArquivoEnviado);
-                // The request file is renamed using the ChaveConsulta object plus ".xml", not the
-                // parent folder path.
+                // The request file is renamed after the coupon key, in its own folder.
                 RenomeiaPrimeiroArquivo(caminhoNomeArquivo,
-                                        dadosVenda.ChaveConsulta + ".xml");
+                                        dadosVenda.ChaveConsulta.Chave + ".xml");
             }
             else
             {

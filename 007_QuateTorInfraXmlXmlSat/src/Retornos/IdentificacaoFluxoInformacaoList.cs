@@ -1,4 +1,3 @@
-using QuateTor.Domain.Modelos.SATFiscal.NLL;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -27,6 +27,43 @@ namespace QuateTor.Tests.Dados.Pdv
             if (!caixa.ExisteCaixaAberto())
                 Assert.True(caixa.AbirCaixa(Movimento(pdv, valor)).ValidationResult.IsValid);
         }
+
+        /// <summary>
+        /// A sale of two units of product 10 paid in cash, built and stored the way the sale
+        /// screen does it.
+        /// </summary>
+        public static Venda Vender(PdvFixture pdv)
+        {
+            Abrir(pdv, 100);
+            var venda = new Venda { Empresa = pdv.Empresa, Operador = pdv.Operador, Vendedor = pdv.Operador, DataEmissao = DateTime.Now, PdvId = pdv.Pdv.PdvId, Status = EnumVendaStatus.Aberto, ConsumidorCpfCnpj = "" };
+            venda.Emitente.Cnpj = pdv.Empresa.Cnpj;
+            venda.Emitente.RazaoSocial = pdv.Empresa.RazaoSocial;
+            venda.Emitente.NomeFantasia = pdv.Empresa.NomeFantasia;
+            venda.Emitente.InscricaoEstadual = pdv.Empresa.InscricaoEstadual;
+            venda.Emitente.RegimeTributario = pdv.Empresa.Configuracao.RegimeTributario;
+            venda.Emitente.Endereco.Logradouro = pdv.Empresa.Endereco.Logradouro;
+            venda.Emitente.Endereco.Bairro = pdv.Empresa.Endereco.Bairro;
+            venda.Emitente.Endereco.Municipio = pdv.Empresa.Endereco.Municipio;
+            venda.Emitente.Endereco.Cep = pdv.Empresa.Endereco.Cep;
+            venda = CompositionRoot.Resolve<IVendaService>().Incluir(venda);
+            Assert.True(venda.VendaId > 0, string.Join("; ", venda.ValidationResult.Erros.Select(e => e.Message)));
+
+            var produto = CompositionRoot.Resolve<IProdutoService>().ObterPorCodigo("10");
+            var item = new VendaItem { Venda = venda, Produto = produto, Quantidade = 2, ValorUnitario = produto.ValorVenda, UnidadeMedida = produto.UnidadeMedida, Ativo = true };
+            item.DefinirNcm(new VendaItemNcm { Codigo = produto.Ncm.Codigo, AliquotaNacionalFederal = produto.Ncm.AliquotaNacionalFederal, Versao = produto.Ncm.Versao });
+            new CalculoImposto(item, venda.Empresa.Configuracao).ObterImposto();
+            item = CompositionRoot.Resolve<IVendaItemService>().Incluir(item);
+            Assert.True(item.ValidationResult.IsValid, string.Join("; ", item.ValidationResult.Erros.Select(e => e.Message)));
+            venda.Itens.Add(item);
+
+            var pagamento = new Pagamento { Venda = venda, Operador = pdv.Operador, DataHora = DateTime.Now, ValorInformado = 60, ValorPago = 51.80m, ValorTroco = 8.20m, Status = EnumPagamentoStatus.Ativo };
+            pagamento.FormaPagamento.FormaPagamentoId = 1;
+            pagamento = CompositionRoot.Resolve<IPagamentoService>().Incluir(pagamento);
+            Assert.True(pagamento.ValidationResult.IsValid, string.Join("; ", pagamento.ValidationResult.Erros.Select(e => e.Message)));
+
+            venda.Pagamentos.Add(pagamento);
+            return venda;
+        }
     }
 
     [Collection("Pdv")]
@@ -42,32 +79,7 @@ namespace QuateTor.Tests.Dados.Pdv
         [Fact]
         public void Venda_ComItemEPagamento_GravadaELidaDeVolta()
         {
-            Caixa.Abrir(_pdv, 100);
-            var venda = new Venda { Empresa = _pdv.Empresa, Operador = _pdv.Operador, Vendedor = _pdv.Operador, DataEmissao = DateTime.Now, PdvId = _pdv.Pdv.PdvId, Status = EnumVendaStatus.Aberto };
-            venda.Emitente.Cnpj = _pdv.Empresa.Cnpj;
-            venda.Emitente.RazaoSocial = _pdv.Empresa.RazaoSocial;
-            venda.Emitente.NomeFantasia = _pdv.Empresa.NomeFantasia;
-            venda.Emitente.InscricaoEstadual = _pdv.Empresa.InscricaoEstadual;
-            venda.Emitente.RegimeTributario = _pdv.Empresa.Configuracao.RegimeTributario;
-            venda.Emitente.Endereco.Logradouro = _pdv.Empresa.Endereco.Logradouro;
-            venda.Emitente.Endereco.Bairro = _pdv.Empresa.Endereco.Bairro;
-            venda.Emitente.Endereco.Municipio = _pdv.Empresa.Endereco.Municipio;
-            venda.Emitente.Endereco.Cep = _pdv.Empresa.Endereco.Cep;
-            venda = CompositionRoot.Resolve<IVendaService>().Incluir(venda);
-            Assert.True(venda.VendaId > 0, string.Join("; ", venda.ValidationResult.Erros.Select(e => e.Message)));
-
-            var produto = CompositionRoot.Resolve<IProdutoService>().ObterPorCodigo("10");
-            var item = new VendaItem { Venda = venda, Produto = produto, Quantidade = 2, ValorUnitario = produto.ValorVenda, UnidadeMedida = produto.UnidadeMedida, Ativo = true };
-            item.DefinirNcm(new VendaItemNcm { Codigo = produto.Ncm.Codigo, AliquotaNacionalFederal = produto.Ncm.AliquotaNacionalFederal, Versao = produto.Ncm.Versao });
-            new CalculoImposto(item, venda.Empresa.Configuracao).ObterImposto();
-            item = CompositionRoot.Resolve<IVendaItemService>().Incluir(item);
-            Assert.True(item.ValidationResult.IsValid, string.Join("; ", item.ValidationResult.Erros.Select(e => e.Message)));
-            venda.Itens.Add(item);
-
-            var pagamento = new Pagamento { Venda = venda, Operador = _pdv.Operador, DataHora = DateTime.Now, ValorInformado = 60, ValorPago = 51.80m, ValorTroco = 8.20m, Status = EnumPagamentoStatus.Ativo };
-            pagamento.FormaPagamento.FormaPagamentoId = 1;
-            pagamento = CompositionRoot.Resolve<IPagamentoService>().Incluir(pagamento);
-            Assert.True(pagamento.ValidationResult.IsValid, string.Join("; ", pagamento.ValidationResult.Erros.Select(e => e.Message)));
+            var venda = Caixa.Vender(_pdv);
 
             var lida = CompositionRoot.Resolve<IVendaService>().ObterPorId(venda.VendaId);
             var itemLido = lida.Itens.Single();

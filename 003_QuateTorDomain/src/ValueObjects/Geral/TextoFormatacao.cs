@@ -2,10 +2,10 @@ using System;
 
 namespace QuateTor.Domain.ValueObjects.Geral
 {
-    public class TextoFormatacao
+    public static class TextoFormatacao
     {
 
-        public static string CpfCnpjFormatacao(string cpfCnpj)
+        public static string CpfCnpjFormatacao(this string cpfCnpj)
         {
             cpfCnpj = cpfCnpj.Trim();
             if (string.IsNullOrEmpty(cpfCnpj))

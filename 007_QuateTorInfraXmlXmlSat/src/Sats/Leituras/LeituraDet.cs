@@ -1,4 +1,3 @@
-using QuateTor.Domain.Sats.CupomFiscalEletronico.Produtos;
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -53,10 +52,10 @@ namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
         /// Despite the parameter name, this receives a det node, not infCFe. Only vItem12741 is
         /// read, and it defaults to 0.
         /// </summary>
-        static Domain.Sats.CupomFiscalEletronico.Impostos.Imposto ObterImposto(XmlNode noInfCFe)
+        static Imposto ObterImposto(XmlNode noInfCFe)
         {
             XmlNode noImposto = noInfCFe.SelectSingleNode("imposto");
-            var imposto = new Domain.Sats.CupomFiscalEletronico.Impostos.Imposto
+            var imposto = new Imposto
                 {
                     vItem12741 = decimal.Parse(noImposto.SelectSingleNode("vItem12741") == null ? "0" : noImposto.SelectSingleNode("vItem12741").InnerText.Replace(".", ","))
                 };

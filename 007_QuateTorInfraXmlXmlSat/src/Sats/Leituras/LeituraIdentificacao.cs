@@ -1,5 +1,4 @@
 using System.Xml;
-using QuateTor.Domain.Sats.CupomFiscalEletronico.Identificacoes;
 
 namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
 {

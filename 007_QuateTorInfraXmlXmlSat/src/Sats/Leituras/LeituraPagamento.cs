@@ -1,4 +1,3 @@
-using QuateTor.Domain.Sats.CupomFiscalEletronico.Pagamentos;
 using System;
 using System.Xml;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using QuateTor.Domain.Sats.CupomFiscalEletronico.Totais;
 
 namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
 {

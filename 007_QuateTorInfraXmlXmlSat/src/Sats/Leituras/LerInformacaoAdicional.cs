@@ -1,4 +1,3 @@
-using QuateTor.Domain.Sats.CupomFiscalEletronico.InformacoesAdicionais;
 using System.Xml;
 
 namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras

@@ -1,11 +1,14 @@
 namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
 {
     /// <summary>
-    /// Only the values 1 and 4 are defined, so a cast from 2 or 3 is undefined.
+    /// The buyer's presence as the NFC-e states it (indPres): 1 in person, 2 over the internet,
+    /// 4 home delivery.
     /// </summary>
     public enum NotaFiscalSaidaPresencialCompradorModel
     {
         OperacaoPresencial = 1,
-        EntregaEmDomicilio = 4
+        OperacaoNaoPresencialInternet = 2,
+        EntregaEmDomicilio = 4,
+        Nfce_Entrega_Domicilio = EntregaEmDomicilio
     }
 }

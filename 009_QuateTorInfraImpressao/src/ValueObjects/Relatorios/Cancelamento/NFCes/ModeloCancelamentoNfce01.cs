@@ -10,6 +10,7 @@ using QuateTor.Domain.Entities.Nfces;
 
 namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Cancelamento.NFCes
 {
+    using Venda = QuateTor.Domain.Entities.Vendas.Venda;
     /// <summary>
     /// Prints the cancellation receipt of an NFC-e on a receipt printer: text block, QR code,
     /// footer, partial cut, then optionally the cash drawer.

@@ -6,7 +6,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.qrcode;
 using QuateTor.Domain.ValueObjects.Geral;
-using QuateTor.Domain.ValueObjects.Impressao;
 using QuateTor.Infra.Xml;
 using QuateTor.Infra.Xml.XmlSat.Cancelamentos;
 using QuateTor.Infra.Xml.XmlSat.Sats;

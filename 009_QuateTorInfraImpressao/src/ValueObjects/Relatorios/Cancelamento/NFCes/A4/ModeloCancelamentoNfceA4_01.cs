@@ -15,6 +15,7 @@ using iTextSharp.text.pdf.qrcode;
 
 namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Cancelamento.NFCes.A4
 {
+    using Venda = QuateTor.Domain.Entities.Vendas.Venda;
     /// <summary>
     /// Writes the NFC-e cancellation receipt to a PDF with the same text as the printer layout plus
     /// a QR code, then opens it.
