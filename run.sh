@@ -11,6 +11,7 @@ setup() {
   command -v mono >/dev/null || need+=(mono-complete)
   command -v isql-fb >/dev/null || need+=(firebird3.0-server)
   command -v gcc >/dev/null || need+=(gcc)
+  command -v xvfb-run >/dev/null || need+=(xvfb xauth)
   if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
@@ -36,6 +37,6 @@ case "${1:-test}" in
   test)
     setup
     build
-    mono_br "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none -noshadow ;;
+    xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none -noshadow ;;
   *) echo "usage: ./run.sh [build|test]" >&2; exit 2 ;;
 esac

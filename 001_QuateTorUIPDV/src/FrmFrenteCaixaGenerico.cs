@@ -1967,7 +1967,7 @@ namespace QuateTor.UI.PDV
 
 		public void ConfigurarBancoDadosEmail()
 		{
-			this.frmBD = new QuateTor.UI.Comum.Views.FrmBD(EnumTipoBD.EMAIL);
+			this.frmBD = new QuateTor.UI.Comum.Views.FrmBD(EnumTipoBD.Email);
 			this.frmBD.ShowDialog();
 		}
 

@@ -323,7 +323,7 @@ namespace QuateTor.UI.IntegradorFinanceiro
 
         public void ConfigurarBancoDadosArquivo()
         {
-            frmBD = new FrmBD(EnumTipoBD.Pdv);
+            frmBD = new FrmBD(EnumTipoBD.Arquivo);
             frmBD.ShowDialog();
         }
 

@@ -101,7 +101,7 @@ namespace QuateTor.UI.ConfiguradorPDV
             clienteAtualizacaoServService = new ClienteServServiceClient("BasicHttpBinding_IClienteServService", "http://203.0.113.10:5000/AtualizadorOnline/WCF/ClienteServService.svc");
             InitializeComponent();
             BancoDados.PreencherBds(_bdService.ObterTodos());
-            var bdQuateTor = BancoDados.ObterPorTipoBd(EnumTipoBD.QuateTor);
+            var bdQuateTor = BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro);
             BancoDadosFirebirdStatic.DefinirBancoDadosFirebird(new BancoDadosFirebird
             {
                 DataSource = bdQuateTor.DataSource,
@@ -271,7 +271,7 @@ namespace QuateTor.UI.ConfiguradorPDV
         {
             if (configUtilizaFinanceiro)
             {
-                var bdFinanceiro = BancoDados.ObterPorTipoBd(EnumTipoBD.QuateTor);
+                var bdFinanceiro = BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro);
                 if (bdFinanceiro != null)
                 {
                     BancoDadosFirebirdStatic.DefinirBancoDadosFirebird(new BancoDadosFirebird

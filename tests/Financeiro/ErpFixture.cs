@@ -13,17 +13,12 @@ namespace QuateTor.Tests.Financeiro
     /// </summary>
     public class ErpFixture
     {
-        private static bool _mapeado;
 
         public ErpFixture()
         {
             Arquivo = Banco.Criar(Banco.NovaPasta(), "financeiro");
             BancoDadosFirebirdStatic.DefinirBancoDadosFirebird(new BancoDadosFirebird { DataBase = Arquivo, UserID = "SYSDBA", Password = "masterkey" });
-            if (!_mapeado)
-            {
-                AutoMapperConfig.RegisterMappings();
-                _mapeado = true;
-            }
+            Mapeamento.Registrar();
             Container = new UnityContainer();
             DependencyResolver.Resolve(Container);
         }

@@ -48,3 +48,20 @@ namespace QuateTor.Tests.Infra
         }
     }
 }
+
+namespace QuateTor.Tests.Infra
+{
+    /// <summary>AutoMapper's static configuration, set once per process as the programs do at start.</summary>
+    public static class Mapeamento
+    {
+        private static bool _registrado;
+
+        public static void Registrar()
+        {
+            if (_registrado)
+                return;
+            RalsaLia.Financeiro.Applications.AutoMapper.AutoMapperConfig.RegisterMappings();
+            _registrado = true;
+        }
+    }
+}

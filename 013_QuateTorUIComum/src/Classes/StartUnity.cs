@@ -1,6 +1,6 @@
 namespace QuateTor.UI.Comum.Classes
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using RalsaLia.Infra.CrossCutting.IoC;
 
     public class StartUnity

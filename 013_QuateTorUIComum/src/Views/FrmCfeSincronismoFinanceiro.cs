@@ -1,4 +1,5 @@
 using RalsaLia.Common.Domain.Impostos;
+using Imposto = RalsaLia.Common.Domain.Impostos.Imposto;
 using RalsaLia.Common.ValueObjects;
 using RalsaLia.Common.ValueObjects.Enderecos;
 using RalsaLia.Financeiro.Applications.Interfaces.Escritorios;
@@ -30,7 +31,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using QuateTor.Domain.ValueObjects.Calculos.Calculos.ValorAproximado;
 using QuateTor.Infra.Xml.XmlSat.Cancelamentos;
 using QuateTor.Infra.Xml.XmlSat;

@@ -24,7 +24,7 @@ using QuateTor.Domain.Interfaces.Services.NFces;
 using QuateTor.Domain.Interfaces.Services.Pdvs;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.Domain.Enums;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace QuateTor.UI.Comum.Views
 {

@@ -6,6 +6,7 @@ namespace RalsaLia.Financeiro.Applications.Models.ContasPagarReceber.AReceber
     public enum CartaoMovimentoItemStatusModel
     {
         Normal,
+        Pendente = Normal,
         Cancelado
     }
 }

@@ -6,6 +6,8 @@ namespace RalsaLia.Financeiro.Applications.Models.ContasPagarReceber.AReceber
     public enum CartaoMovimentoStatusModel
     {
         Normal,
+        Aberto = Normal,
+        Pendente = Normal,
         Cancelado
     }
 }

@@ -6,6 +6,8 @@ namespace RalsaLia.Financeiro.Applications.Models.ContasPagarReceber.AReceber
     public enum ChequeRecebidoStatusModel
     {
         NaoDefinido,
+        Aberto = NaoDefinido,
+        StatusDepositado = NaoDefinido,
         Compensado,
         Devolucao,
         Negociacao,

@@ -7,6 +7,8 @@ namespace RalsaLia.Financeiro.Applications.Models.ContasPagarReceber.AReceber
     public enum ContaReceberSituacaoModel
     {
         Aberto,
+        Aberta = Aberto,
+        EmAberto = Aberto,
         Pago,
         Parcial,
         Renegociacao,

@@ -6,6 +6,7 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
     public enum NotaFiscalSaidaCfeStatusModel
     {
         Enviado = 0,
+        Pendente = Enviado,
         Cancelado
     }
 }

@@ -7,6 +7,8 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
     public enum NotaFiscalSaidaNfceStatusModel
     {
         NaoGerada = 0,
+        Normal = NaoGerada,
+        NaoTransmitido = NaoGerada,
         XmlGeradoComSucesso = 1,
         XmlValido = 2,
         XmlEnviado = 3,

@@ -13,6 +13,7 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
         OrdemPagamento,
         CreditoEmConta,
         MultiplosPagamentoComCheque,
-        Cartao
+        Cartao,
+        CartaoCredito = Cartao
     }
 }

@@ -7,6 +7,7 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
     public enum NotaFiscalSaidaPresencialCompradorModel
     {
         OperacaoPresencial = 1,
+        Presencial = OperacaoPresencial,
         OperacaoNaoPresencialInternet = 2,
         EntregaEmDomicilio = 4,
         Nfce_Entrega_Domicilio = EntregaEmDomicilio

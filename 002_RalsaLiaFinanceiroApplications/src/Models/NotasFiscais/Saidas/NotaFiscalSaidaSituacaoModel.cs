@@ -6,6 +6,7 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
     public enum NotaFiscalSaidaSituacaoModel
     {
         Normal,
+        EmitidaNormal = Normal,
         Cancelada,
         Aguardando
     }

@@ -1,0 +1,104 @@
+// Stand-in for the SelbeMexComponentes control library, which cannot be had: text and combo
+// boxes with the members the forms use, built on the Windows Forms controls.
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace SelbeMexComponentes
+{
+    public class SisTextBox : TextBox
+    {
+        private Color _corOriginal;
+
+        /// <summary>When true the box turns light yellow while it has the focus.</summary>
+        public bool TrocaBackColorRecebendoFoco { get; set; }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            _corOriginal = BackColor;
+            if (TrocaBackColorRecebendoFoco) BackColor = Color.LightYellow;
+            base.OnEnter(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (TrocaBackColorRecebendoFoco) BackColor = _corOriginal;
+            base.OnLeave(e);
+        }
+    }
+
+    /// <summary>A number with a fixed count of decimals, shown in the current culture.</summary>
+    public class SisTextBoxDecimal : SisTextBox
+    {
+        private short _casasDecimais = 2;
+
+        public SisTextBoxDecimal()
+        {
+            TextAlign = HorizontalAlignment.Right;
+            Value = 0;
+        }
+
+        public short CasasDecimais
+        {
+            get { return _casasDecimais; }
+            set { _casasDecimais = value; Value = Value; }
+        }
+
+        public decimal Value
+        {
+            get
+            {
+                decimal valor;
+                return decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out valor) ? valor : 0m;
+            }
+            set { Text = value.ToString("N" + _casasDecimais, CultureInfo.CurrentCulture); }
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            Value = Value;
+            base.OnLeave(e);
+        }
+    }
+
+    /// <summary>A whole number.</summary>
+    public class SisTextBoxNumeric : SisTextBox
+    {
+        public SisTextBoxNumeric()
+        {
+            TextAlign = HorizontalAlignment.Right;
+        }
+
+        public int Value
+        {
+            get
+            {
+                int valor;
+                return int.TryParse(Text, out valor) ? valor : 0;
+            }
+            set { Text = value.ToString(); }
+        }
+    }
+
+    public class SisComboBox : ComboBox
+    {
+        private Color _corOriginal;
+
+        /// <summary>When true the box turns light yellow while it has the focus.</summary>
+        public bool TrocaBackColorRecebendoFoco { get; set; }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            _corOriginal = BackColor;
+            if (TrocaBackColorRecebendoFoco) BackColor = Color.LightYellow;
+            base.OnEnter(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (TrocaBackColorRecebendoFoco) BackColor = _corOriginal;
+            base.OnLeave(e);
+        }
+    }
+}
