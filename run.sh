@@ -38,5 +38,19 @@ case "${1:-test}" in
     setup
     build
     xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none -noshadow ;;
-  *) echo "usage: ./run.sh [build|test]" >&2; exit 2 ;;
+  configurador)
+    # The Configurador PDV with its databases in DADOS (default ./dados), made once from database/
+    # with the ERP stand-in's records (stubs/Erp/erp.sql); on a display when DISPLAY is set, else under Xvfb.
+    setup
+    build
+    dados="$(mkdir -p "${DADOS:-dados}" && cd "${DADOS:-dados}" && pwd)"
+    if [ ! -f "$dados/PDV.FDB" ]; then
+      database/criar.sh "$dados"
+      isql-fb -q -bail -user SYSDBA -password masterkey "localhost:$dados/FINANCEIRO.FDB" < stubs/Erp/erp.sql
+    fi
+    echo "Bancos em $dados (usuário SYSDBA, senha masterkey): PDV, SAT, NFCE, Financeiro, Email, Arquivo = ARQUIVOS.FDB,"
+    echo "Triavel = PDV.FDB (ATUALIZACAO.FDB fica ao lado). Login: Ana Souza / 1234 (supervisora) ou Bruno Lima / 4321."
+    cd 014_QuateTorUIConfiguradorPDV/bin/Debug/net48
+    if [ -n "${DISPLAY:-}" ]; then mono_br ConfiguradorPDV.exe; else xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono ConfiguradorPDV.exe; fi ;;
+  *) echo "usage: ./run.sh [build|test|configurador]" >&2; exit 2 ;;
 esac

@@ -18,17 +18,14 @@ using QuateTor.Domain.Validation.Produtos;
 using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.Infra.Criptografia;
-using QuateTor.Infra.Data.Financeiro;
 using QuateTor.UI.Comum.Classes;
 using QuateTor.UI.Comum.Views;
-using QuateTor.UI.Comum.Views.Filtros;
 using QuateTor.UI.ConfiguradorPDV.Cest;
 using QuateTor.UI.ConfiguradorPDV.Clientes;
 using QuateTor.UI.ConfiguradorPDV.ClienteServService;
 using QuateTor.UI.ConfiguradorPDV.Ibpts;
 using QuateTor.UI.ConfiguradorPDV.Produtos;
 using QuateTor.UI.ConfiguradorPDV.Relatorios.Filtros;
-using QuateTor.UI.IntegradorFinanceiro;
 using RalsaLia.Common.ValueObjects;
 
 namespace QuateTor.UI.ConfiguradorPDV
@@ -98,7 +95,7 @@ namespace QuateTor.UI.ConfiguradorPDV
 
         public FrmMain()
         {
-            clienteAtualizacaoServService = new ClienteServServiceClient("BasicHttpBinding_IClienteServService", "http://203.0.113.10:5000/AtualizadorOnline/WCF/ClienteServService.svc");
+            clienteAtualizacaoServService = new ClienteServServiceClient("BasicHttpBinding_IClienteServService");
             InitializeComponent();
             BancoDados.PreencherBds(_bdService.ObterTodos());
             var bdQuateTor = BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro);

@@ -1,6 +1,8 @@
 using RalsaLia.Financeiro.Applications.AutoMapper;
 using QuateTor.Infra.CrossCutting.IoC;
+using QuateTor.Domain.Enums;
 using QuateTor.UI.Comum.Classes;
+using QuateTor.UI.Comum.Views;
 using System;
 using System.Windows.Forms;
 
@@ -27,6 +29,8 @@ namespace QuateTor.UI.ConfiguradorPDV
                 CompositionRoot.Wire(new NinjectModulo());
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // The services FrmMain resolves open the databases, so a first start asks for them.
+                if (!FrmBD.ExisteArquivoBD()) new FrmBD(EnumTipoBD.Null).ShowDialog();
                 Application.Run(CompositionRoot.Resolve<FrmMain>());
             }
         }

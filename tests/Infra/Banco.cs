@@ -16,14 +16,14 @@ namespace QuateTor.Tests.Infra
             return pasta;
         }
 
-        /// <summary>Creates NAME.FDB from database/NAME.sql, then runs tests/Dados/NAME.sql on it when there is one.</summary>
-        public static string Criar(string pasta, string nome)
+        /// <summary>Creates NAME.FDB from database/NAME.sql, then runs tests/Dados/NAME.sql on it when there is one and dados asks for it.</summary>
+        public static string Criar(string pasta, string nome, bool dados = true)
         {
             Executar("bash", string.Format("\"{0}\" \"{1}\" {2}", Path.Combine(Raiz, "database", "criar.sh"), pasta, nome), null);
             var arquivo = Path.Combine(pasta, nome.ToUpperInvariant() + ".FDB");
-            var dados = Path.Combine(Raiz, "tests", "Dados", nome + ".sql");
-            if (File.Exists(dados))
-                Isql(arquivo, File.ReadAllText(dados));
+            var teste = Path.Combine(Raiz, "tests", "Dados", nome + ".sql");
+            if (dados && File.Exists(teste))
+                Isql(arquivo, File.ReadAllText(teste));
             return arquivo;
         }
 

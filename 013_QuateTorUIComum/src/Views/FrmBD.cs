@@ -24,7 +24,7 @@ namespace QuateTor.UI.Comum.Views
         public readonly TextBox txtUsuario = new TextBox();
         public readonly TextBox txtSenha = new TextBox { UseSystemPasswordChar = true };
         private readonly Button btnSalvar = new Button { Text = "Salvar" };
-        private readonly Button btnCancelar = new Button { Text = "Cancelar" };
+        private readonly Button btnCancelar = new Button { Text = "Fechar" };
 
         public FrmBD(EnumTipoBD tipoBD)
         {
@@ -54,7 +54,7 @@ namespace QuateTor.UI.Comum.Views
 
             btnSalvar.SetBounds(300, linha + 10, 90, 28);
             btnCancelar.SetBounds(400, linha + 10, 90, 28);
-            btnSalvar.Click += (s, e) => { Salvar(); Close(); };
+            btnSalvar.Click += (s, e) => { Salvar(); if (tipoBD != EnumTipoBD.Null) Close(); };
             btnCancelar.Click += (s, e) => Close();
             Controls.Add(btnSalvar);
             Controls.Add(btnCancelar);

@@ -1,10 +1,16 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using QuateTor.Domain.Entities.Operadores;
+using QuateTor.Domain.Enums;
 using QuateTor.Domain.Interfaces.Services;
+using QuateTor.Domain.Interfaces.Services.Financeiro;
+using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.UI.Comum.Classes;
+using RalsaLia.Financeiro.Applications.Interfaces.Funcionarios;
+using Unity;
 
 namespace QuateTor.UI.Comum.Views
 {
@@ -67,6 +73,8 @@ namespace QuateTor.UI.Comum.Views
         public bool Logar(string login, string senha)
         {
             operadorLogado = _operadorService.Logar(login, senha);
+            if (operadorLogado == null && ImportarDoFinanceiro())
+                operadorLogado = _operadorService.Logar(login, senha);
             if (operadorLogado == null)
             {
                 lblMensagem.Text = "Login ou senha inválidos!";
@@ -75,6 +83,42 @@ namespace QuateTor.UI.Comum.Views
 
             ArquivoXmlLoginRepository.Incluir(new ArquivoXmlLogin { Login = login, EmpresaRazaoSocial = operadorLogado.Empresa.RazaoSocial });
             return true;
+        }
+
+        /// <summary>
+        /// Brings the ERP's companies and cashier operators into the PDV when its operators are
+        /// not those of the ERP (IOperadorService.PrecisaImportarOperadoresDoFinanceiro), as on the
+        /// first start; operators without a password are left out by the operator's validation.
+        /// True when operators were imported; an unreachable ERP database imports nothing.
+        /// </summary>
+        public bool ImportarDoFinanceiro()
+        {
+            if (BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro) == null)
+                return false;
+            try
+            {
+                var empresaService = CompositionRoot.Resolve<IEmpresaService>();
+                var empresas = empresaService.ObterTodos().ToList();
+                var empresasPdv = CompositionRoot.Resolve<IEmpresaFinanceiroService>().ObterTodos().ToDictionary(x => x.EmpresaId,
+                    x => empresas.FirstOrDefault(e => e.Cnpj == x.Cnpj) ?? empresaService.Incluir(x));
+                var operadores = StartUnity.container.Resolve<IFuncionarioVendedorAppService>().ObterTodas()
+                    .Select(FuncionarioVendedorConversao.ConverterBancoContaFinanceiroParaBancoContaPDV)
+                    .Where(x => empresasPdv.ContainsKey(x.Empresa.EmpresaId) && empresasPdv[x.Empresa.EmpresaId].EmpresaId > 0).ToList();
+                var importar = _operadorService.PrecisaImportarOperadoresDoFinanceiro(operadores).ToList();
+                if (importar.Count == 0)
+                    return false;
+                _operadorService.ExcluirTodos();
+                foreach (var operador in importar)
+                {
+                    operador.Empresa = empresasPdv[operador.Empresa.EmpresaId];
+                    _operadorService.Incluir(operador);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }

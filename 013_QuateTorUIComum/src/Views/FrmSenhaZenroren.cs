@@ -1,12 +1,12 @@
 using System.Windows.Forms;
-using QuateTor.Domain.Enums;
 using QuateTor.Domain.Interfaces.Services;
 using QuateTor.Infra.CrossCutting.IoC;
 
 namespace QuateTor.UI.Comum.Views
 {
     /// <summary>
-    /// Guards the technical settings: only a manager's (Gerente) login and password release them.
+    /// Guards the technical settings: only a supervisor's or manager's login and password release
+    /// them.
     /// </summary>
     public class FrmSenhaZenroren : Form
     {
@@ -23,7 +23,7 @@ namespace QuateTor.UI.Comum.Views
             FormBorderStyle = FormBorderStyle.FixedDialog;
             Width = 340;
             Height = 170;
-            Controls.Add(new Label { Text = "Gerente", Left = 15, Top = 18, Width = 80 });
+            Controls.Add(new Label { Text = "Supervisor", Left = 15, Top = 18, Width = 80 });
             Controls.Add(new Label { Text = "Senha", Left = 15, Top = 48, Width = 80 });
             txtLogin.SetBounds(100, 15, 200, 24);
             txtSenha.SetBounds(100, 45, 200, 24);
@@ -36,7 +36,7 @@ namespace QuateTor.UI.Comum.Views
         public bool Liberar(string login, string senha)
         {
             var operador = _operadorService.LogarSupervisor(login, senha);
-            _liberado = operador != null && operador.TipoOperador == EnumTipoOperador.Gerente;
+            _liberado = operador != null;
             return _liberado;
         }
 
