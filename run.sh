@@ -32,12 +32,20 @@ build() { dotnet build QuateTor.sln -c Debug -nologo -v q; }
 # The programs are Brazilian: dates and numbers are read and written in pt-BR.
 mono_br() { LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono "$@"; }
 
+# Starts a program of the current folder on DISPLAY, or else under Xvfb.
+iniciar() {
+  if [ -n "${DISPLAY:-}" ]; then mono_br "$1"; else xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono "$1"; fi
+}
+
 case "${1:-test}" in
   build) build ;;
   test)
     setup
     build
-    xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono "$NUGET/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none -noshadow ;;
+    # The runner is copied beside the tests, so that the programs' files found beside the running
+    # executable (Arquivos/, TimerConfig.xml) are the ones the build put there.
+    cp -u "$NUGET/xunit.runner.console/2.9.3/tools/net48/"* tests/bin/Debug/net48/
+    xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono tests/bin/Debug/net48/xunit.console.exe tests/bin/Debug/net48/QuateTor.Tests.dll -parallel none -noshadow ;;
   configurador)
     # The Configurador PDV with its databases in DADOS (default ./dados), made once from database/
     # with the ERP stand-in's records (stubs/Erp/erp.sql); on a display when DISPLAY is set, else under Xvfb.
@@ -51,6 +59,13 @@ case "${1:-test}" in
     echo "Bancos em $dados (usuário SYSDBA, senha masterkey): PDV, SAT, NFCE, Financeiro, Email, Arquivo = ARQUIVOS.FDB,"
     echo "Triavel = PDV.FDB (ATUALIZACAO.FDB fica ao lado). Login: Ana Souza / 1234 (supervisora) ou Bruno Lima / 4321."
     cd 014_QuateTorUIConfiguradorPDV/bin/Debug/net48
-    if [ -n "${DISPLAY:-}" ]; then mono_br ConfiguradorPDV.exe; else xvfb-run -a env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono ConfiguradorPDV.exe; fi ;;
-  *) echo "usage: ./run.sh [build|test|configurador]" >&2; exit 2 ;;
+    iniciar ConfiguradorPDV.exe ;;
+  integrador)
+    # The Integrador Financeiro over the same databases; a PDV must have been linked in the
+    # Configurador (Cadastro > PDV) first.
+    setup
+    build
+    cd 012_QuateTorUIIntegradorFinanceiro/bin/Debug/net48
+    iniciar "Integrador Financeiro.exe" ;;
+  *) echo "usage: ./run.sh [build|test|configurador|integrador]" >&2; exit 2 ;;
 esac

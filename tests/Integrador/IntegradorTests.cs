@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using QuateTor.Domain.Entities.Financeiro;
+using QuateTor.Domain.Entities.Geral.BancoDados;
+using QuateTor.Domain.Enums;
+using QuateTor.Domain.Interfaces.Services.Financeiro;
+using QuateTor.Domain.Interfaces.Services.Financeiro.Exportacao;
+using QuateTor.Domain.Interfaces.Services.Geral;
+using QuateTor.Infra.CrossCutting.IoC;
+using QuateTor.Tests.Infra;
+using QuateTor.UI.Comum.Classes;
+using QuateTor.UI.IntegradorFinanceiro;
+using Xunit;
+
+namespace QuateTor.Tests.Integrador
+{
+    /// <summary>
+    /// The Integrador as Program.Main starts it, over the ERP stand-in's database with its first
+    /// PDV linked (as the Configurador links it) and the PDV's and remittance databases.
+    /// </summary>
+    public class IntegradorFixture : IDisposable
+    {
+        public IntegradorFixture()
+        {
+            var pasta = Banco.NovaPasta();
+            foreach (var nome in new[] { "pdv", "arquivos", "versao", "atualizacao" })
+                Banco.Criar(pasta, nome);
+            Banco.Isql(Banco.Criar(pasta, "financeiro", false), File.ReadAllText(Path.Combine(Banco.Raiz, "stubs", "Erp", "erp.sql")) + "update fnc_pdv set vinculado = 1, nome_computador = 'CAIXA1' where id = 1;");
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConexaoBancoDados.xml"));
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TimerConfig.xml"));
+            CompositionRoot.Wire(new NinjectModulo());
+            var bdService = CompositionRoot.Resolve<IBDService>();
+            foreach (var banco in new[] { Tuple.Create(EnumTipoBD.PDV, "PDV"), Tuple.Create(EnumTipoBD.Arquivo, "ARQUIVOS"), Tuple.Create(EnumTipoBD.Financeiro, "FINANCEIRO"), Tuple.Create(EnumTipoBD.Triavel, "PDV") })
+                bdService.Salvar(new BD { TipoBD = banco.Item1, DataBase = Path.Combine(pasta, banco.Item2 + ".FDB"), UserID = "SYSDBA", Password = "masterkey" });
+            Mapeamento.Registrar();
+            StartUnity.Start();
+            Servico = Telas.Responder(() => CompositionRoot.Resolve<FrmServico>());
+        }
+
+        public FrmServico Servico { get; private set; }
+
+        public void Dispose()
+        {
+            Servico.Dispose();
+        }
+    }
+
+    public class IntegradorTests : IClassFixture<IntegradorFixture>
+    {
+        private readonly IntegradorFixture _integrador;
+
+        public IntegradorTests(IntegradorFixture integrador)
+        {
+            _integrador = integrador;
+        }
+
+        [Fact]
+        public void Exportar_GravaAsRemessasDoPdvEGuardaOInvalidoParaDepois()
+        {
+            _integrador.Servico.Exportar();
+
+            var remessas = CompositionRoot.Resolve<IExportacaoPdvRemessaService>().ObterTodos().Where(x => x.NumeroPdv == 1).ToList();
+            foreach (var tabela in new[] { EnumTabela.Produto, EnumTabela.Cliente, EnumTabela.Vendedor, EnumTabela.TabelaPreco, EnumTabela.TabelaPrecoItem, EnumTabela.Balanca, EnumTabela.BancoConta, EnumTabela.CartaoCliente })
+                Assert.Contains(remessas, x => x.Tabela == tabela && x.Operacao == EnumOperacaoSql.Insert);
+            Assert.Equal(2, remessas.Count(x => x.Tabela == EnumTabela.Vendedor));
+            Assert.DoesNotContain(remessas, x => x.NumeroPdv == 2);
+
+            var erros = (List<GridErro>)typeof(FrmServico).GetField("_gridErros", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_integrador.Servico);
+            Assert.Contains(erros, x => x.Descricao == "Carla Dias");
+            var pendentes = CompositionRoot.Resolve<IControleIntegracaoPdvService>().ObterPorLote("");
+            Assert.Equal("3", pendentes.Single().Codigo);
+        }
+
+        [Fact]
+        public void Opcoes_ReenviaTodosOsProdutosDepoisDeApagarOsDoPdv()
+        {
+            var tela = new FrmOpcoes(CompositionRoot.Resolve<IProdutoFinanceiroService>(), CompositionRoot.Resolve<IExportacaoPdvRemessaService>(), FrmServico.pdvsFinanceiro, CompositionRoot.Resolve<IPdvFinanceiroService>());
+
+            Assert.Equal(4, tela.ReenviarProdutos());
+            var produtos = CompositionRoot.Resolve<IExportacaoPdvRemessaService>().ObterTodos().Where(x => x.Tabela == EnumTabela.Produto).ToList();
+            Assert.Equal(new[] { EnumOperacaoSql.DeleteAll, EnumOperacaoSql.Insert, EnumOperacaoSql.Insert, EnumOperacaoSql.Insert, EnumOperacaoSql.Insert }, produtos.Select(x => x.Operacao).OrderBy(x => x != EnumOperacaoSql.DeleteAll).ToArray());
+        }
+    }
+}
