@@ -60,6 +60,21 @@ case "${1:-test}" in
     echo "Triavel = PDV.FDB (ATUALIZACAO.FDB fica ao lado). Login: Ana Souza / 1234 (supervisora) ou Bruno Lima / 4321."
     cd 014_QuateTorUIConfiguradorPDV/bin/Debug/net48
     iniciar ConfiguradorPDV.exe ;;
+  pdv)
+    # The PDV over the databases the Configurador was given (its ConexaoBancoDados.xml is copied when
+    # the PDV has none), with the SAT stand-in registered in SAT.FDB once and its state in DADOS.
+    setup
+    build
+    dados="$(mkdir -p "${DADOS:-dados}" && cd "${DADOS:-dados}" && pwd)"
+    [ -f 001_QuateTorUIPDV/bin/Debug/net48/ConexaoBancoDados.xml ] || cp 014_QuateTorUIConfiguradorPDV/bin/Debug/net48/ConexaoBancoDados.xml 001_QuateTorUIPDV/bin/Debug/net48/ 2>/dev/null || true
+    if [ -f "$dados/SAT.FDB" ] && ! echo "select 'SAT:' || count(*) from sat;" | isql-fb -q -user SYSDBA -password masterkey "localhost:$dados/SAT.FDB" | grep -q 'SAT:[1-9]'; then
+      mkdir -p "$dados/xml" && chmod 777 "$dados/xml"
+      sed "s|@PASTA@|$dados/xml|" stubs/Sat/registro.sql | isql-fb -q -bail -user SYSDBA -password masterkey "localhost:$dados/SAT.FDB"
+    fi
+    export SAT_ESTADO="${SAT_ESTADO:-$dados/sat-estado}" SAT_ATIVACAO="${SAT_ATIVACAO:-$dados/sat-ativacao}" IMPRESSORA_PASTA="${IMPRESSORA_PASTA:-$dados}"
+    [ -f "$SAT_ATIVACAO" ] || echo "Mercadinho Boa Vista Ltda|Mercadinho Boa Vista|Rua das Flores|120||Centro|Campinas|13010000|1" > "$SAT_ATIVACAO"
+    cd 001_QuateTorUIPDV/bin/Debug/net48
+    iniciar PDV.exe ;;
   integrador)
     # The Integrador Financeiro over the same databases; a PDV must have been linked in the
     # Configurador (Cadastro > PDV) first.
@@ -67,5 +82,5 @@ case "${1:-test}" in
     build
     cd 012_QuateTorUIIntegradorFinanceiro/bin/Debug/net48
     iniciar "Integrador Financeiro.exe" ;;
-  *) echo "usage: ./run.sh [build|test|configurador|integrador]" >&2; exit 2 ;;
+  *) echo "usage: ./run.sh [build|test|configurador|integrador|pdv]" >&2; exit 2 ;;
 esac

@@ -13,6 +13,8 @@ using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.Infra.Impressao.ValueObjects.Relatorios.Fluxos.Sangria;
 using QuateTor.UI.Comum.Classes;
 using QuateTor.Domain.Entities.Empresas;
+using Calculos = QuateTor.Domain.ValueObjects.Calculos.Calculos;
+
 namespace QuateTor.UI.PDV
 {
     public class FrmFluxoCaixaSangria : Form

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using RalsaLia.Financeiro.Applications.Interfaces.ContasPagarReceber;
 using RalsaLia.Financeiro.Applications.Interfaces.Funcionarios;
@@ -54,7 +54,6 @@ using QuateTor.Infra.Xml.XmlSat.Sats;
 using QuateTor.Infra.Xml.XmlSat.Sats.Leituras;
 using QuateTor.UI.Comum.Classes;
 using QuateTor.UI.Comum.Views;
-using QuateTor.UI.ConcentradorSAT;
 using QuateTor.UI.PDV.FluxosCaixa;
 using QuateTor.UI.PDV.SatServService;
 using System;
@@ -381,7 +380,7 @@ namespace QuateTor.UI.PDV
 			{
 				Path.GetDirectoryName(Application.ExecutablePath)
 			});
-			FrmFrenteCaixaGenerico.clienteAtualizacaoServService = new QuateTor.UI.PDV.ClienteAtualizacaoServService.ClienteServServiceClient("BasicHttpBinding_IClienteServService", "http://203.0.113.10:5000/AtualizadorOnline/WCF/ClienteServService.svc");
+			FrmFrenteCaixaGenerico.clienteAtualizacaoServService = new QuateTor.UI.PDV.ClienteAtualizacaoServService.ClienteServServiceClient("BasicHttpBinding_IClienteServService");
 			FrmFrenteCaixaGenerico.registroService = CompositionRoot.Resolve<IRegistroService>();
 			FrmFrenteCaixaGenerico.bdService = CompositionRoot.Resolve<IBDService>();
 			FrmFrenteCaixaGenerico.cfeSincronismoFinanceiroService = CompositionRoot.Resolve<ICfeSincronismoFinanceiroService>();
@@ -420,10 +419,10 @@ namespace QuateTor.UI.PDV
 			FrmFrenteCaixaGenerico._nfceConsultaQrCodeService = CompositionRoot.Resolve<INfceConsultaQrCodeService>();
 			FrmFrenteCaixaGenerico._ibptService = CompositionRoot.Resolve<IIbptService>();
 			FrmFrenteCaixaGenerico._pacoteSistemaService = CompositionRoot.Resolve<IPacoteSistemaService>();
-			FrmFrenteCaixaGenerico.pedidoClienteAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<IPedidoClienteAppService>(new Microsoft.Practices.Unity.ResolverOverride[0]);
-			FrmFrenteCaixaGenerico.funcionarioVendedorAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<IFuncionarioVendedorAppService>(new Microsoft.Practices.Unity.ResolverOverride[0]);
-			FrmFrenteCaixaGenerico.cartaoAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<ICartaoAppService>(new Microsoft.Practices.Unity.ResolverOverride[0]);
-			FrmFrenteCaixaGenerico.statusGerenciadorNotaFiscalAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<IStatusGerenciadorNotaFiscalAppService>(new Microsoft.Practices.Unity.ResolverOverride[0]);
+			FrmFrenteCaixaGenerico.pedidoClienteAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<IPedidoClienteAppService>(new Unity.Resolution.ResolverOverride[0]);
+			FrmFrenteCaixaGenerico.funcionarioVendedorAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<IFuncionarioVendedorAppService>(new Unity.Resolution.ResolverOverride[0]);
+			FrmFrenteCaixaGenerico.cartaoAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<ICartaoAppService>(new Unity.Resolution.ResolverOverride[0]);
+			FrmFrenteCaixaGenerico.statusGerenciadorNotaFiscalAppService = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<IStatusGerenciadorNotaFiscalAppService>(new Unity.Resolution.ResolverOverride[0]);
 			this.InitializeComponent();
 			QuateTor.Domain.ValueObjects.Geral.BancoDados.PreencherBds(FrmFrenteCaixaGenerico.bdService.ObterTodos());
 			this.Inicializar();

@@ -7,7 +7,6 @@ using QuateTor.Domain.Interfaces.Services.Pdvs;
 using System.IO;
 using System.Windows.Forms;
 using SelbeMexComponentes;
-using QuateTor.Domain.Services.Helpers;
 using QuateTor.Domain.Entities.Bancarios;
 using QuateTor.Domain.Entities.FluxosCaixa.Pagamentos;
 using QuateTor.Domain.Enums;

@@ -1,9 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using RalsaLia.Financeiro.Applications.AutoMapper;
 using QuateTor.Infra.CrossCutting.IoC;
+using QuateTor.Domain.Enums;
 using QuateTor.UI.Comum.Classes;
+using QuateTor.UI.Comum.Views;
 using System.Diagnostics;
 
 namespace QuateTor.UI.PDV
@@ -34,6 +36,8 @@ namespace QuateTor.UI.PDV
                 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // The services FrmFrenteCaixa01 resolves open the databases, so a first start asks for them.
+                if (!FrmBD.ExisteArquivoBD()) new FrmBD(EnumTipoBD.Null).ShowDialog();
                 Application.Run(CompositionRoot.Resolve<FrmFrenteCaixa01>());
             }
         }

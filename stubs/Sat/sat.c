@@ -3,9 +3,10 @@
  * cannot be had here. It answers the calls that QuateTor.Infra.Xml.XmlSat makes, computing each
  * reply from its input as the device would: an emitted CF-e built from the sale's own XML (items,
  * totals, a 44-digit key with its check digit and a sequential number), the cancellation of the
- * last CF-e, the operational status ("DESBLOQUEADO", with its clock) and session queries.
- * Replies are the device's pipe-separated text. The CF-e counter is kept in the file named by
- * SAT_ESTADO (default: .sat-estado in the home folder). It also answers kernel32's
+ * last CF-e, blocking and unblocking by the taxpayer, the operational status ("DESBLOQUEADO" or
+ * "BLOQUEIO CONTRIBUINTE", with its clock) and session queries. Replies are the device's
+ * pipe-separated text. The CF-e counter and the block are kept in the file named by SAT_ESTADO
+ * (default: .sat-estado in the home folder). It also answers kernel32's
  * SetDllDirectory, which the callers make before each call.
  * What a real device takes from its activation (the issuer's name, address and tax regime) is
  * read from the file named by SAT_ATIVACAO, one line "xNome|xFant|xLgr|nro|xCpl|xBairro|xMun|CEP|
@@ -63,19 +64,41 @@ static long centavos(const char *valor, int casas)
     return (long)(v * f + (v < 0 ? -0.5 : 0.5));
 }
 
-static int proximoNumero(void)
+/* The state file SAT_ESTADO (default ~/.sat-estado) keeps "number blocked": the last CF-e number
+   and 1 while the taxpayer has blocked the device. */
+static const char *arquivoEstado(char *caminho, size_t tamanho)
+{
+    const char *estado = getenv("SAT_ESTADO");
+    if (estado) return estado;
+    snprintf(caminho, tamanho, "%s/.sat-estado", getenv("HOME") ? getenv("HOME") : "/tmp");
+    return caminho;
+}
+
+static void lerEstado(int *numero, int *bloqueado)
 {
     char caminho[512];
-    const char *estado = getenv("SAT_ESTADO");
-    int numero = 0;
     FILE *f;
-    if (!estado) {
-        snprintf(caminho, sizeof caminho, "%s/.sat-estado", getenv("HOME") ? getenv("HOME") : "/tmp");
-        estado = caminho;
+    *numero = 0;
+    *bloqueado = 0;
+    if ((f = fopen(arquivoEstado(caminho, sizeof caminho), "r"))) {
+        if (fscanf(f, "%d %d", numero, bloqueado) < 1) *numero = 0;
+        fclose(f);
     }
-    if ((f = fopen(estado, "r"))) { if (fscanf(f, "%d", &numero) != 1) numero = 0; fclose(f); }
+}
+
+static void gravarEstado(int numero, int bloqueado)
+{
+    char caminho[512];
+    FILE *f;
+    if ((f = fopen(arquivoEstado(caminho, sizeof caminho), "w"))) { fprintf(f, "%d %d\n", numero, bloqueado); fclose(f); }
+}
+
+static int proximoNumero(void)
+{
+    int numero, bloqueado;
+    lerEstado(&numero, &bloqueado);
     numero = numero % 999999 + 1;
-    if ((f = fopen(estado, "w"))) { fprintf(f, "%d\n", numero); fclose(f); }
+    gravarEstado(numero, bloqueado);
     return numero;
 }
 
@@ -291,11 +314,13 @@ char *ConsultarSAT(int sessao)
 char *ConsultarStatusOperacional(int sessao, const char *codigoAtivacao)
 {
     char data[9], hora[7], carimbo[15];
+    int numero, bloqueado;
     (void)codigoAtivacao;
     agora(data, hora, carimbo);
+    lerEstado(&numero, &bloqueado);
     snprintf(resposta, sizeof resposta,
-             "%d|10000|Resposta com Sucesso.|0000||900000001|DHCP|127.0.0.1|00:00:00:00:00:00|255.0.0.0|127.0.0.1|127.0.0.1|127.0.0.1|CONECTADO|ALTO|4 GB|1 MB|%s|01.00.00|0.07|%s|%s|%s|%s|%s|20240101000000|20291231000000|DESBLOQUEADO",
-             sessao, carimbo, chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", carimbo, carimbo);
+             "%d|10000|Resposta com Sucesso.|0000||900000001|DHCP|127.0.0.1|00:00:00:00:00:00|255.0.0.0|127.0.0.1|127.0.0.1|127.0.0.1|CONECTADO|ALTO|4 GB|1 MB|%s|01.00.00|0.07|%s|%s|%s|%s|%s|20240101000000|20291231000000|%s",
+             sessao, carimbo, chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", carimbo, carimbo, bloqueado ? "BLOQUEIO CONTRIBUINTE" : "DESBLOQUEADO");
     return resposta;
 }
 
@@ -310,14 +335,20 @@ char *ConsultarNumeroSessao(int sessao, const char *codigoAtivacao, int sessaoCo
 
 char *BloquearSAT(int sessao, const char *codigoAtivacao)
 {
+    int numero, bloqueado;
     (void)codigoAtivacao;
+    lerEstado(&numero, &bloqueado);
+    gravarEstado(numero, 1);
     snprintf(resposta, sizeof resposta, "%d|16000|Equipamento SAT bloqueado com sucesso.|0000|", sessao);
     return resposta;
 }
 
 char *DesbloquearSAT(int sessao, const char *codigoAtivacao)
 {
+    int numero, bloqueado;
     (void)codigoAtivacao;
+    lerEstado(&numero, &bloqueado);
+    gravarEstado(numero, 0);
     snprintf(resposta, sizeof resposta, "%d|17000|Equipamento SAT desbloqueado com sucesso.|0000|", sessao);
     return resposta;
 }

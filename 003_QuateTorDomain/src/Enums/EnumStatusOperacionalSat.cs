@@ -5,10 +5,12 @@ namespace QuateTor.Domain.Enums
     /// </summary>
     public enum EnumStatusOperacionalSat
     {
-        Desbloqueado = 0,
-        BloqueadoSefaz = 1,
-        BloqueadoContribuinte = 2,
-        BloqueadoAutonomo = 3,
-        BloqueadoDesativacao = 4
+        /// <summary>An estado the device reports that is not one of the others, which stops the PDV.</summary>
+        Bloqueado = 0,
+        Desbloqueado = 1,
+        BloqueadoSefaz = 2,
+        BloqueadoContribuinte = 3,
+        BloqueadoAutonomo = 4,
+        BloqueadoDesativacao = 5
     }
 }

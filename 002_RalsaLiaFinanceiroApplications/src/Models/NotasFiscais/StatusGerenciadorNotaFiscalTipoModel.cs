@@ -6,6 +6,7 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais
     public enum StatusGerenciadorNotaFiscalTipoModel
     {
         Gerencaido = 1,
-        Teste = 2
+        Teste = 2,
+        NFCe = Gerencaido
     }
 }

@@ -9,6 +9,11 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
         AceitaPelaSefazSemErro = 100,
         EnviouEVoltouComErro = 103,
         NotaFiscalCancelada = 135,
-        NotaFiscalCancelada2 = 155
+        NotaFiscalCancelada2 = 155,
+        NaoDefinido = 0,
+        Autorizado = AceitaPelaSefazSemErro,
+        CANCELAMENTO_DE_NFCE_HOMOLOGADO = NotaFiscalCancelada,
+        CLIENTE_SEFAZ_UTILIZA_SERVICO_CONTINGENCIA_SEFAZ = 114,
+        RejeicaoCodigoOuCertificado = 280
     }
 }

@@ -1,0 +1,23 @@
+using System;
+using System.Diagnostics;
+
+namespace QuateTor.Tests.Infra
+{
+    /// <summary>Starts tests/Sonda, the PDV's start in a process of its own.</summary>
+    public static class Sonda
+    {
+        public const int Pronto = 42;
+
+        /// <summary>Runs the start in a new process and returns its exit code and what it printed.</summary>
+        public static Tuple<int, string> Iniciar(string login, string senha)
+        {
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2}", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sonda.exe"), login, senha)) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 };
+            using (var processo = Process.Start(info))
+            {
+                var saida = processo.StandardOutput.ReadToEnd();
+                processo.WaitForExit();
+                return Tuple.Create(processo.ExitCode, saida);
+            }
+        }
+    }
+}

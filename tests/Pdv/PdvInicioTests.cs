@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using QuateTor.Domain.Entities.Geral.BancoDados;
+using QuateTor.Domain.Enums;
+using QuateTor.Domain.Interfaces.Services.Geral;
+using QuateTor.Domain.Interfaces.Services.Pdvs;
+using QuateTor.Domain.ValueObjects.Geral;
+using QuateTor.Infra.CrossCutting.IoC;
+using QuateTor.Tests.Comum;
+using QuateTor.Tests.Dados.Pdv;
+using QuateTor.Tests.Infra;
+using QuateTor.UI.Comum.Classes;
+using QuateTor.UI.PDV;
+using Xunit;
+
+namespace QuateTor.Tests.Pdv
+{
+    /// <summary>The PDV's databases with its SAT and the ERP, the ERP's entry saved as the database screen saves it.</summary>
+    public class PdvInicioFixture : PdvComErpFixture
+    {
+        public PdvInicioFixture()
+        {
+            var bdService = CompositionRoot.Resolve<IBDService>();
+            bdService.Salvar(new BD { TipoBD = EnumTipoBD.Financeiro, DataBase = Path.Combine(Pasta, "FINANCEIRO.FDB"), UserID = "SYSDBA", Password = "masterkey" });
+            BancoDados.PreencherBds(bdService.ObterTodos());
+        }
+    }
+
+    public class PdvInicioTests : IClassFixture<PdvInicioFixture>
+    {
+        private readonly PdvInicioFixture _pdv;
+
+        public PdvInicioTests(PdvInicioFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void Inicio_OperadorNaoAbreOCaixaEOSupervisorAbreEVaiParaAVenda()
+        {
+            var caixas = CompositionRoot.Resolve<IFluxoCaixaService>();
+            var operador = Sonda.Iniciar("caixa", "123");
+            Assert.Equal(1, operador.Item1);
+            Assert.Contains("DESCRICAO: " + MensagemTela.MensagemNaoExisteCaixaAberto, operador.Item2);
+            Assert.DoesNotContain("FrmFluxoCaixaAbertura", operador.Item2);
+            Assert.False(caixas.ExisteCaixaAberto());
+
+            var supervisor = Sonda.Iniciar("super", "999");
+            Assert.Equal(Sonda.Pronto, supervisor.Item1);
+            Assert.Contains("FrmFluxoCaixaAbertura", supervisor.Item2);
+            Assert.Equal(100m, caixas.ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Abertura).Single().Valor);
+        }
+    }
+
+    public class RegistroExpirandoTests : IClassFixture<PdvFixture>
+    {
+        private readonly PdvFixture _pdv;
+
+        public RegistroExpirandoTests(PdvFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void RegistroExpirando_AvisaUmaVezPorDiaNosUltimosDiasEPedeRegistroDepoisDeExpirar()
+        {
+            var confirmacoes = CompositionRoot.Resolve<IRegistroConfirmacaoService>();
+            Func<int, FrmMensagemExpirando> tela = dias => new FrmMensagemExpirando(CompositionRoot.Resolve<IRegistroService>(), confirmacoes, _pdv.Empresa, DateTime.Today, DateTime.Today.AddDays(dias), _pdv.Operador);
+
+            Assert.False(tela(30).RegistrarManualmente());
+            Assert.Empty(confirmacoes.ObterTodos());
+            var aviso = tela(5);
+            aviso.Shown += (s, e) => aviso.Close();
+            Assert.False(aviso.RegistrarManualmente());
+            Assert.False(tela(5).RegistrarManualmente());
+            Assert.Single(confirmacoes.ObterTodos());
+            Assert.True(tela(-1).RegistrarManualmente());
+        }
+    }
+
+    /// <summary>The rules that stop the start.</summary>
+    public class PdvInicioParadaTests : IClassFixture<PdvInicioFixture>
+    {
+        private readonly PdvInicioFixture _pdv;
+
+        public PdvInicioParadaTests(PdvInicioFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void SatBloqueado_MostraOStatusEEncerra()
+        {
+            var estado = System.Environment.GetEnvironmentVariable("SAT_ESTADO");
+            File.WriteAllText(estado, "0 1");
+            try
+            {
+                var inicio = Sonda.Iniciar("super", "999");
+
+                Assert.Equal(0, inicio.Item1);
+                Assert.Contains("FrmStatusOperacionalSat", inicio.Item2);
+            }
+            finally
+            {
+                File.WriteAllText(estado, "0 0");
+            }
+        }
+
+        [Fact]
+        public void Demonstracao_EncerraDepoisDe30DiasDaPrimeiraVenda()
+        {
+            Assert.Equal(Sonda.Pronto, Sonda.Iniciar("super", "999").Item1);
+
+            var venda = Caixa.Vender(_pdv);
+            Banco.Isql(Path.Combine(_pdv.Pasta, "PDV.FDB"), string.Format("update venda set data_emissao = dateadd(-31 day to current_date) where venda_id = {0};", venda.VendaId));
+            var inicio = Sonda.Iniciar("super", "999");
+
+            Assert.Equal(0, inicio.Item1);
+            Assert.Contains("Registro Desmostração!", inicio.Item2);
+        }
+    }
+}
