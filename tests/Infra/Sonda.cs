@@ -8,13 +8,14 @@ namespace QuateTor.Tests.Infra
     {
         public const int Pronto = 42;
 
-        /// <summary>Runs the start in a new process and returns its exit code and what it printed.</summary>
-        public static Tuple<int, string> Iniciar(string login, string senha)
+        /// <summary>Runs the start in a new process, then the sale of the items given, and returns its exit code and what it printed.</summary>
+        public static Tuple<int, string> Iniciar(string login, string senha, params string[] itens)
         {
-            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2}", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sonda.exe"), login, senha)) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 };
+            var info = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" {2} {3}", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sonda.exe"), login, senha, string.Join(" ", itens))) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = System.Text.Encoding.UTF8 };
             using (var processo = Process.Start(info))
             {
-                var saida = processo.StandardOutput.ReadToEnd();
+                var erros = processo.StandardError.ReadToEndAsync();
+                var saida = processo.StandardOutput.ReadToEnd() + erros.Result;
                 processo.WaitForExit();
                 return Tuple.Create(processo.ExitCode, saida);
             }

@@ -3,7 +3,10 @@ using System.IO;
 using System.Linq;
 using QuateTor.Domain.Entities.Geral.BancoDados;
 using QuateTor.Domain.Enums;
+using QuateTor.Domain.Entities.Impressoras;
 using QuateTor.Domain.Interfaces.Services.Geral;
+using QuateTor.Domain.Interfaces.Services.Impressoras;
+using QuateTor.Domain.Interfaces.Services.Sats;
 using QuateTor.Domain.Interfaces.Services.Pdvs;
 using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
@@ -12,6 +15,8 @@ using QuateTor.Tests.Dados.Pdv;
 using QuateTor.Tests.Infra;
 using QuateTor.UI.Comum.Classes;
 using QuateTor.UI.PDV;
+using RalsaLia.Financeiro.Applications.Interfaces.NotasFiscais.Saidas;
+using Unity;
 using Xunit;
 
 namespace QuateTor.Tests.Pdv
@@ -50,6 +55,35 @@ namespace QuateTor.Tests.Pdv
             Assert.Equal(Sonda.Pronto, supervisor.Item1);
             Assert.Contains("FrmFluxoCaixaAbertura", supervisor.Item2);
             Assert.Equal(100m, caixas.ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Abertura).Single().Valor);
+        }
+    }
+
+    public class PdvVendaTests : IClassFixture<PdvInicioFixture>
+    {
+        private readonly PdvInicioFixture _pdv;
+
+        public PdvVendaTests(PdvInicioFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void Venda_ItensPagosEmDinheiroEmitidosPeloSatImpressosEEnviadosAoErp()
+        {
+            CompositionRoot.Resolve<IImpressoraPdvService>().Incluir(new Impressora { NomeFabricante = "Tanca", NomeImpressora = "TERMICA", Comunicacao = EnumInterfaceDeComunicacao.USB, Ativo = true });
+
+            var recusada = Sonda.Iniciar("super", "999", "999");
+            Assert.Contains("DESCRICAO: Produto não localizado !", recusada.Item2);
+            var inicio = Sonda.Iniciar("super", "999", "10", "7891234567895");
+
+            Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", inicio.Item2);
+            var venda = CompositionRoot.Resolve<IVendaService>().ObterTodos().Single();
+            Assert.Equal(EnumVendaStatus.Enviado, venda.Status);
+            Assert.Equal(2, CompositionRoot.Resolve<IVendaService>().ObterPorId(venda.VendaId).Itens.Count);
+            var cfe = CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId);
+            Assert.Matches("^CFe[0-9]{44}$", cfe.Chave);
+            Assert.Contains("ARROZ", File.ReadAllText(Path.Combine(_pdv.Pasta, "TERMICA.prn")).ToUpperInvariant());
+            Assert.Equal(cfe.Chave, StartUnity.container.Resolve<INotaFiscalSaidaCfeAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId).ChaveCfe);
         }
     }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using QuateTor.Infra.CrossCutting.IoC;
@@ -19,6 +21,12 @@ namespace QuateTor.Tests.Infra
     /// </summary>
     public static class Programa
     {
+        /// <summary>A key pressed where the screen's handler of that name listens.</summary>
+        private static void Tecla(Form tela, string manipulador, Keys tecla)
+        {
+            tela.GetType().GetMethod(manipulador, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { null, new KeyEventArgs(tecla) });
+        }
+
         [STAThread]
         public static int Main(string[] args)
         {
@@ -37,7 +45,39 @@ namespace QuateTor.Tests.Infra
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
-                return tela.lblDescricao1.Text.StartsWith("Digite o código") ? 42 : 1;
+                if (!tela.lblDescricao1.Text.StartsWith("Digite o código"))
+                    return 1;
+                // With item codes given, sells them as the operator types them, paid in cash, and waits for the
+                // transmission.
+                if (args.Length > 2)
+                    tela.DispararEventoEnterCliente();
+                for (var i = 2; i < args.Length; i++)
+                {
+                    tela.txtProduto.Text = args[i];
+                    Tecla(tela, "txtProduto_KeyDown", Keys.Enter);
+                    Console.WriteLine("DESCRICAO: " + tela.lblDescricao1.Text);
+                }
+                var itens = (DataGridView)typeof(FrmFrenteCaixaGenerico).GetField("dgvItens", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+                var vendeu = itens.Rows.Count > 0;
+                if (vendeu)
+                {
+                    Tecla(tela, "txtProduto_KeyDown", Keys.F2);
+                    for (var i = 0; i < 300 && !descricao.StartsWith("Venda transmitida"); i++)
+                    {
+                        if (tela.lblDescricao1.Text != descricao)
+                            Console.WriteLine("DESCRICAO: " + (descricao = tela.lblDescricao1.Text));
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                }
+                // The CF-e goes on to the ERP in the background; the start waits for it as the program would run on.
+                var sincronismos = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Sats.ICfeSincronismoFinanceiroService>();
+                for (var i = 0; i < 100 && vendeu && (!sincronismos.ObterTodos().Any() || sincronismos.ObterTodosPorStatusAguardando().Any()); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                return 42;
             }, tela =>
             {
                 if (!(tela is FrmFrenteCaixa01))
@@ -52,6 +92,14 @@ namespace QuateTor.Tests.Infra
                     abertura.txtValor.Text = "100";
                     if (abertura.Incluir())
                         abertura.Close();
+                }
+                else if (tela is FrmPagamento pagamento)
+                {
+                    var forma = (SelbeMexComponentes.SisTextBoxNumeric)typeof(FrmPagamento).GetField("txtFormaPagamentoId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pagamento);
+                    forma.Value = 1;
+                    Tecla(pagamento, "txtFormaPagamentoId_KeyDown", Keys.Enter);
+                    Tecla(pagamento, "txtValorPago_KeyDown", Keys.Enter);
+                    Tecla(pagamento, "FrmPagamento_KeyDown", Keys.Enter);
                 }
                 else if (!(tela is FrmFrenteCaixa01))
                     tela.Close();

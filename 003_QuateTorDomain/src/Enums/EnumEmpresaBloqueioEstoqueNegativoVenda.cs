@@ -6,8 +6,9 @@ namespace QuateTor.Domain.Enums
     public enum EnumEmpresaBloqueioEstoqueNegativoVenda
     {
         NaoBloquear = 0,
-        Nao = NaoBloquear,
         BloquearNaVenda = 1,
-        Desabilitar = 2
+        /// <summary>No stock lookup at all; the sale screen skips it under either name.</summary>
+        Desabilitar = 2,
+        Nao = Desabilitar
     }
 }

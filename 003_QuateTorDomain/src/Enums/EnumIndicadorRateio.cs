@@ -6,6 +6,7 @@ namespace QuateTor.Domain.Enums
     public enum EnumIndicadorRateio
     {
         N = 0,
-        Todos = 1
+        S = 1,
+        Todos = S
     }
 }
