@@ -73,6 +73,11 @@ case "${1:-test}" in
     fi
     export SAT_ESTADO="${SAT_ESTADO:-$dados/sat-estado}" SAT_ATIVACAO="${SAT_ATIVACAO:-$dados/sat-ativacao}" IMPRESSORA_PASTA="${IMPRESSORA_PASTA:-$dados}"
     [ -f "$SAT_ATIVACAO" ] || echo "Mercadinho Boa Vista Ltda|Mercadinho Boa Vista|Rua das Flores|120||Centro|Campinas|13010000|1" > "$SAT_ATIVACAO"
+    # A company set to NFC-e transmits through the NFC-e manager: its stand-in runs beside the PDV.
+    if [ -f "$dados/PDV.FDB" ] && echo "select 'NFCE:' || count(*) from empresa_configuracao where tipo_transmissao_sefaz = 2;" | isql-fb -q -user SYSDBA -password masterkey "localhost:$dados/PDV.FDB" | grep -q 'NFCE:[1-9]'; then
+      mono stubs/GerenciadorNfce/bin/Debug/net48/GerenciadorNfce.exe "$dados/FINANCEIRO.FDB" &
+      trap "kill $! 2>/dev/null" EXIT
+    fi
     cd 001_QuateTorUIPDV/bin/Debug/net48
     iniciar PDV.exe ;;
   integrador)

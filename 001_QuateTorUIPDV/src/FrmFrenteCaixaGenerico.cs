@@ -965,8 +965,8 @@ namespace QuateTor.UI.PDV
 			}
 			try
 			{
-				RalsaLia.Financeiro.Applications.Models.Produtos.ProdutoModel produtoModel = this.frmCfeSincronismoFinanceiro.ObterProdutoComEstoqueFinanceiro(FrmFrenteCaixaGenerico.EmpresaLogada.EmpresaId, int.Parse(produto.Codigo), produto.ProdutoGrupoId);
 				this.produtoSelecionado = produto;
+				RalsaLia.Financeiro.Applications.Models.Produtos.ProdutoModel produtoModel = this.frmCfeSincronismoFinanceiro.ObterProdutoComEstoqueFinanceiro(FrmFrenteCaixaGenerico.EmpresaLogada.EmpresaId, int.Parse(produto.Codigo), produto.ProdutoGrupoId);
 				this.produtoSelecionado.EstoqueAtual = produtoModel.Estoque.EstoqueDisponivel;
 				if (!EstoqueAtualZeradoNegativoDoItemValidation.EstoqueAtualNegativoValidar(produtoModel.Estoque.EstoqueAtual - this.venda.ObterSomaDasQuantidadesPorProdutoCodigo(produto.Codigo), FrmFrenteCaixaGenerico.EmpresaLogada.Configuracao.BloqueioEstoqueNegativoVenda, quantidadeParaVender))
 				{

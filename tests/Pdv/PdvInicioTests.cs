@@ -16,6 +16,7 @@ using QuateTor.Tests.Infra;
 using QuateTor.UI.Comum.Classes;
 using QuateTor.UI.PDV;
 using RalsaLia.Financeiro.Applications.Interfaces.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas;
 using Unity;
 using Xunit;
 
@@ -84,6 +85,46 @@ namespace QuateTor.Tests.Pdv
             Assert.Matches("^CFe[0-9]{44}$", cfe.Chave);
             Assert.Contains("ARROZ", File.ReadAllText(Path.Combine(_pdv.Pasta, "TERMICA.prn")).ToUpperInvariant());
             Assert.Equal(cfe.Chave, StartUnity.container.Resolve<INotaFiscalSaidaCfeAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId).ChaveCfe);
+        }
+    }
+
+    /// <summary>The PDV set to NFC-e, with the NFC-e manager stand-in running over the ERP database.</summary>
+    public class PdvNfceFixture : PdvInicioFixture, IDisposable
+    {
+        private readonly System.Diagnostics.Process _gerenciador;
+
+        public PdvNfceFixture()
+        {
+            CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IEmpresaService>().DefinirTipoTransmissao(Empresa.EmpresaId, EnumTipoTransmissaoSefaz.NFce);
+            _gerenciador = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GerenciadorNfce.exe"), Path.Combine(Pasta, "FINANCEIRO.FDB"))) { UseShellExecute = false });
+            System.Threading.Thread.Sleep(3000);
+        }
+
+        public void Dispose()
+        {
+            _gerenciador.Kill();
+        }
+    }
+
+    public class PdvNfceTests : IClassFixture<PdvNfceFixture>
+    {
+        private readonly PdvNfceFixture _pdv;
+
+        public PdvNfceTests(PdvNfceFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void Venda_NfceAutorizadaPeloGerenciadorNoErp()
+        {
+            var inicio = Sonda.Iniciar("super", "999", "10");
+
+            Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", inicio.Item2);
+            var venda = CompositionRoot.Resolve<IVendaService>().ObterTodos().Single();
+            var nota = StartUnity.container.Resolve<INotaFiscalSaidaNfceAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId);
+            Assert.Matches("^[0-9]{44}$", nota.ChaveNfce);
+            Assert.Equal(NotaFiscalSaidaNfceStatusSefazModel.Autorizado, nota.StatusSefaz);
         }
     }
 

@@ -38,14 +38,18 @@ namespace QuateTor.Tests.Infra
             {
                 var tela = CompositionRoot.Resolve<FrmFrenteCaixa01>();
                 var descricao = "";
-                for (var i = 0; i < 100 && !tela.lblDescricao1.Text.StartsWith("Digite o código"); i++)
+                var pronto = false;
+                // The start ends by filling the footer with the operator; the sale can begin once the cash is open.
+                Console.WriteLine("DESCRICAO: " + (descricao = tela.lblDescricao1.Text));
+                for (var i = 0; i < 150 && !tela.lblOperadorLogado.Text.StartsWith("Ope:"); i++)
                 {
                     if (tela.lblDescricao1.Text != descricao)
                         Console.WriteLine("DESCRICAO: " + (descricao = tela.lblDescricao1.Text));
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
-                if (!tela.lblDescricao1.Text.StartsWith("Digite o código"))
+                pronto = tela.lblOperadorLogado.Text.StartsWith("Ope:") && CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Pdvs.IFluxoCaixaService>().ExisteCaixaAberto();
+                if (!pronto)
                     return 1;
                 // With item codes given, sells them as the operator types them, paid in cash, and waits for the
                 // transmission.

@@ -6,10 +6,11 @@ namespace QuateTor.Domain.Enums
     public enum EnumStatusGerenciador
     {
         Desconhecido = 0,
-        Ativo = 1,
-        Fechado = 2,
-        Reservado = 3,
-        Preparado = 4,
-        EmUso = 5
+        /// <summary>Ready to transmit (the manager's AbertoSefazOn); the sale screen shows it as "pronto".</summary>
+        Fechado = 1,
+        Ativo = Fechado,
+        Reservado = 2,
+        Preparado = 3,
+        EmUso = 4
     }
 }
