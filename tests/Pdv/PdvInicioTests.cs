@@ -88,6 +88,27 @@ namespace QuateTor.Tests.Pdv
         }
     }
 
+    public class PdvVendaA4Tests : IClassFixture<PdvInicioFixture>
+    {
+        private readonly PdvInicioFixture _pdv;
+
+        public PdvVendaA4Tests(PdvInicioFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void Venda_ComImpressaoA4GeraOCupomEmPdf()
+        {
+            CompositionRoot.Resolve<IPdvConfiguracaoService>().Alterar(new QuateTor.Domain.Entities.Configuracoes.PdvConfiguracao { PdvConfiguracaoCampoId = 8, EmpresaId = _pdv.Empresa.EmpresaId, CampoNumerico = 1 });
+            var inicio = DateTime.Now.AddSeconds(-1);
+
+            Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", Sonda.Iniciar("super", "999", "10").Item2);
+            var pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Relatorios");
+            Assert.Contains(Directory.GetFiles(pasta, "*", SearchOption.AllDirectories), x => x.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase) && File.GetLastWriteTime(x) >= inicio);
+        }
+    }
+
     /// <summary>The PDV set to NFC-e, with the NFC-e manager stand-in running over the ERP database.</summary>
     public class PdvNfceFixture : PdvInicioFixture, IDisposable
     {
