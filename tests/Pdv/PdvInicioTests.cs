@@ -69,18 +69,20 @@ namespace QuateTor.Tests.Pdv
         }
 
         [Fact]
-        public void Venda_ItensPagosEmDinheiroEmitidosPeloSatImpressosEEnviadosAoErp()
+        public void Venda_ItensComUmCanceladoPagosEmDinheiroEmitidosPeloSatImpressosEEnviadosAoErp()
         {
             CompositionRoot.Resolve<IImpressoraPdvService>().Incluir(new Impressora { NomeFabricante = "Tanca", NomeImpressora = "TERMICA", Comunicacao = EnumInterfaceDeComunicacao.USB, Ativo = true });
 
             var recusada = Sonda.Iniciar("super", "999", "999");
             Assert.Contains("DESCRICAO: Produto não localizado !", recusada.Item2);
-            var inicio = Sonda.Iniciar("super", "999", "10", "7891234567895");
+            var inicio = Sonda.Iniciar("super", "999", "10", "7891234567895", "10", "cancelar:3");
 
             Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", inicio.Item2);
             var venda = CompositionRoot.Resolve<IVendaService>().ObterTodos().Single();
             Assert.Equal(EnumVendaStatus.Enviado, venda.Status);
-            Assert.Equal(2, CompositionRoot.Resolve<IVendaService>().ObterPorId(venda.VendaId).Itens.Count);
+            var itens = CompositionRoot.Resolve<IVendaService>().ObterPorId(venda.VendaId).Itens;
+            Assert.Equal(3, itens.Count);
+            Assert.Equal(2, itens.Count(x => x.Ativo));
             var cfe = CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId);
             Assert.Matches("^CFe[0-9]{44}$", cfe.Chave);
             Assert.Contains("ARROZ", File.ReadAllText(Path.Combine(_pdv.Pasta, "TERMICA.prn")).ToUpperInvariant());

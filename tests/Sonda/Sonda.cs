@@ -51,12 +51,17 @@ namespace QuateTor.Tests.Infra
                 pronto = tela.lblOperadorLogado.Text.StartsWith("Ope:") && CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Pdvs.IFluxoCaixaService>().ExisteCaixaAberto();
                 if (!pronto)
                     return 1;
-                // With item codes given, sells them as the operator types them, paid in cash, and waits for the
-                // transmission.
+                // With item codes given (or cancelar:N for F6 on item N), sells them as the operator types them,
+                // paid in cash, and waits for the transmission.
                 if (args.Length > 2)
                     tela.DispararEventoEnterCliente();
                 for (var i = 2; i < args.Length; i++)
                 {
+                    if (args[i].StartsWith("cancelar:"))
+                    {
+                        tela.FuncaoCancelarItem();
+                        args[i] = args[i].Substring(9);
+                    }
                     tela.txtProduto.Text = args[i];
                     Tecla(tela, "txtProduto_KeyDown", Keys.Enter);
                     Console.WriteLine("DESCRICAO: " + tela.lblDescricao1.Text);
