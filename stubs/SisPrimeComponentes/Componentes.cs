@@ -1,11 +1,20 @@
-// Stand-in for the SisPrimeComponentes control library, which cannot be had: text and combo
-// boxes with the members the forms use, built on the Windows Forms controls.
+// Stand-in for the SisPrimeComponentes and SelbeMexComponentes control libraries, which cannot be
+// had: text and combo boxes with the members the forms use, built on the Windows Forms controls.
+// The two libraries hold the same classes; SelbeMexComponentes compiles this file with SELBEMEX,
+// where the decimal places are a short.
 using System;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+#if SELBEMEX
+using CasasDecimais = System.Int16;
+
+namespace SelbeMexComponentes
+#else
+using CasasDecimais = System.Int32;
 
 namespace SisPrimeComponentes
+#endif
 {
     public class SisTextBox : TextBox
     {
@@ -31,7 +40,7 @@ namespace SisPrimeComponentes
     /// <summary>A number with a fixed count of decimals, shown in the current culture.</summary>
     public class SisTextBoxDecimal : SisTextBox
     {
-        private int _casasDecimais = 2;
+        private CasasDecimais _casasDecimais = 2;
 
         public SisTextBoxDecimal()
         {
@@ -39,7 +48,7 @@ namespace SisPrimeComponentes
             Value = 0;
         }
 
-        public int CasasDecimais
+        public CasasDecimais CasasDecimais
         {
             get { return _casasDecimais; }
             set { _casasDecimais = value; Value = Value; }
