@@ -111,6 +111,7 @@ namespace QuateTor.UI.PDV
             // 10.00 change gives 40.00.
             pagamento.ValorPago = pagamento.ValorInformado - pagamento.ValorTroco;
             pagamento.DataVencimento = dataVencimento;
+            pagamento.CredenciadoraCartao.CredenciadoraCartaoId = credenciadoraCartaoIdSelecionado;
             if (cheque != null)
             {
                 pagamento.Cheque = cheque;

@@ -111,6 +111,60 @@ namespace QuateTor.Tests.Pdv
         }
     }
 
+    public class PdvPagamentoTests : IClassFixture<PdvInicioFixture>
+    {
+        private readonly PdvInicioFixture _pdv;
+
+        public PdvPagamentoTests(PdvInicioFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        private QuateTor.Domain.Entities.FluxosCaixa.Pagamento Vender(int utilizarFinanceiro, params string[] itens)
+        {
+            CompositionRoot.Resolve<IPdvConfiguracaoService>().Alterar(new QuateTor.Domain.Entities.Configuracoes.PdvConfiguracao { PdvConfiguracaoCampoId = 7, EmpresaId = _pdv.Empresa.EmpresaId, CampoNumerico = utilizarFinanceiro });
+            Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", Sonda.Iniciar("super", "999", itens).Item2);
+            var venda = CompositionRoot.Resolve<IVendaService>().ObterTodos().OrderBy(x => x.VendaId).Last();
+            Assert.Equal(EnumVendaStatus.Enviado, venda.Status);
+            return CompositionRoot.Resolve<IPagamentoService>().ObterPorVenda(venda.VendaId).Single();
+        }
+
+        [Fact]
+        public void Venda_PagaComCartaoDeCreditoLevaACredenciadoraDoCartao()
+        {
+            var cartao = new QuateTor.Domain.Entities.FluxosCaixa.Cartao { EmpresaId = _pdv.Empresa.EmpresaId, Descricao = "Visa", TipoCartao = EnumTipoCartao.Credito, Ativo = true };
+            cartao.CredenciadoraCartao.CredenciadoraCartaoId = "001";
+            CompositionRoot.Resolve<ICartaoService>().Incluir(cartao);
+
+            var pagamento = Vender(0, "pagar:3", "10");
+
+            Assert.Equal(3, pagamento.FormaPagamento.FormaPagamentoId);
+            Assert.Equal("001", pagamento.CredenciadoraCartao.CredenciadoraCartaoId);
+        }
+
+        [Fact]
+        public void Venda_PagaComChequeGuardaOCheque()
+        {
+            var pagamento = Vender(1, "pagar:2", "10");
+
+            Assert.Equal(2, pagamento.FormaPagamento.FormaPagamentoId);
+            Assert.Equal(123, pagamento.Cheque.Numero);
+            Assert.Equal(pagamento.ValorPago, pagamento.Cheque.Valor);
+        }
+
+        [Fact]
+        public void F5_OperadorExcluiAVendaComOSupervisor()
+        {
+            Assert.Equal(Sonda.Pronto, Sonda.Iniciar("super", "999").Item1);
+            var vendas = CompositionRoot.Resolve<IVendaService>().ObterTodos().Count();
+
+            var inicio = Sonda.Iniciar("caixa", "123", "10", "excluir");
+
+            Assert.Contains("FrmSupervisorLogar", inicio.Item2);
+            Assert.Equal(vendas, CompositionRoot.Resolve<IVendaService>().ObterTodos().Count());
+        }
+    }
+
     /// <summary>The PDV set to NFC-e, with the NFC-e manager stand-in running over the ERP database.</summary>
     public class PdvNfceFixture : PdvInicioFixture, IDisposable
     {

@@ -51,12 +51,22 @@ namespace QuateTor.Tests.Infra
                 pronto = tela.lblOperadorLogado.Text.StartsWith("Ope:") && CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Pdvs.IFluxoCaixaService>().ExisteCaixaAberto();
                 if (!pronto)
                     return 1;
-                // With item codes given (or cancelar:N for F6 on item N), sells them as the operator types them,
-                // paid in cash, and waits for the transmission.
+                // With item codes given (or cancelar:N for F6 on item N, excluir for F5 on the sale, pagar:N for
+                // payment method N instead of cash), sells them as the operator types them and waits for the transmission.
                 if (args.Length > 2)
                     tela.DispararEventoEnterCliente();
                 for (var i = 2; i < args.Length; i++)
                 {
+                    if (args[i].StartsWith("pagar:"))
+                    {
+                        forma = int.Parse(args[i].Substring(6));
+                        continue;
+                    }
+                    if (args[i] == "excluir")
+                    {
+                        Tecla(tela, "FrmFrenteCaixa01_KeyDown", Keys.F5);
+                        args[i] = "";
+                    }
                     if (args[i].StartsWith("cancelar:"))
                     {
                         tela.FuncaoCancelarItem();
@@ -89,7 +99,7 @@ namespace QuateTor.Tests.Infra
                 return 42;
             }, tela =>
             {
-                if (!(tela is FrmFrenteCaixa01))
+                if (!(tela is FrmFrenteCaixa01) && tela != pago)
                     Console.WriteLine(tela.GetType().Name);
                 if (tela is FrmLogin login)
                 {
@@ -102,17 +112,37 @@ namespace QuateTor.Tests.Infra
                     if (abertura.Incluir())
                         abertura.Close();
                 }
-                else if (tela is FrmPagamento pagamento)
+                else if (tela is FrmSupervisorLogar supervisor)
                 {
-                    var forma = (SelbeMexComponentes.SisTextBoxNumeric)typeof(FrmPagamento).GetField("txtFormaPagamentoId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pagamento);
-                    forma.Value = 1;
-                    Tecla(pagamento, "txtFormaPagamentoId_KeyDown", Keys.Enter);
-                    Tecla(pagamento, "txtValorPago_KeyDown", Keys.Enter);
-                    Tecla(pagamento, "FrmPagamento_KeyDown", Keys.Enter);
+                    supervisor.Logar("super", "999");
+                    supervisor.Close();
                 }
-                else if (!(tela is FrmFrenteCaixa01))
+                else if (tela is FrmPagamentoCheque cheque)
+                {
+                    cheque.dgvCheques.Rows[0].SetValues("123", "001", "1234", "56789", cheque.dgvCheques.Rows[0].Cells[4].Value, DateTime.Today.ToString("dd/MM/yyyy"), "Cliente Cheque");
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cheque, new object[] { new KeyEventArgs(Keys.F2) });
+                }
+                else if (tela is FrmPagamento pagamento && pagamento != pago)
+                {
+                    // Answered after the tick, so that a payment-method window it opens is answered in turn.
+                    pago = pagamento;
+                    pagamento.BeginInvoke(new Action(() => Pagar(pagamento)));
+                }
+                else if (!(tela is FrmFrenteCaixa01) && !(tela is FrmPagamento))
                     tela.Close();
             });
+        }
+
+        private static int forma = 1;
+        private static FrmPagamento pago;
+
+        private static void Pagar(FrmPagamento pagamento)
+        {
+            var campo = (SelbeMexComponentes.SisTextBoxNumeric)typeof(FrmPagamento).GetField("txtFormaPagamentoId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pagamento);
+            campo.Value = forma;
+            Tecla(pagamento, "txtFormaPagamentoId_KeyDown", Keys.Enter);
+            Tecla(pagamento, "txtValorPago_KeyDown", Keys.Enter);
+            Tecla(pagamento, "FrmPagamento_KeyDown", Keys.Enter);
         }
 
     }

@@ -1,11 +1,12 @@
 namespace QuateTor.Domain.Enums
 {
     /// <summary>
-    /// Tipo de cartão de um pagamento.
+    /// Tipo de cartão de um pagamento; its values are the payment-method codes (3 credit, 4 debit)
+    /// that FrmPagamento matches a card with.
     /// </summary>
     public enum EnumTipoCartao
     {
-        Credito = 1,
-        Debito = 2
+        Credito = 3,
+        Debito = 4
     }
 }
