@@ -336,7 +336,8 @@ namespace QuateTor.UI.PDV
 
         public void SelecionarVenda()
         {
-            if (dgvVendas.Rows.Count <= 0)
+            // Mono's grid raises SelectionChanged with no current row while the form is created.
+            if (dgvVendas.Rows.Count <= 0 || dgvVendas.CurrentRow == null)
                 return;
 
             var dataEmissao = dgvVendas.CurrentRow.Cells["col_data_emissao"].Value.ToString();

@@ -16,7 +16,7 @@ namespace QuateTor.UI.PDV.FluxosCaixa
     /// </summary>
     public class FrmFluxoCaixaAbertura : Form
     {
-        private readonly IFluxoCaixaService _fluxoCaixaService = CompositionRoot.Resolve<IFluxoCaixaService>();
+        protected readonly IFluxoCaixaService _fluxoCaixaService = CompositionRoot.Resolve<IFluxoCaixaService>();
         private readonly Operador _operador;
         public readonly TextBox txtValor = new TextBox { Left = 20, Top = 80, Width = 200, TextAlign = HorizontalAlignment.Right };
         public readonly Label lblDescricao1 = new Label { Left = 20, Top = 15, Width = 440 };
@@ -52,7 +52,7 @@ namespace QuateTor.UI.PDV.FluxosCaixa
         {
             decimal valor;
             decimal.TryParse(txtValor.Text, out valor);
-            var abertura = _fluxoCaixaService.AbirCaixa(new FluxoCaixa
+            var abertura = Registrar(new FluxoCaixa
             {
                 DataHora = DateTime.Now,
                 Operador = _operador,
@@ -63,12 +63,22 @@ namespace QuateTor.UI.PDV.FluxosCaixa
             });
             if (!abertura.ValidationResult.IsValid)
             {
-                EscreveDescricao(abertura.ValidationResult.Erros.First().Message, "Informe o valor p/ abertura [Enter] Confirma [ESC] Sair");
+                EscreveDescricao(abertura.ValidationResult.Erros.First().Message, lblDescricao2.Text);
                 return false;
             }
             if (FrmFrenteCaixaGenerico.impressoraConfigurada != null)
-                ModeloAbertura01.Imprimir(FrmFrenteCaixaGenerico.impressoraConfigurada, abertura, FrmFrenteCaixaGenerico.EmpresaLogada.RazaoSocial);
+                Imprimir(abertura);
             return true;
+        }
+
+        protected virtual FluxoCaixa Registrar(FluxoCaixa fluxoCaixa)
+        {
+            return _fluxoCaixaService.AbirCaixa(fluxoCaixa);
+        }
+
+        protected virtual void Imprimir(FluxoCaixa fluxoCaixa)
+        {
+            ModeloAbertura01.Imprimir(FrmFrenteCaixaGenerico.impressoraConfigurada, fluxoCaixa, FrmFrenteCaixaGenerico.EmpresaLogada.RazaoSocial);
         }
     }
 }

@@ -1,0 +1,151 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using QuateTor.Domain.Entities.Configuracoes;
+using QuateTor.Domain.Entities.Impressoras;
+using QuateTor.Domain.Enums;
+using QuateTor.Domain.Interfaces.Services;
+using QuateTor.Domain.Interfaces.Services.Pdvs;
+using QuateTor.Domain.Interfaces.Services.Sats;
+using QuateTor.Infra.CrossCutting.IoC;
+using QuateTor.Infra.Impressao.ValueObjects;
+using QuateTor.Tests.Dados.Pdv;
+using QuateTor.UI.PDV;
+using QuateTor.UI.PDV.FluxosCaixa;
+using Xunit;
+
+namespace QuateTor.Tests.Pdv
+{
+    /// <summary>The sale screen's state that the supervisor menu's screens read, as the PDV's start leaves it: SAT local, ERP in use, thermal printer.</summary>
+    public class PdvSupervisorFixture : PdvInicioFixture
+    {
+        public PdvSupervisorFixture()
+        {
+            CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Impressoras.IImpressoraPdvService>().Incluir(new Impressora { NomeFabricante = "Tanca", NomeImpressora = "TERMICA", Comunicacao = EnumInterfaceDeComunicacao.USB, Ativo = true });
+            new ImpressoraConfiguracao(CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Impressoras.IImpressoraPdvService>().ObterImpressora());
+            FrmFrenteCaixaGenerico.impressoraConfigurada = ImpressoraConfiguracao.ObterImpressora();
+            FrmFrenteCaixaGenerico.pdv = Pdv;
+            FrmFrenteCaixaGenerico.EmpresaLogada = CompositionRoot.Resolve<IEmpresaService>().ObterPorId(Empresa.EmpresaId);
+            FrmFrenteCaixaGenerico.operadorLogado = Operador;
+            FrmFrenteCaixaGenerico.ConfigTipoTrasmissaoSat = new PdvConfiguracao { CampoNumerico = 1 };
+            FrmFrenteCaixaGenerico.ConfigUtilizaFinanceiro = new PdvConfiguracao { CampoNumerico = 1 };
+            FrmFrenteCaixaGenerico.ConfigSincronizarFinanceiro = new PdvConfiguracao { CampoNumerico = 1 };
+            FrmFrenteCaixaGenerico.ConfigEhUtilizadoPorTerceiros = new PdvConfiguracao { CampoNumerico = 0 };
+            FrmFrenteCaixaGenerico.ConfigImprimeCancelamentoVendaA4 = new PdvConfiguracao { CampoNumerico = 0 };
+            FrmFrenteCaixaGenerico.versaoLayout = "0.07";
+            Caixa.Abrir(this, 100);
+        }
+
+        public string Impresso()
+        {
+            return File.ReadAllText(Path.Combine(Pasta, "TERMICA.prn"), Encoding.GetEncoding(1252));
+        }
+
+        public static DataGridView Grade(Form tela, string nome)
+        {
+            return (DataGridView)tela.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+        }
+
+        public static void Aguardar(Func<bool> condicao)
+        {
+            for (var i = 0; i < 200 && !condicao(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+        }
+    }
+
+    public class PdvSupervisorTests : IClassFixture<PdvSupervisorFixture>
+    {
+        private readonly PdvSupervisorFixture _pdv;
+
+        public PdvSupervisorTests(PdvSupervisorFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void CancelarVenda_AUltimaVendaCanceladaPeloSat()
+        {
+            var vendas = CompositionRoot.Resolve<IVendaService>();
+            var venda = Caixa.Vender(_pdv);
+            _pdv.Emitir(venda);
+            vendas.DefinirStatusEnviado(venda.VendaId);
+            var tela = new FrmCancelarVenda(_pdv.Operador);
+            tela.Show();
+            var mensagens = QuateTor.Tests.Infra.Telas.Mensagens.Count;
+
+            QuateTor.Tests.Infra.Telas.Responder(() =>
+            {
+                tela.CancelarVenda();
+                PdvSupervisorFixture.Aguardar(() => vendas.ObterPorId(venda.VendaId).Status == EnumVendaStatus.Cancelado);
+                return 0;
+            });
+
+            Assert.Equal(EnumVendaStatus.Cancelado, vendas.ObterPorId(venda.VendaId).Status);
+            Assert.Single(CompositionRoot.Resolve<ICfeCancelamentoService>().ObterTodos());
+            Assert.All(CompositionRoot.Resolve<IPagamentoService>().ObterPorVenda(venda.VendaId), x => Assert.Equal(EnumPagamentoStatus.Cancelado, x.Status));
+            Assert.Equal(mensagens, QuateTor.Tests.Infra.Telas.Mensagens.Count);
+            Assert.Contains("SAT CANCELAMENTO", _pdv.Impresso());
+            tela.Close();
+        }
+
+        [Fact]
+        public void Sangria_AcimaDoCaixaRecusadaEDentroDeleGravadaEImpressa()
+        {
+            var tela = new FrmFluxoCaixaSangria(_pdv.Operador);
+            var dinheiro = PdvSupervisorFixture.Grade(tela, "dgvPagamentos").Rows[0];
+            var emCaixa = decimal.Parse(dinheiro.Cells[3].Value.ToString());
+
+            dinheiro.Cells[2].Value = (emCaixa + 1).ToString("N");
+            Assert.False(tela.Incluir());
+            Assert.NotEqual("", tela.lblDescricao1.Text);
+            dinheiro.Cells[2].Value = "30,00";
+            Assert.True(tela.Incluir());
+
+            Assert.Equal(30m, CompositionRoot.Resolve<IFluxoCaixaService>().ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Sangria).Single().Valor);
+            Assert.Contains("SANGRIA CAIXA", _pdv.Impresso());
+        }
+
+        [Fact]
+        public void Suprimento_GravadoEImpresso()
+        {
+            var tela = new FrmFluxoCaixaSuprimento(_pdv.Operador);
+            tela.txtValor.Text = "50";
+
+            Assert.True(tela.Incluir());
+
+            Assert.Equal(50m, CompositionRoot.Resolve<IFluxoCaixaService>().ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Suprimento).Single().Valor);
+            Assert.Contains("SUPRIMENTO", _pdv.Impresso());
+        }
+    }
+
+    public class PdvFechamentoTests : IClassFixture<PdvSupervisorFixture>
+    {
+        private readonly PdvSupervisorFixture _pdv;
+
+        public PdvFechamentoTests(PdvSupervisorFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void Fechamento_FechaOCaixaEImprimeORelatorio()
+        {
+            Caixa.Vender(_pdv);
+            var tela = new FrmFluxoCaixaFechamento(_pdv.Operador);
+
+            tela.Incluir();
+
+            var caixa = CompositionRoot.Resolve<IFluxoCaixaService>();
+            Assert.Empty(caixa.ObterFluxoCaixaNaoUtilizadoNoFechamento());
+            Assert.Single(caixa.ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Fechamento));
+            Assert.Contains("FECHAMENTO:", _pdv.Impresso());
+        }
+    }
+}
