@@ -37,7 +37,8 @@ namespace SisPrimeComponentes
         }
     }
 
-    /// <summary>A number with a fixed count of decimals, shown in the current culture.</summary>
+    /// <summary>A number with a fixed count of decimals, shown in the current culture; zero
+    /// shows as an empty box, which its callers check for.</summary>
     public class SisTextBoxDecimal : SisTextBox
     {
         private CasasDecimais _casasDecimais = 2;
@@ -45,7 +46,6 @@ namespace SisPrimeComponentes
         public SisTextBoxDecimal()
         {
             TextAlign = HorizontalAlignment.Right;
-            Value = 0;
         }
 
         public CasasDecimais CasasDecimais
@@ -61,7 +61,7 @@ namespace SisPrimeComponentes
                 decimal valor;
                 return decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out valor) ? valor : 0m;
             }
-            set { Text = value.ToString("N" + _casasDecimais, CultureInfo.CurrentCulture); }
+            set { Text = value == 0m ? "" : value.ToString("N" + _casasDecimais, CultureInfo.CurrentCulture); }
         }
 
         protected override void OnLeave(EventArgs e)

@@ -84,4 +84,42 @@ namespace QuateTor.Tests.Integrador
             Assert.Equal(new[] { EnumOperacaoSql.DeleteAll, EnumOperacaoSql.Insert, EnumOperacaoSql.Insert, EnumOperacaoSql.Insert, EnumOperacaoSql.Insert }, produtos.Select(x => x.Operacao).OrderBy(x => x != EnumOperacaoSql.DeleteAll).ToArray());
         }
     }
+
+    public class IntegradorImportacaoTests : IClassFixture<IntegradorFixture>
+    {
+        private readonly IntegradorFixture _integrador;
+
+        public IntegradorImportacaoTests(IntegradorFixture integrador)
+        {
+            _integrador = integrador;
+        }
+
+        /// <summary>The PDV's import of its remittances, as the sale screen runs it at start and after each sale.</summary>
+        private static void Importar()
+        {
+            var empresa = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IEmpresaService>().ObterTodos().Single();
+            QuateTor.UI.PDV.FrmFrenteCaixaGenerico.balancaService = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Geral.IBalancaService>();
+            QuateTor.UI.PDV.FrmFrenteCaixaGenerico.bancoContaService = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Bancarios.IBancoContaService>();
+            QuateTor.UI.PDV.FrmFrenteCaixaGenerico.cartaoClienteService = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Bancarios.ICartaoClienteService>();
+            Telas.Responder(() => { new QuateTor.UI.PDV.FrmLogImportacao(new QuateTor.Domain.Entities.FluxosCaixa.Pdv { PdvId = 1 }, empresa).Importar(); return 0; });
+        }
+
+        [Fact]
+        public void ProdutoAlteradoNoErp_ChegaAoPdvPeloIntegradorEPelaImportacao()
+        {
+            var produtos = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IProdutoService>();
+            // The ERP's company and operators, as the first login brings them to the PDV.
+            new QuateTor.UI.Comum.Views.FrmLogin().ImportarDoFinanceiro();
+            _integrador.Servico.Exportar();
+            Importar();
+            Assert.NotEqual("ARROZ INTEGRAL 5KG", produtos.ObterPorCodigo("1").Descricao);
+
+            Banco.Isql(QuateTor.Domain.ValueObjects.Geral.BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro).DataBase,
+                "update produto set descricao = 'ARROZ INTEGRAL 5KG' where id = 1; insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (1, 2, '1', 1);");
+            _integrador.Servico.Exportar();
+            Importar();
+
+            Assert.Equal("ARROZ INTEGRAL 5KG", produtos.ObterPorCodigo("1").Descricao);
+        }
+    }
 }

@@ -16,6 +16,7 @@ using QuateTor.Infra.Impressao.ValueObjects;
 using QuateTor.Tests.Dados.Pdv;
 using QuateTor.UI.PDV;
 using QuateTor.UI.PDV.FluxosCaixa;
+using Unity;
 using Xunit;
 
 namespace QuateTor.Tests.Pdv
@@ -146,6 +147,33 @@ namespace QuateTor.Tests.Pdv
             Assert.Empty(caixa.ObterFluxoCaixaNaoUtilizadoNoFechamento());
             Assert.Single(caixa.ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Fechamento));
             Assert.Contains("FECHAMENTO:", _pdv.Impresso());
+        }
+    }
+
+    public class PdvPedidoTests : IClassFixture<PdvInicioFixture>
+    {
+        private readonly PdvInicioFixture _pdv;
+
+        public PdvPedidoTests(PdvInicioFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void F8_PedidoDoErpImportadoNaVendaEFaturadoNoErp()
+        {
+            // The order's customer, as the Integrador brings it to the PDV, and its clerk, the supervisor.
+            QuateTor.Tests.Infra.Banco.Isql(Path.Combine(_pdv.Pasta, "PDV.FDB"), "insert into cliente (cliente_id, codigo, cpf, razao_social, data_cadastro, ativo) values (5, '5', '52998224725', 'Joao da Silva', current_date, 1);");
+            QuateTor.Tests.Infra.Banco.Isql(Path.Combine(_pdv.Pasta, "FINANCEIRO.FDB"), "update fnc_pedido_cliente set id_funcionario = " + CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IOperadorService>().Logar("super", "999").OperadorId + ";");
+
+            var inicio = QuateTor.Tests.Infra.Sonda.Iniciar("super", "999", "pedido");
+
+            Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", inicio.Item2);
+            var vendas = CompositionRoot.Resolve<IVendaService>();
+            var venda = vendas.ObterPorId(vendas.ObterTodos().Single().VendaId);
+            Assert.Equal(51.80m, venda.Itens.Sum(x => x.ValorItem));
+            var pedido = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<RalsaLia.Financeiro.Applications.Interfaces.PedidosCliente.IPedidoClienteAppService>().ObterPorIdEEmpresaId(100, 1);
+            Assert.Equal(RalsaLia.Financeiro.Applications.Models.PedidosCliente.PedidoClienteStatusModel.Fechado, pedido.Status);
         }
     }
 }

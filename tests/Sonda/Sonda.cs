@@ -51,7 +51,7 @@ namespace QuateTor.Tests.Infra
                 pronto = tela.lblOperadorLogado.Text.StartsWith("Ope:") && CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Pdvs.IFluxoCaixaService>().ExisteCaixaAberto();
                 if (!pronto)
                     return 1;
-                // With item codes given (or cancelar:N for F6 on item N, excluir for F5 on the sale, pagar:N for
+                // With item codes given (or cancelar:N for F6 on item N, excluir for F5 on the sale, pedido for F8 importing the ERP's first order, pagar:N for
                 // payment method N instead of cash), sells them as the operator types them and waits for the transmission.
                 if (args.Length > 2)
                     tela.DispararEventoEnterCliente();
@@ -60,6 +60,12 @@ namespace QuateTor.Tests.Infra
                     if (args[i].StartsWith("pagar:"))
                     {
                         forma = int.Parse(args[i].Substring(6));
+                        continue;
+                    }
+                    if (args[i] == "pedido")
+                    {
+                        Tecla(tela, "FrmFrenteCaixa01_KeyDown", Keys.F8);
+                        Console.WriteLine("DESCRICAO: " + tela.lblDescricao1.Text);
                         continue;
                     }
                     if (args[i] == "excluir")
@@ -122,13 +128,25 @@ namespace QuateTor.Tests.Infra
                     cheque.dgvCheques.Rows[0].SetValues("123", "001", "1234", "56789", cheque.dgvCheques.Rows[0].Cells[4].Value, DateTime.Today.ToString("dd/MM/yyyy"), "Cliente Cheque");
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cheque, new object[] { new KeyEventArgs(Keys.F2) });
                 }
+                else if (tela is FrmPedidoClienteImportacao pedidos && pedidos.Tag == null)
+                {
+                    // The first order listed is checked and imported with F2.
+                    pedidos.Tag = true;
+                    pedidos.BeginInvoke(new Action(() =>
+                    {
+                        var grade = (DataGridView)typeof(FrmPedidoClienteImportacao).GetField("dgvPedidosCliente", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pedidos);
+                        grade.Rows[0].Cells["col_importar"].Value = true;
+                        Tecla(pedidos, "FrmPedidoClienteImportacao_KeyDown", Keys.F2);
+                        Console.WriteLine("DESCRICAO: " + pedidos.lblDescricao1.Text);
+                    }));
+                }
                 else if (tela is FrmPagamento pagamento && pagamento != pago)
                 {
                     // Answered after the tick, so that a payment-method window it opens is answered in turn.
                     pago = pagamento;
                     pagamento.BeginInvoke(new Action(() => Pagar(pagamento)));
                 }
-                else if (!(tela is FrmFrenteCaixa01) && !(tela is FrmPagamento))
+                else if (!(tela is FrmFrenteCaixa01) && !(tela is FrmPagamento) && !(tela is FrmPedidoClienteImportacao))
                     tela.Close();
             });
         }
