@@ -114,14 +114,12 @@ namespace QuateTor.Tests.Pdv
         }
 
         [Fact]
-        public void Suprimento_GravadoEImpresso()
+        public void Suprimento_PeloMenuDoSupervisorGravadoEImpresso()
         {
-            var tela = new FrmFluxoCaixaSuprimento(_pdv.Operador);
-            tela.txtValor.Text = "50";
+            var inicio = QuateTor.Tests.Infra.Sonda.Iniciar("super", "999", "menu:3");
 
-            Assert.True(tela.Incluir());
-
-            Assert.Equal(50m, CompositionRoot.Resolve<IFluxoCaixaService>().ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Suprimento).Single().Valor);
+            Assert.Contains("FrmFluxoCaixaSuprimento", inicio.Item2);
+            Assert.Equal(10m, CompositionRoot.Resolve<IFluxoCaixaService>().ObterPorTipoFluxoCaixa(EnumTipoFluxoCaixa.Suprimento).Single().Valor);
             Assert.Contains("SUPRIMENTO", _pdv.Impresso());
         }
     }

@@ -51,7 +51,8 @@ namespace QuateTor.Tests.Infra
                 pronto = tela.lblOperadorLogado.Text.StartsWith("Ope:") && CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Pdvs.IFluxoCaixaService>().ExisteCaixaAberto();
                 if (!pronto)
                     return 1;
-                // With item codes given (or cancelar:N for F6 on item N, excluir for F5 on the sale, pedido for F8 importing the ERP's first order, pagar:N for
+                // With item codes given (or cancelar:N for F6 on item N, excluir for F5 on the sale, pedido for F8 importing the ERP's first order,
+                // menu:K for key K on the supervisor menu (F9), pagar:N for
                 // payment method N instead of cash), sells them as the operator types them and waits for the transmission.
                 if (args.Length > 2)
                     tela.DispararEventoEnterCliente();
@@ -60,6 +61,12 @@ namespace QuateTor.Tests.Infra
                     if (args[i].StartsWith("pagar:"))
                     {
                         forma = int.Parse(args[i].Substring(6));
+                        continue;
+                    }
+                    if (args[i].StartsWith("menu:"))
+                    {
+                        menu = args[i][5];
+                        Tecla(tela, "FrmFrenteCaixa01_KeyDown", Keys.F9);
                         continue;
                     }
                     if (args[i] == "pedido")
@@ -112,6 +119,12 @@ namespace QuateTor.Tests.Infra
                     login.Logar(args[0], args[1]);
                     login.Close();
                 }
+                else if (tela is FrmFluxoCaixaSuprimento suprimento)
+                {
+                    suprimento.txtValor.Text = "10";
+                    if (suprimento.Incluir())
+                        suprimento.Close();
+                }
                 else if (tela is FrmFluxoCaixaAbertura abertura)
                 {
                     abertura.txtValor.Text = "100";
@@ -127,6 +140,16 @@ namespace QuateTor.Tests.Infra
                 {
                     cheque.dgvCheques.Rows[0].SetValues("123", "001", "1234", "56789", cheque.dgvCheques.Rows[0].Cells[4].Value, DateTime.Today.ToString("dd/MM/yyyy"), "Cliente Cheque");
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cheque, new object[] { new KeyEventArgs(Keys.F2) });
+                }
+                else if (tela is FrmSupervisorMenu supervisorMenu && supervisorMenu.Tag == null)
+                {
+                    // The menu's key is pressed, then the menu is left.
+                    supervisorMenu.Tag = true;
+                    supervisorMenu.BeginInvoke(new Action(() =>
+                    {
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(supervisorMenu, new object[] { new KeyEventArgs((Keys)menu) });
+                        supervisorMenu.Close();
+                    }));
                 }
                 else if (tela is FrmPedidoClienteImportacao pedidos && pedidos.Tag == null)
                 {
@@ -146,12 +169,13 @@ namespace QuateTor.Tests.Infra
                     pago = pagamento;
                     pagamento.BeginInvoke(new Action(() => Pagar(pagamento)));
                 }
-                else if (!(tela is FrmFrenteCaixa01) && !(tela is FrmPagamento) && !(tela is FrmPedidoClienteImportacao))
+                else if (!(tela is FrmFrenteCaixa01) && !(tela is FrmPagamento) && !(tela is FrmPedidoClienteImportacao) && !(tela is FrmSupervisorMenu))
                     tela.Close();
             });
         }
 
         private static int forma = 1;
+        private static char menu;
         private static FrmPagamento pago;
 
         private static void Pagar(FrmPagamento pagamento)
