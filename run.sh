@@ -87,5 +87,14 @@ case "${1:-test}" in
     build
     cd 012_QuateTorUIIntegradorFinanceiro/bin/Debug/net48
     iniciar "Integrador Financeiro.exe" ;;
-  *) echo "usage: ./run.sh [build|test|configurador|integrador|pdv]" >&2; exit 2 ;;
+  atualizador)
+    # The update server (006) over DADOS/ATUALIZADOR.FDB, made once from database/atualizador.sql; it
+    # answers the Configurador's and the PDV's ClienteServService calls until stopped (Ctrl+C).
+    setup
+    build
+    dados="$(mkdir -p "${DADOS:-dados}" && cd "${DADOS:-dados}" && pwd)"
+    [ -f "$dados/ATUALIZADOR.FDB" ] || database/criar.sh "$dados" atualizador
+    cd 006_ZenrorenAtualizadorOnlineServer/bin/Debug/net48
+    mono_br AtualizadorOnlineServer.exe "$dados/ATUALIZADOR.FDB" ;;
+  *) echo "usage: ./run.sh [build|test|configurador|integrador|pdv|atualizador]" >&2; exit 2 ;;
 esac

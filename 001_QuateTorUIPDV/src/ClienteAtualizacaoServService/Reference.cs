@@ -7,11 +7,18 @@ namespace QuateTor.UI.PDV.ClienteAtualizacaoServService
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName = "ClienteServService.IClienteServService")]
     public interface IClienteServService
     {
-        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IClienteServService/AlterarAtualizacaoDoSistema", ReplyAction = "http://tempuri.org/IClienteServService/AlterarAtualizacaoDoSistemaResponse")]
         System.Threading.Tasks.Task AlterarAtualizacaoDoSistemaAsync(string versao, string chaveRegistroIndividual, string password);
     }
 
-    public class ClienteServServiceClient : System.ServiceModel.ClientBase<IClienteServService>, IClienteServService
+    /// <summary>The operation as it goes on the wire; Mono's client gives no Task for a Task-returning operation without a result.</summary>
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName = "ClienteServService.IClienteServService")]
+    public interface IClienteServServiceCanal
+    {
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IClienteServService/AlterarAtualizacaoDoSistema", ReplyAction = "http://tempuri.org/IClienteServService/AlterarAtualizacaoDoSistemaResponse")]
+        void AlterarAtualizacaoDoSistema(string versao, string chaveRegistroIndividual, string password);
+    }
+
+    public class ClienteServServiceClient : System.ServiceModel.ClientBase<IClienteServServiceCanal>, IClienteServService
     {
         public ClienteServServiceClient(string endpointConfigurationName) : base(endpointConfigurationName)
         {
@@ -19,7 +26,7 @@ namespace QuateTor.UI.PDV.ClienteAtualizacaoServService
 
         public System.Threading.Tasks.Task AlterarAtualizacaoDoSistemaAsync(string versao, string chaveRegistroIndividual, string password)
         {
-            return Channel.AlterarAtualizacaoDoSistemaAsync(versao, chaveRegistroIndividual, password);
+            return System.Threading.Tasks.Task.Run(() => Channel.AlterarAtualizacaoDoSistema(versao, chaveRegistroIndividual, password));
         }
     }
 }

@@ -39,8 +39,23 @@ namespace QuateTor.UI.ConfiguradorPDV.ClienteServService
         [DataMember] public string Mensagem { get; set; }
     }
 
+    /// <summary>
+    /// The service's operations as they go on the wire: Mono's client builds one operation per
+    /// method and gives no Task for a Task-returning operation without a result, so
+    /// IClienteServService's pairs are sent through these, named as the service names them.
+    /// </summary>
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName = "ClienteServService.IClienteServService")]
+    public interface IClienteServServiceCanal
+    {
+        [System.ServiceModel.OperationContractAttribute(Action = "http://tempuri.org/IClienteServService/AlterarAtualizacaoDoSistema", ReplyAction = "http://tempuri.org/IClienteServService/AlterarAtualizacaoDoSistemaResponse")]
+        void AlterarAtualizacaoDoSistema(string versao, string chaveRegistroIndividual, string password);
+
+        [System.ServiceModel.OperationContractAttribute(Name = "Incluir", Action = "http://tempuri.org/IClienteServService/Incluir", ReplyAction = "http://tempuri.org/IClienteServService/IncluirResponse")]
+        System.Threading.Tasks.Task<RetornoServico[]> IncluirAsync(Cliente cliente, ClienteSistema clienteSistema, string password);
+    }
+
     /// <summary>Client of the update server's ClienteServService.</summary>
-    public class ClienteServServiceClient : System.ServiceModel.ClientBase<IClienteServService>, IClienteServService
+    public class ClienteServServiceClient : System.ServiceModel.ClientBase<IClienteServServiceCanal>, IClienteServService
     {
         public ClienteServServiceClient(string endpointConfigurationName) : base(endpointConfigurationName)
         {
@@ -57,12 +72,12 @@ namespace QuateTor.UI.ConfiguradorPDV.ClienteServService
 
         public System.Threading.Tasks.Task AlterarAtualizacaoDoSistemaAsync(string versao, string chaveRegistroIndividual, string password)
         {
-            return Channel.AlterarAtualizacaoDoSistemaAsync(versao, chaveRegistroIndividual, password);
+            return System.Threading.Tasks.Task.Run(() => Channel.AlterarAtualizacaoDoSistema(versao, chaveRegistroIndividual, password));
         }
 
         public RetornoServico[] Incluir(Cliente cliente, ClienteSistema clienteSistema, string password)
         {
-            return Channel.Incluir(cliente, clienteSistema, password);
+            return Channel.IncluirAsync(cliente, clienteSistema, password).Result;
         }
 
         public System.Threading.Tasks.Task<RetornoServico[]> IncluirAsync(Cliente cliente, ClienteSistema clienteSistema, string password)

@@ -47,9 +47,9 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                 " ( atualizacao_id, sistema_id, data_cadastro, hora_cadastro, data_liberacao, hora_liberacao, data_versao, hora_versao, versao, caminho_atualizacao, status_atualizacao, ativo, ultima_atualizacao_do_sistema ) " +
                 " values ({0}, {1}, '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', {10}, {11}, {12}); ",
                 obj.AtualizacaoId, obj.SistemaId,
-                DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH.mm.ssss"),
-                obj.DataHoraLiberacao.Date.ToString("dd.MM.yyyy"), obj.DataHoraLiberacao.ToString("HH.mm.ssss"),
-                obj.DataHoraVersao.Date.ToString("dd.MM.yyyy"), obj.DataHoraVersao.ToString("HH.mm.ssss"),
+                DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH:mm:ss"),
+                obj.DataHoraLiberacao.Date.ToString("dd.MM.yyyy"), obj.DataHoraLiberacao.ToString("HH:mm:ss"),
+                obj.DataHoraVersao.Date.ToString("dd.MM.yyyy"), obj.DataHoraVersao.ToString("HH:mm:ss"),
                 EscaparTexto(obj.Versao), EscaparTexto(obj.CaminhoAtualizacao), obj.StatusAtualizacao.GetHashCode(), 1, 1);
 
 

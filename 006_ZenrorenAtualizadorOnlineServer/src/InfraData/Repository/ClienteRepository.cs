@@ -34,7 +34,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
             obj.ClienteId = ObterNovoId();
             // The date is written as day.month.year and the time as a dotted string, matching what
             // TransfomarEmLista later joins back together into one DateTime.
-            string strIncluir = string.Format("insert into cliente ( cliente_id, data_cadastro, hora_cadastro, razao_social, cnpj, email, ativo ) values ({0}, '{1}', '{2}', '{3}', '{4}', '{5}', {6}); ", obj.ClienteId, DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH.mm.ssss"), Escapar(obj.RazaoSocial), Escapar(obj.Cnpj), Escapar(obj.Email), obj.Ativo ? 1 : 0);
+            string strIncluir = string.Format("insert into cliente ( cliente_id, data_cadastro, hora_cadastro, razao_social, cnpj, email, ativo ) values ({0}, '{1}', '{2}', '{3}', '{4}', '{5}', {6}); ", obj.ClienteId, DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH:mm:ss"), Escapar(obj.RazaoSocial), Escapar(obj.Cnpj), Escapar(obj.Email), obj.Ativo ? 1 : 0);
             using (_db = new AtualizacaoSistemaContext())
             {
                 _db.ExecutaComando(strIncluir);
@@ -79,7 +79,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
         {
             // Records the update just applied by this client system, stamped with the server's
             // current date and time.
-            string strAlterar = string.Format("update cliente_sistema set data_atualizacao = '{0}', hora_atualizacao = '{1}', atualizacao_id = {2} where cliente_sistema_id = {3}; ", DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH.mm.ssss"), atualizacaoId, clienteSistemaId);
+            string strAlterar = string.Format("update cliente_sistema set data_atualizacao = '{0}', hora_atualizacao = '{1}', atualizacao_id = {2} where cliente_sistema_id = {3}; ", DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH:mm:ss"), atualizacaoId, clienteSistemaId);
             using (_db = new AtualizacaoSistemaContext())
             {
                 _db.ExecutaComando(strAlterar);

@@ -41,7 +41,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                 " ( sistema_id, data_cadastro, hora_cadastro, nome, ativo ) " +
                 " values ({0}, '{1}', '{2}', '{3}', {4}); ",
                 obj.SistemaId, 
-                DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH.mm.ssss"),
+                DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH:mm:ss"),
                 EscaparTexto(obj.Nome), obj.Ativo ? 1: 0);
             
             using (_db = new AtualizacaoSistemaContext())

@@ -28,7 +28,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
             obj.UsuarioId = ObterNovoId();
             // The password is encrypted before escaping. The permission is stored via GetHashCode,
             // which for an enum gives its underlying integer.
-            string strIncluir = string.Format("insert into usuario ( usuario_id, data_cadastro, hora_cadastro, nome, email, login, senha, usuario_permissao, ativo ) values ({0}, '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, {8}); ", obj.UsuarioId, DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH.mm.ssss"), Escapar(obj.Nome), Escapar(obj.Email), Escapar(obj.Login), Escapar(ProtecaoZenroren.Criptografar(obj.Senha)), obj.UsuarioPermissao.GetHashCode(), obj.Ativo ? 1 : 0);
+            string strIncluir = string.Format("insert into usuario ( usuario_id, data_cadastro, hora_cadastro, nome, email, login, senha, usuario_permissao, ativo ) values ({0}, '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', {7}, {8}); ", obj.UsuarioId, DateTime.Now.Date.ToString("dd.MM.yyyy"), DateTime.Now.ToString("HH:mm:ss"), Escapar(obj.Nome), Escapar(obj.Email), Escapar(obj.Login), Escapar(ProtecaoZenroren.Criptografar(obj.Senha)), obj.UsuarioPermissao.GetHashCode(), obj.Ativo ? 1 : 0);
             using (_db = new AtualizacaoSistemaContext())
             {
                 _db.ExecutaComando(strIncluir);
