@@ -87,6 +87,14 @@ case "${1:-test}" in
     build
     cd 012_QuateTorUIIntegradorFinanceiro/bin/Debug/net48
     iniciar "Integrador Financeiro.exe" ;;
+  concentrador)
+    # The Concentrador SAT over the server PDV's databases (the Configurador's ConexaoBancoDados.xml
+    # is copied when it has none).
+    setup
+    build
+    [ -f 015_QuateTorUIConcentradorSAT/bin/Debug/net48/ConexaoBancoDados.xml ] || cp 014_QuateTorUIConfiguradorPDV/bin/Debug/net48/ConexaoBancoDados.xml 015_QuateTorUIConcentradorSAT/bin/Debug/net48/ 2>/dev/null || true
+    cd 015_QuateTorUIConcentradorSAT/bin/Debug/net48
+    iniciar ConcentradorSAT.exe ;;
   atualizador)
     # The update server (006) over DADOS/ATUALIZADOR.FDB, made once from database/atualizador.sql; it
     # answers the Configurador's and the PDV's ClienteServService calls until stopped (Ctrl+C).
@@ -96,5 +104,5 @@ case "${1:-test}" in
     [ -f "$dados/ATUALIZADOR.FDB" ] || database/criar.sh "$dados" atualizador
     cd 006_ZenrorenAtualizadorOnlineServer/bin/Debug/net48
     mono_br AtualizadorOnlineServer.exe "$dados/ATUALIZADOR.FDB" ;;
-  *) echo "usage: ./run.sh [build|test|configurador|integrador|pdv|atualizador]" >&2; exit 2 ;;
+  *) echo "usage: ./run.sh [build|test|configurador|integrador|pdv|concentrador|atualizador]" >&2; exit 2 ;;
 esac

@@ -71,18 +71,21 @@ namespace QuateTor.Tests.Atualizador
         public void PdvRegistradoPeloConfiguradorEVersaoInformadaGravadosNoServidor()
         {
             FrmMain.empresaSelecionada = new Empresa { Cnpj = "61585865000151", RazaoSocial = "Mercadinho Boa Vista", Email = "loja@example.com", ChaveRegistroIndividual = "CHAVE-PDV-1" };
-            FrmMain.clienteAtualizacaoServService = new QuateTor.UI.ConfiguradorPDV.ClienteServService.ClienteServServiceClient("BasicHttpBinding_IClienteServService");
+            // The binding and address of the programs' settings, given directly: Mono reads a client
+            // endpoint from the settings once per process, and the Configurador's tests read it.
+            var endereco = new System.ServiceModel.EndpointAddress("http://localhost:5000/AtualizadorOnline/WCF/ClienteServService.svc");
+            FrmMain.clienteAtualizacaoServService = new QuateTor.UI.ConfiguradorPDV.ClienteServService.ClienteServServiceClient(new System.ServiceModel.BasicHttpBinding(), endereco);
 
             new FrmPDV().IncluirClienteSistemaServidorZenroren();
             var registrado = Aguardar(() => _servidor.ClienteSistema("CHAVE-PDV-1"), x => true);
             Assert.NotNull(registrado);
             Assert.Equal(0, registrado.Item2);
 
-            // The version report, as FrmMain.AlterarAtualizacaoDoSistema and the PDV's start send it
-            // (Mono reads a client endpoint once per process, so the Configurador's client sends it).
-            FrmMain.clienteAtualizacaoServService.AlterarAtualizacaoDoSistemaAsync("1.0.0", "CHAVE-PDV-1", "senha errada").Wait();
+            // The version report, as the PDV's start sends it.
+            var pdv = new QuateTor.UI.PDV.ClienteAtualizacaoServService.ClienteServServiceClient(new System.ServiceModel.BasicHttpBinding(), endereco);
+            pdv.AlterarAtualizacaoDoSistemaAsync("1.0.0", "CHAVE-PDV-1", "senha errada").Wait();
             Assert.Equal(0, _servidor.ClienteSistema("CHAVE-PDV-1").Item2);
-            FrmMain.clienteAtualizacaoServService.AlterarAtualizacaoDoSistemaAsync("1.0.0", "CHAVE-PDV-1", Cripitrografia.PasswordWebService).Wait();
+            pdv.AlterarAtualizacaoDoSistemaAsync("1.0.0", "CHAVE-PDV-1", Cripitrografia.PasswordWebService).Wait();
             Assert.Equal(1, _servidor.ClienteSistema("CHAVE-PDV-1").Item2);
         }
     }

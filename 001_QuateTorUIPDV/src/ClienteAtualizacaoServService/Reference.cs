@@ -24,6 +24,10 @@ namespace QuateTor.UI.PDV.ClienteAtualizacaoServService
         {
         }
 
+        public ClienteServServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress)
+        {
+        }
+
         public System.Threading.Tasks.Task AlterarAtualizacaoDoSistemaAsync(string versao, string chaveRegistroIndividual, string password)
         {
             return System.Threading.Tasks.Task.Run(() => Channel.AlterarAtualizacaoDoSistema(versao, chaveRegistroIndividual, password));

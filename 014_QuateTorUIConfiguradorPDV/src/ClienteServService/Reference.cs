@@ -65,6 +65,10 @@ namespace QuateTor.UI.ConfiguradorPDV.ClienteServService
         {
         }
 
+        public ClienteServServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress)
+        {
+        }
+
         public void AlterarAtualizacaoDoSistema(string versao, string chaveRegistroIndividual, string password)
         {
             Channel.AlterarAtualizacaoDoSistema(versao, chaveRegistroIndividual, password);
