@@ -74,10 +74,19 @@ case "${1:-test}" in
     export SAT_ESTADO="${SAT_ESTADO:-$dados/sat-estado}" SAT_ATIVACAO="${SAT_ATIVACAO:-$dados/sat-ativacao}" IMPRESSORA_PASTA="${IMPRESSORA_PASTA:-$dados}"
     [ -f "$SAT_ATIVACAO" ] || echo "Mercadinho Boa Vista Ltda|Mercadinho Boa Vista|Rua das Flores|120||Centro|Campinas|13010000|1" > "$SAT_ATIVACAO"
     # A company set to NFC-e transmits through the NFC-e manager: its stand-in runs beside the PDV.
+    pids=""
     if [ -f "$dados/PDV.FDB" ] && echo "select 'NFCE:' || count(*) from empresa_configuracao where tipo_transmissao_sefaz = 2;" | isql-fb -q -user SYSDBA -password masterkey "localhost:$dados/PDV.FDB" | grep -q 'NFCE:[1-9]'; then
       mono stubs/GerenciadorNfce/bin/Debug/net48/GerenciadorNfce.exe "$dados/FINANCEIRO.FDB" &
-      trap "kill $! 2>/dev/null" EXIT
+      pids="$pids $!"
     fi
+    # A PDV set to the remote SAT (Configurações PDV, field 1 = 2) sends its sales to the SAT web
+    # service: its stand-in runs beside the PDV, over the same databases.
+    if [ -f "$dados/PDV.FDB" ] && echo "select first 1 'SAT:' || campo_numerico from pdv_configuracao where pdv_configuracao_campos_id = 1 and empresa_id > 0 order by pdv_configuracao_id desc;" | isql-fb -q -user SYSDBA -password masterkey "localhost:$dados/PDV.FDB" | grep -q 'SAT:2'; then
+      cp 001_QuateTorUIPDV/bin/Debug/net48/ConexaoBancoDados.xml stubs/SatServico/bin/Debug/net48/
+      (cd stubs/SatServico/bin/Debug/net48 && exec mono SatServico.exe) &
+      pids="$pids $!"
+    fi
+    trap '[ -z "$pids" ] || kill $pids 2>/dev/null' EXIT
     cd 001_QuateTorUIPDV/bin/Debug/net48
     iniciar PDV.exe ;;
   integrador)

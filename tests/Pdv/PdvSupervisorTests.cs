@@ -174,4 +174,56 @@ namespace QuateTor.Tests.Pdv
             Assert.Equal(RalsaLia.Financeiro.Applications.Models.PedidosCliente.PedidoClienteStatusModel.Fechado, pedido.Status);
         }
     }
+
+    /// <summary>The PDV set to the remote SAT (field 1 = 2), with the SAT web service stand-in running over the same databases.</summary>
+    public class PdvSatRemotoFixture : PdvSupervisorFixture, IDisposable
+    {
+        private readonly System.Diagnostics.Process _servico;
+
+        public PdvSatRemotoFixture()
+        {
+            CompositionRoot.Resolve<IPdvConfiguracaoService>().Alterar(new PdvConfiguracao { PdvConfiguracaoCampoId = 1, EmpresaId = Empresa.EmpresaId, CampoNumerico = 2 });
+            FrmFrenteCaixaGenerico.ConfigTipoTrasmissaoSat = new PdvConfiguracao { CampoNumerico = 2 };
+            FrmFrenteCaixaGenerico.satServService = new QuateTor.UI.PDV.SatServService.SatServServiceClient("BasicHttpBinding_ISatServService", "http://localhost:8080/sat/satservservice.svc");
+            _servico = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SatServico.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            _servico.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            _servico.Kill();
+        }
+    }
+
+    public class PdvSatRemotoTests : IClassFixture<PdvSatRemotoFixture>
+    {
+        private readonly PdvSatRemotoFixture _pdv;
+
+        public PdvSatRemotoTests(PdvSatRemotoFixture pdv)
+        {
+            _pdv = pdv;
+        }
+
+        [Fact]
+        public void SatRemoto_VendaEmitidaECanceladaPeloServicoSat()
+        {
+            var vendas = CompositionRoot.Resolve<IVendaService>();
+
+            Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", QuateTor.Tests.Infra.Sonda.Iniciar("super", "999", "10").Item2);
+            var venda = vendas.ObterTodos().Single();
+            Assert.Matches("^CFe[0-9]{44}$", CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId).Chave);
+
+            var tela = new FrmCancelarVenda(_pdv.Operador);
+            tela.Show();
+            QuateTor.Tests.Infra.Telas.Responder(() =>
+            {
+                tela.CancelarVenda();
+                PdvSupervisorFixture.Aguardar(() => vendas.ObterPorId(venda.VendaId).Status == EnumVendaStatus.Cancelado);
+                return 0;
+            });
+            Assert.Equal(EnumVendaStatus.Cancelado, vendas.ObterPorId(venda.VendaId).Status);
+            Assert.Single(CompositionRoot.Resolve<ICfeCancelamentoService>().ObterTodos());
+            tela.Close();
+        }
+    }
 }
