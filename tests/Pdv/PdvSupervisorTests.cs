@@ -184,7 +184,9 @@ namespace QuateTor.Tests.Pdv
         {
             CompositionRoot.Resolve<IPdvConfiguracaoService>().Alterar(new PdvConfiguracao { PdvConfiguracaoCampoId = 1, EmpresaId = Empresa.EmpresaId, CampoNumerico = 2 });
             FrmFrenteCaixaGenerico.ConfigTipoTrasmissaoSat = new PdvConfiguracao { CampoNumerico = 2 };
-            FrmFrenteCaixaGenerico.satServService = new QuateTor.UI.PDV.SatServService.SatServServiceClient("BasicHttpBinding_ISatServService", "http://localhost:8080/sat/satservservice.svc");
+            // The binding and address of PDV.exe.config, given directly: Mono reads the client
+            // section once per process, and the Configurador's tests read it first.
+            FrmFrenteCaixaGenerico.satServService = new QuateTor.UI.PDV.SatServService.SatServServiceClient(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new System.ServiceModel.EndpointAddress("http://localhost:8080/sat/satservservice.svc"));
             _servico = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SatServico.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
             _servico.StandardOutput.ReadLine();
         }

@@ -14,6 +14,10 @@ namespace QuateTor.UI.PDV.SatServService
         {
         }
 
+        public SatServServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress)
+        {
+        }
+
         public void Salvar(QuateTor.Domain.Entities.Sats.Sat sat)
         {
             Channel.Salvar(sat);
