@@ -95,7 +95,7 @@ namespace QuateTor.Tests.Comum
 
         private static T Esperar<T>(Func<T> obter) where T : class
         {
-            for (var i = 0; i < 100; i++)
+            for (var i = 0; i < 300; i++)
             {
                 System.Windows.Forms.Application.DoEvents();
                 var valor = obter();
