@@ -46,11 +46,11 @@ namespace QuateTor.Tests.Atualizador
         }
     }
 
-    public class AtualizadorTests : IClassFixture<PdvFixture>, IClassFixture<AtualizadorFixture>
+    public class AtualizadorTests : IClassFixture<QuateTor.Tests.Pdv.PdvInicioFixture>, IClassFixture<AtualizadorFixture>
     {
         private readonly AtualizadorFixture _servidor;
 
-        public AtualizadorTests(PdvFixture pdv, AtualizadorFixture servidor)
+        public AtualizadorTests(QuateTor.Tests.Pdv.PdvInicioFixture pdv, AtualizadorFixture servidor)
         {
             _servidor = servidor;
         }
