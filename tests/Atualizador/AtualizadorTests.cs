@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using FirebirdSql.Data.FirebirdClient;
 using QuateTor.Domain.Entities.Empresas;
 using QuateTor.Infra.Criptografia;
@@ -55,18 +54,6 @@ namespace QuateTor.Tests.Atualizador
             _servidor = servidor;
         }
 
-        private static Tuple<int, int> Aguardar(Func<Tuple<int, int>> consulta, Func<Tuple<int, int>, bool> condicao)
-        {
-            var resultado = consulta();
-            for (var i = 0; i < 100 && (resultado == null || !condicao(resultado)); i++)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(100);
-                resultado = consulta();
-            }
-            return resultado;
-        }
-
         [Fact]
         public void PdvRegistradoPeloConfiguradorEVersaoInformadaGravadosNoServidor()
         {
@@ -77,7 +64,8 @@ namespace QuateTor.Tests.Atualizador
             FrmMain.clienteAtualizacaoServService = new QuateTor.UI.ConfiguradorPDV.ClienteServService.ClienteServServiceClient(new System.ServiceModel.BasicHttpBinding(), endereco);
 
             new FrmPDV().IncluirClienteSistemaServidorZenroren();
-            var registrado = Aguardar(() => _servidor.ClienteSistema("CHAVE-PDV-1"), x => true);
+            QuateTor.Tests.Pdv.PdvSupervisorFixture.Aguardar(() => _servidor.ClienteSistema("CHAVE-PDV-1") != null);
+            var registrado = _servidor.ClienteSistema("CHAVE-PDV-1");
             Assert.NotNull(registrado);
             Assert.Equal(0, registrado.Item2);
 

@@ -18,8 +18,9 @@ namespace Zenroren.AtualizadorOnline.Server.Wcf
         {
             if (password != Cripitrografia.PasswordWebService)
                 return;
-            using (var clienteService = new ClienteService(new ClienteRepository()))
-            using (var atualizacaoService = new AtualizacaoService(new AtualizacaoRepository(), new ClienteRepository()))
+            var clienteRepository = new ClienteRepository();
+            using (var clienteService = new ClienteService(clienteRepository))
+            using (var atualizacaoService = new AtualizacaoService(new AtualizacaoRepository(), clienteRepository))
             {
                 var clienteSistema = clienteService.ObterPorChaveRegistroIndividual(chaveRegistroIndividual);
                 var atualizacao = clienteSistema == null ? null : atualizacaoService.ObterPorSistemaIdEVersao(clienteSistema.SistemaId, versao);
