@@ -88,6 +88,10 @@ namespace QuateTor.Tests.Comum
             grade.CurrentCell = grade.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(r => r.Cells["col_id"].Value.ToString() == sincronismo.CfeSincronismoFinanceiroId.ToString()).Cells["col_id"];
             typeof(FrmCfeSincronismoFinanceiro).GetMethod("TsmTentarReeinviar_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { null, EventArgs.Empty });
 
+            // The ERP is read once the background sync has taken the record out of the queue, so the
+            // test's reads do not run beside the sync's writes.
+            var sincronismos = CompositionRoot.Resolve<ICfeSincronismoFinanceiroService>();
+            Esperar(() => sincronismos.ObterTodosPorStatusSincronizarNovamente().Any() ? null : (object)true);
             var nota = Esperar(() => erp.ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId));
             Assert.Equal(dados.ChaveConsulta.Chave, nota.ChaveCfe);
             Assert.Equal(EnumCfeSincronismoStatus.SincronizadoComSucesso, Esperar(() => tela.ObterSincronismoPorVendaId(venda.VendaId).SinconismoStatus == EnumCfeSincronismoStatus.SincronizadoComSucesso ? (object)EnumCfeSincronismoStatus.SincronizadoComSucesso : null));
