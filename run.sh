@@ -61,12 +61,13 @@ case "${1:-test}" in
     cd 014_QuateTorUIConfiguradorPDV/bin/Debug/net48
     iniciar ConfiguradorPDV.exe ;;
   pdv)
-    # The PDV over the databases the Configurador was given (its ConexaoBancoDados.xml is copied when
-    # the PDV has none), with the SAT stand-in registered in SAT.FDB once and its state in DADOS.
+    # The PDV over the databases the Configurador was given (its ConexaoBancoDados.xml and SAT service
+    # address are copied when the PDV has none), with the SAT stand-in registered in SAT.FDB once and its state in DADOS.
     setup
     build
     dados="$(mkdir -p "${DADOS:-dados}" && cd "${DADOS:-dados}" && pwd)"
     [ -f 001_QuateTorUIPDV/bin/Debug/net48/ConexaoBancoDados.xml ] || cp 014_QuateTorUIConfiguradorPDV/bin/Debug/net48/ConexaoBancoDados.xml 001_QuateTorUIPDV/bin/Debug/net48/ 2>/dev/null || true
+    [ -f 001_QuateTorUIPDV/bin/Debug/net48/ConfiguracaoZenrorenFinanceiroServico.xml ] || cp 014_QuateTorUIConfiguradorPDV/bin/Debug/net48/ConfiguracaoZenrorenFinanceiroServico.xml 001_QuateTorUIPDV/bin/Debug/net48/ 2>/dev/null || true
     if [ -f "$dados/SAT.FDB" ] && ! echo "select 'SAT:' || count(*) from sat;" | isql-fb -q -user SYSDBA -password masterkey "localhost:$dados/SAT.FDB" | grep -q 'SAT:[1-9]'; then
       mkdir -p "$dados/xml" && chmod 777 "$dados/xml"
       sed "s|@PASTA@|$dados/xml|" stubs/Sat/registro.sql | isql-fb -q -bail -user SYSDBA -password masterkey "localhost:$dados/SAT.FDB"

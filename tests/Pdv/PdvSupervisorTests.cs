@@ -184,6 +184,9 @@ namespace QuateTor.Tests.Pdv
         {
             CompositionRoot.Resolve<IPdvConfiguracaoService>().Alterar(new PdvConfiguracao { PdvConfiguracaoCampoId = 1, EmpresaId = Empresa.EmpresaId, CampoNumerico = 2 });
             FrmFrenteCaixaGenerico.ConfigTipoTrasmissaoSat = new PdvConfiguracao { CampoNumerico = 2 };
+            // The service address beside Sonda.exe, as the Configurador's settings screen saves it beside the PDV.
+            QuateTor.UI.Comum.Classes.DefinirCaminhoArquivoXmlServico.DefinirCaminhoArquivo(AppDomain.CurrentDomain.BaseDirectory);
+            QuateTor.UI.Comum.Classes.DefinirCaminhoArquivoXmlServico.Alterar(new QuateTor.UI.Comum.Classes.ConfiguracaoZenrorenFinanceiroServico { ServicoEndereco = "http://localhost:8080", ServicoPorta = "", Ativo = true });
             // The binding and address of PDV.exe.config, given directly: Mono reads the client
             // section once per process, and the Configurador's tests read it first.
             FrmFrenteCaixaGenerico.satServService = new QuateTor.UI.PDV.SatServService.SatServServiceClient(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new System.ServiceModel.EndpointAddress("http://localhost:8080/sat/satservservice.svc"));
