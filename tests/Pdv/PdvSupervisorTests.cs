@@ -84,7 +84,8 @@ namespace QuateTor.Tests.Pdv
             QuateTor.Tests.Infra.Telas.Responder(() =>
             {
                 tela.CancelarVenda();
-                PdvSupervisorFixture.Aguardar(() => vendas.ObterPorId(venda.VendaId).Status == EnumVendaStatus.Cancelado);
+                // The SAT's answer is shown once the cancellation's ERP sync has ended.
+                PdvSupervisorFixture.Aguardar(() => tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso"));
                 return 0;
             });
 
@@ -223,7 +224,8 @@ namespace QuateTor.Tests.Pdv
             QuateTor.Tests.Infra.Telas.Responder(() =>
             {
                 tela.CancelarVenda();
-                PdvSupervisorFixture.Aguardar(() => vendas.ObterPorId(venda.VendaId).Status == EnumVendaStatus.Cancelado);
+                // The SAT's answer is shown once the cancellation's ERP sync has ended.
+                PdvSupervisorFixture.Aguardar(() => tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso"));
                 return 0;
             });
             Assert.Equal(EnumVendaStatus.Cancelado, vendas.ObterPorId(venda.VendaId).Status);

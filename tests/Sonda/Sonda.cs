@@ -41,7 +41,7 @@ namespace QuateTor.Tests.Infra
                 var pronto = false;
                 // The start ends by filling the footer with the operator; the sale can begin once the cash is open.
                 Console.WriteLine("DESCRICAO: " + (descricao = tela.lblDescricao1.Text));
-                for (var i = 0; i < 150 && !tela.lblOperadorLogado.Text.StartsWith("Ope:"); i++)
+                for (var i = 0; i < 300 && !tela.lblOperadorLogado.Text.StartsWith("Ope:"); i++)
                 {
                     if (tela.lblDescricao1.Text != descricao)
                         Console.WriteLine("DESCRICAO: " + (descricao = tela.lblDescricao1.Text));

@@ -16,7 +16,11 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
     /// </summary>
     public class CfeSincronismoFinanceiroRepository : ICfeSincronismoFinanceiroRepository
     {
-        FbAdoPDVContext _db;
+        // One per thread: the sync screen reads through this repository on the UI thread while its
+        // background sync writes through the same instance, and a shared field let the two threads
+        // run on, and close, each other's connection.
+        [ThreadStatic]
+        private static FbAdoPDVContext _db;
 
         public string StrSelect
         {
