@@ -336,8 +336,9 @@ namespace QuateTor.UI.PDV
 
         public void SelecionarVenda()
         {
-            // Mono's grid raises SelectionChanged with no current row while the form is created.
-            if (dgvVendas.Rows.Count <= 0 || dgvVendas.CurrentRow == null)
+            // Mono's grid raises SelectionChanged with no current row while the form is created,
+            // and with emptied rows while it is disposed.
+            if (Disposing || dgvVendas.Rows.Count <= 0 || dgvVendas.CurrentRow == null)
                 return;
 
             var dataEmissao = dgvVendas.CurrentRow.Cells["col_data_emissao"].Value.ToString();

@@ -81,11 +81,13 @@ namespace QuateTor.Tests.Pdv
             tela.Show();
             var mensagens = QuateTor.Tests.Infra.Telas.Mensagens.Count;
 
+            // The SAT's answer is shown once the cancellation's ERP sync has ended.
+            var respondido = false;
+            tela.lblDescricao1.TextChanged += (s, e) => respondido |= tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso");
             QuateTor.Tests.Infra.Telas.Responder(() =>
             {
                 tela.CancelarVenda();
-                // The SAT's answer is shown once the cancellation's ERP sync has ended.
-                PdvSupervisorFixture.Aguardar(() => tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso"));
+                PdvSupervisorFixture.Aguardar(() => respondido);
                 return 0;
             });
 
@@ -221,11 +223,13 @@ namespace QuateTor.Tests.Pdv
 
             var tela = new FrmCancelarVenda(_pdv.Operador);
             tela.Show();
+            // The SAT's answer is shown once the cancellation's ERP sync has ended.
+            var respondido = false;
+            tela.lblDescricao1.TextChanged += (s, e) => respondido |= tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso");
             QuateTor.Tests.Infra.Telas.Responder(() =>
             {
                 tela.CancelarVenda();
-                // The SAT's answer is shown once the cancellation's ERP sync has ended.
-                PdvSupervisorFixture.Aguardar(() => tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso"));
+                PdvSupervisorFixture.Aguardar(() => respondido);
                 return 0;
             });
             Assert.Equal(EnumVendaStatus.Cancelado, vendas.ObterPorId(venda.VendaId).Status);
