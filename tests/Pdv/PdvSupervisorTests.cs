@@ -51,6 +51,19 @@ namespace QuateTor.Tests.Pdv
             return (DataGridView)tela.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
         }
 
+        /// <summary>Cancels the screen's current sale and waits for the SAT's answer, shown once the cancellation's ERP sync has ended.</summary>
+        public static void Cancelar(FrmCancelarVenda tela)
+        {
+            var respondido = false;
+            tela.lblDescricao1.TextChanged += (s, e) => respondido |= tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso");
+            QuateTor.Tests.Infra.Telas.Responder(() =>
+            {
+                tela.CancelarVenda();
+                Aguardar(() => respondido);
+                return 0;
+            });
+        }
+
         public static void Aguardar(Func<bool> condicao)
         {
             for (var i = 0; i < 200 && !condicao(); i++)
@@ -81,15 +94,7 @@ namespace QuateTor.Tests.Pdv
             tela.Show();
             var mensagens = QuateTor.Tests.Infra.Telas.Mensagens.Count;
 
-            // The SAT's answer is shown once the cancellation's ERP sync has ended.
-            var respondido = false;
-            tela.lblDescricao1.TextChanged += (s, e) => respondido |= tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso");
-            QuateTor.Tests.Infra.Telas.Responder(() =>
-            {
-                tela.CancelarVenda();
-                PdvSupervisorFixture.Aguardar(() => respondido);
-                return 0;
-            });
+            PdvSupervisorFixture.Cancelar(tela);
 
             Assert.Equal(EnumVendaStatus.Cancelado, vendas.ObterPorId(venda.VendaId).Status);
             Assert.Single(CompositionRoot.Resolve<ICfeCancelamentoService>().ObterTodos());
@@ -223,15 +228,7 @@ namespace QuateTor.Tests.Pdv
 
             var tela = new FrmCancelarVenda(_pdv.Operador);
             tela.Show();
-            // The SAT's answer is shown once the cancellation's ERP sync has ended.
-            var respondido = false;
-            tela.lblDescricao1.TextChanged += (s, e) => respondido |= tela.lblDescricao1.Text.StartsWith("Cupom cancelado com sucesso");
-            QuateTor.Tests.Infra.Telas.Responder(() =>
-            {
-                tela.CancelarVenda();
-                PdvSupervisorFixture.Aguardar(() => respondido);
-                return 0;
-            });
+            PdvSupervisorFixture.Cancelar(tela);
             Assert.Equal(EnumVendaStatus.Cancelado, vendas.ObterPorId(venda.VendaId).Status);
             Assert.Single(CompositionRoot.Resolve<ICfeCancelamentoService>().ObterTodos());
             tela.Close();
