@@ -12,6 +12,7 @@ setup() {
   command -v isql-fb >/dev/null || need+=(firebird3.0-server)
   command -v gcc >/dev/null || need+=(gcc)
   command -v xvfb-run >/dev/null || need+=(xvfb xauth)
+  command -v xdotool >/dev/null || need+=(xdotool)  # the PDV tests type their keys through the X server
   if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null

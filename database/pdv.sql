@@ -95,7 +95,7 @@ create table cartao (
   cartao_id integer not null primary key, empresa_id integer, credenciadora_cartao_id varchar(10), data_cadastro date,
   tipo_cartao integer, descricao varchar(60), ativo smallint default 1);
 create table forma_pagamento (
-  forma_pagamento_id integer not null primary key, descricao varchar(60), visualizar smallint default 1,
+  forma_pagamento_id integer not null primary key, descricao varchar(60) character set UTF8, visualizar smallint default 1,
   tipo_alteracao_valor integer default 0);
 
 create table pdv (pdv_id integer not null primary key, descricao varchar(60), nome_computador varchar(60), ativo smallint default 1);
@@ -205,17 +205,18 @@ create trigger nfce_sinc_fin_hist_bi for nfce_sinc_fin_hist before insert as
 begin if (new.nfce_sinc_fin_hist_id is null) then new.nfce_sinc_fin_hist_id = gen_id(gen_nfce_sinc_fin_hist_id, 1); end^
 set term ; ^
 
-/* Rows the code takes as given. Payment methods: the SAT codes (1 cash, 2 cheque, 3 credit card,
-   4 debit card, 5 store credit, 10-13 vouchers, 99 others). */
-insert into forma_pagamento values (1, 'Dinheiro', 1, 0);
+/* Rows the code takes as given. Payment methods: the SAT codes (1 cash, which may exceed what is
+   left and gives change, 2 cheque, 3 credit card, 4 debit card, 5 store credit, 10-13 vouchers,
+   99 others), named as the ERP sync matches them. */
+insert into forma_pagamento values (1, 'Dinheiro', 1, 2);
 insert into forma_pagamento values (2, 'Cheque', 1, 0);
-insert into forma_pagamento values (3, 'Cartao de Credito', 1, 1);
-insert into forma_pagamento values (4, 'Cartao de Debito', 1, 1);
-insert into forma_pagamento values (5, 'Credito Loja', 1, 1);
-insert into forma_pagamento values (10, 'Vale Alimentacao', 1, 0);
-insert into forma_pagamento values (11, 'Vale Refeicao', 1, 0);
+insert into forma_pagamento values (3, 'Cartão de Crédito', 1, 1);
+insert into forma_pagamento values (4, 'Cartão de Débito', 1, 1);
+insert into forma_pagamento values (5, 'Crédito Loja', 1, 1);
+insert into forma_pagamento values (10, 'Vale Alimentação', 1, 0);
+insert into forma_pagamento values (11, 'Vale Refeição', 1, 0);
 insert into forma_pagamento values (12, 'Vale Presente', 1, 0);
-insert into forma_pagamento values (13, 'Vale Combustivel', 1, 0);
+insert into forma_pagamento values (13, 'Vale Combustível', 1, 0);
 insert into forma_pagamento values (99, 'Outros', 1, 0);
 
 insert into credenciadora_cartao values ('001', 'Credenciadora Padrao', '', 'PADRAO');

@@ -571,8 +571,8 @@ namespace QuateTor.UI.PDV
 
 
         /// <summary>
-        /// The method box is disabled after taking focus. Enter then means "finalize" and Escape
-        /// means "delete all" in the key handlers.
+        /// The method box is disabled after taking focus, and the form takes the keys. Enter then
+        /// means "finalize" and Escape means "delete all" in the form's key handler.
         /// </summary>
         public void ConfirmaLiquidacaoTotal()
         {
@@ -580,6 +580,8 @@ namespace QuateTor.UI.PDV
             EscreveDescricao("Venda Totalmente Liquidada !", "[Enter] Finaliza  [ESC] Cancela");
             txtFormaPagamentoId.Focus();
             txtFormaPagamentoId.Enabled = false;
+            // Under Mono a disabled box keeps the keyboard focus and its own key handler.
+            Focus();
         }
 
 

@@ -25,23 +25,29 @@ namespace QuateTor.UI.PDV
             StartPosition = FormStartPosition.CenterScreen;
             Width = 820;
             Height = 320;
-            KeyPreview = true;
             foreach (var coluna in new[] { "Número", "Banco", "Agência", "Conta", "Valor", "Bom para", "Titular" })
                 dgvCheques.Columns.Add(coluna, coluna);
             dgvCheques.Rows.Add("", "", "", "", valor.ToString("N2"), DateTime.Today.ToString("dd/MM/yyyy"), "");
             Controls.Add(dgvCheques);
             Controls.Add(new Label { Text = "[F2] Confirma [ESC] Sair", Dock = DockStyle.Bottom, Height = 26 });
-            KeyDown += (s, e) =>
+        }
+
+        /// <summary>[F2] and [Esc] are taken before the grid, which keeps them while a cell is being edited.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.F2)
             {
-                if (e.KeyCode == Keys.F2)
-                {
-                    dgvCheques.EndEdit();
-                    _cheques = LerCheques();
-                    Close();
-                }
-                else if (e.KeyCode == Keys.Escape)
-                    Close();
-            };
+                dgvCheques.EndEdit();
+                _cheques = LerCheques();
+                Close();
+                return true;
+            }
+            if (keyData == Keys.Escape)
+            {
+                Close();
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         public List<Cheque> LerCheques()

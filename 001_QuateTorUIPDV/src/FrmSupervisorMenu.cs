@@ -62,10 +62,15 @@ namespace QuateTor.UI.PDV
             };
         }
 
-        private static Button Botao(string texto, Action acao)
+        /// <summary>A menu entry; the menu takes the keys again once its screen is closed (under Mono they are lost otherwise).</summary>
+        private Button Botao(string texto, Action acao)
         {
             var botao = new Button { Text = texto, Width = 270, Height = 34, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
-            botao.Click += (s, e) => acao();
+            botao.Click += (s, e) =>
+            {
+                acao();
+                Focus();
+            };
             return botao;
         }
 

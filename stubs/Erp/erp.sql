@@ -2,8 +2,8 @@
    project: the records it would have written for one shop, loaded into a database made from
    database/financeiro.sql. A company issuing through SAT (Simples Nacional), two cashier operators
    (passwords in fnc_operador_caixa, a supervisor among them) and a seller, two unlinked PDVs,
-   products with their taxes, customers, a price table, a scale, a bank account, a card, and the
-   change-log rows
+   products with their taxes, customers, a price table, a scale, a bank account, a debit card and a
+   credit card (tipo_recebimento 0 = AVista, 1 = Parcelado), and the change-log rows
    (controle_integracao_pdv: tabela as EnumTabela, operacao 1 = insert) that the ERP leaves for the
    Integrador Financeiro to send to the PDVs. */
 insert into empresa (id, codigo, cnpj, inscricao_estadual, razao_social, nome_fantasia, atividade_emp, data_registro, tipo_endereco, endereco, numero, cep, bairro, cidade, uf, contato, ddd, fone, email, usa_sat_nfce)
@@ -68,8 +68,11 @@ insert into fnc_balancas (id, descricao, cb_digito_inicial, cb_digitos_codigo_pr
 insert into banco (id, descricao) values (1, 'Banco do Brasil');
 insert into banco_agencias (codigo, id_banco, digito_agencia, nome) values ('1234', 1, '5', 'Campinas Centro');
 insert into banco_contas (id, id_empresa, id_banco, id_agencia, digito_conta, tipo) values ('56789', 1, 1, '1234', '0', 0);
-insert into fnc_cartao (id, id_empresa, descricao, id_conta, id_historico, tipo_recebimento, nconta) values (1, 1, 'Visa Credito', '56789', 1, 0, '56789');
+insert into fnc_cartao (id, id_empresa, descricao, id_conta, id_historico, tipo_recebimento, nconta) values (1, 1, 'Visa Debito', '56789', 1, 0, '56789');
 insert into fnc_cartao_perc (id, id_empresa, id_cartao, qtde_parcelas, perc_taxa) values (1, 1, 1, 1, 2.5);
+insert into fnc_cartao (id, id_empresa, descricao, id_conta, id_historico, tipo_recebimento, nconta) values (2, 1, 'Visa Credito', '56789', 1, 1, '56789');
+insert into fnc_cartao_perc (id, id_empresa, id_cartao, qtde_parcelas, perc_taxa) values (2, 1, 2, 1, 3.5);
+insert into fnc_cartao_perc (id, id_empresa, id_cartao, qtde_parcelas, perc_taxa) values (3, 1, 2, 3, 4.5);
 
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (1, 1, '1', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (1, 1, '2', 1);
@@ -86,4 +89,5 @@ insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) value
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (6, 1, '1', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (7, 1, '56789', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (8, 1, '1', 1);
+insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (8, 1, '2', 1);
 commit;

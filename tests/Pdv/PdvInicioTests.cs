@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using QuateTor.Domain.Entities.Geral.BancoDados;
@@ -8,6 +9,7 @@ using QuateTor.Domain.Interfaces.Services.Geral;
 using QuateTor.Domain.Interfaces.Services.Impressoras;
 using QuateTor.Domain.Interfaces.Services.Sats;
 using QuateTor.Domain.Interfaces.Services.Pdvs;
+using QuateTor.Domain.Interfaces.Services.Bancarios;
 using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.Tests.Comum;
@@ -17,6 +19,9 @@ using QuateTor.UI.Comum.Classes;
 using QuateTor.UI.PDV;
 using RalsaLia.Financeiro.Applications.Interfaces.NotasFiscais.Saidas;
 using RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Applications.Interfaces.ContasPagarReceber;
+using RalsaLia.Financeiro.Domain.Domain.NotasFiscais.Saidas;
+using RalsaLia.Financeiro.Domain.Interfaces.Repositories.NotasFiscais.Saidas;
 using Unity;
 using Xunit;
 
@@ -69,24 +74,38 @@ namespace QuateTor.Tests.Pdv
         }
 
         [Fact]
-        public void Venda_ItensComUmCanceladoPagosEmDinheiroEmitidosPeloSatImpressosEEnviadosAoErp()
+        public void Venda_ItensComUmCanceladoPagosEmDinheiroComTrocoEmitidosPeloSatImpressosEEnviadosAoErp()
         {
             CompositionRoot.Resolve<IImpressoraPdvService>().Incluir(new Impressora { NomeFabricante = "Tanca", NomeImpressora = "TERMICA", Comunicacao = EnumInterfaceDeComunicacao.USB, Ativo = true });
 
             var recusada = Sonda.Iniciar("super", "999", "999");
             Assert.Contains("DESCRICAO: Produto não localizado !", recusada.Item2);
-            var inicio = Sonda.Iniciar("super", "999", "10", "7891234567895", "10", "cancelar:3");
+            var inicio = Sonda.Iniciar("super", "999", "pagar:1=100", "10", "7891234567895", "10", "cancelar:3");
 
             Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", inicio.Item2);
+            Assert.Contains("FrmTroco", inicio.Item2);
             var venda = CompositionRoot.Resolve<IVendaService>().ObterTodos().Single();
             Assert.Equal(EnumVendaStatus.Enviado, venda.Status);
             var itens = CompositionRoot.Resolve<IVendaService>().ObterPorId(venda.VendaId).Itens;
             Assert.Equal(3, itens.Count);
             Assert.Equal(2, itens.Count(x => x.Ativo));
+            var pagamento = CompositionRoot.Resolve<IPagamentoService>().ObterPorVenda(venda.VendaId).Single();
+            Assert.Equal(100m - 51.80m, pagamento.ValorTroco);
+            Assert.Equal(51.80m, pagamento.ValorPago);
             var cfe = CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId);
             Assert.Matches("^CFe[0-9]{44}$", cfe.Chave);
             Assert.Contains("ARROZ", File.ReadAllText(Path.Combine(_pdv.Pasta, "TERMICA.prn")).ToUpperInvariant());
             Assert.Equal(cfe.Chave, StartUnity.container.Resolve<INotaFiscalSaidaCfeAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId).ChaveCfe);
+            var noErp = PagamentosNoErp(venda).Single();
+            Assert.Equal(NotaFiscalSaidaPagamentoAVistaTipo.Dinheiro, noErp.Tipo);
+            Assert.Equal(51.80m, noErp.Valor);
+        }
+
+        /// <summary>The cash-basis payments of the sale's note in the ERP.</summary>
+        public static List<NotaFiscalSaidaPagamentoAVista> PagamentosNoErp(QuateTor.Domain.Entities.Vendas.Venda venda)
+        {
+            var nota = StartUnity.container.Resolve<INotaFiscalSaidaCfeAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId);
+            return StartUnity.container.Resolve<INotaFiscalSaidaPagamentoAVistaRepository>().ObterPorNotaFiscalSaidaId(nota.NotaFiscalSaida.NotaFiscalSaidaId).ToList();
         }
     }
 
@@ -140,6 +159,28 @@ namespace QuateTor.Tests.Pdv
 
             Assert.Equal(3, pagamento.FormaPagamento.FormaPagamentoId);
             Assert.Equal("001", pagamento.CredenciadoraCartao.CredenciadoraCartaoId);
+        }
+
+        [Fact]
+        public void Venda_PagaComCartaoDeCreditoDoErpChegaAoErpComoCartao()
+        {
+            // The ERP's credit card (in instalments), brought to the PDV with its account as the Integrador converts it.
+            Banco.Isql(Path.Combine(_pdv.Pasta, "FINANCEIRO.FDB"), "insert into banco (id, descricao) values (1, 'Banco do Brasil'); " +
+                "insert into banco_agencias (codigo, id_banco, digito_agencia, nome) values ('1234', 1, '5', 'Centro'); " +
+                "insert into banco_contas (id, id_empresa, id_banco, id_agencia, digito_conta, tipo) values ('56789', 1, 1, '1234', '0', 0); " +
+                "insert into fnc_cartao (id, id_empresa, descricao, id_conta, id_historico, tipo_recebimento, nconta) values (2, 1, 'Visa Credito', '56789', 1, 1, '56789'); " +
+                "insert into fnc_cartao_perc (id, id_empresa, id_cartao, qtde_parcelas, perc_taxa) values (1, 1, 2, 3, 4.5);");
+            var cartao = CartaoClienteConversao.ConverterCartaoFinanceiroParaCartaoClientePDV(StartUnity.container.Resolve<ICartaoAppService>().ObterTodos().Single());
+            cartao.Conta.EmpresaId = _pdv.Empresa.EmpresaId;
+            cartao.Conta = CompositionRoot.Resolve<IBancoContaService>().Incluir(cartao.Conta);
+            CompositionRoot.Resolve<ICartaoClienteService>().Incluir(cartao);
+
+            var pagamento = Vender(1, "pagar:3", "10");
+
+            Assert.Equal(2, pagamento.PagamentoCartaoCliente.CartaoCliente.CartaoClienteId);
+            var noErp = PdvVendaTests.PagamentosNoErp(CompositionRoot.Resolve<IVendaService>().ObterTodos().OrderBy(x => x.VendaId).Last()).Single();
+            Assert.Equal(NotaFiscalSaidaPagamentoAVistaTipo.Cartao, noErp.Tipo);
+            Assert.Equal(pagamento.ValorPago, noErp.Valor);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -17,14 +19,33 @@ namespace QuateTor.Tests.Infra
     /// (Environment.Exit): wired as Program.Main wires it, over the databases of the
     /// ConexaoBancoDados.xml beside it, it logs in with the login and password given and answers
     /// every window (a cash opening gets 100), printing each window, message and description the
-    /// screen shows, and ends with code 42 once the sale screen waits for items.
+    /// screen shows, and ends with code 42 once the sale screen waits for items. The sale is typed
+    /// into the running windows as a keyboard types it: the keys go through the X server
+    /// (xdotool) to the window that has the focus, so a key that doesn't reach its handler fails
+    /// the sale.
     /// </summary>
     public static class Programa
     {
-        /// <summary>A key pressed where the screen's handler of that name listens.</summary>
-        private static void Tecla(Form tela, string manipulador, Keys tecla)
+        /// <summary>
+        /// An xdotool command (key, type) with the pointer over this process's top window: without
+        /// a window manager the X server sends the keys where the pointer is.
+        /// </summary>
+        private static void Teclar(string comando, string teclas)
         {
-            tela.GetType().GetMethod(manipulador, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, new object[] { null, new KeyEventArgs(tecla) });
+            var janela = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+            var argumentos = string.Format("mousemove {0} {1} {2} \"{3}\"", janela == null ? 640 : janela.Left + janela.Width / 2, janela == null ? 512 : janela.Top + janela.Height / 2, comando, teclas);
+            using (var xdotool = Process.Start(new ProcessStartInfo("xdotool", argumentos) { UseShellExecute = false }))
+                xdotool.WaitForExit();
+        }
+
+        /// <summary>Runs the screens until the condition holds, for at most the tenths of a second given.</summary>
+        private static void Esperar(Func<bool> condicao, int decimos = 100)
+        {
+            for (var i = 0; i < decimos && !condicao(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
         }
 
         [STAThread]
@@ -52,48 +73,53 @@ namespace QuateTor.Tests.Infra
                 if (!pronto)
                     return 1;
                 // With item codes given (or cancelar:N for F6 on item N, excluir for F5 on the sale, pedido for F8 importing the ERP's first order,
-                // menu:K for key K on the supervisor menu (F9), pagar:N for
-                // payment method N instead of cash), sells them as the operator types them and waits for the transmission.
-                if (args.Length > 2)
-                    tela.DispararEventoEnterCliente();
+                // menu:K for key K on the supervisor menu (F9), pagar:N for payment method N instead of cash, pagar:N=V
+                // for V paid in it instead of what is left), sells them as the operator types them and waits for the transmission.
+                var itens = (DataGridView)typeof(FrmFrenteCaixaGenerico).GetField("dgvItens", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+                Func<string> estado = () => tela.lblDescricao1.Text + itens.Rows.Count;
+                // Enter passes the customer (and seller) fields until the product field takes the codes.
+                for (var i = 0; i < 3 && args.Length > 2 && !tela.txtProduto.Focused; i++)
+                {
+                    Teclar("key", "Return");
+                    Esperar(() => tela.txtProduto.Focused, 20);
+                }
                 for (var i = 2; i < args.Length; i++)
                 {
+                    var antes = estado();
                     if (args[i].StartsWith("pagar:"))
                     {
-                        forma = int.Parse(args[i].Substring(6));
+                        var pagar = args[i].Substring(6).Split('=');
+                        forma = pagar[0];
+                        valorPago = pagar.Length > 1 ? pagar[1] : null;
                         continue;
                     }
-                    if (args[i].StartsWith("menu:"))
+                    if (args[i].StartsWith("menu:") || args[i] == "pedido")
                     {
-                        menu = args[i][5];
-                        Tecla(tela, "FrmFrenteCaixa01_KeyDown", Keys.F9);
-                        continue;
-                    }
-                    if (args[i] == "pedido")
-                    {
-                        Tecla(tela, "FrmFrenteCaixa01_KeyDown", Keys.F8);
+                        menu = args[i].Substring(args[i].IndexOf(':') + 1);
+                        Teclar("key", args[i] == "pedido" ? "F8" : "F9");
+                        Esperar(() => vistas.Any(x => x is FrmSupervisorMenu || x is FrmPedidoClienteImportacao) && !Application.OpenForms.Cast<Form>().Any(x => x is FrmSupervisorMenu || x is FrmPedidoClienteImportacao));
                         Console.WriteLine("DESCRICAO: " + tela.lblDescricao1.Text);
                         continue;
                     }
-                    if (args[i] == "excluir")
+                    if (args[i] == "excluir" || args[i].StartsWith("cancelar:"))
                     {
-                        Tecla(tela, "FrmFrenteCaixa01_KeyDown", Keys.F5);
-                        args[i] = "";
+                        Teclar("key", args[i] == "excluir" ? "F5" : "F6");
+                        Esperar(() => estado() != antes, 50);
+                        args[i] = args[i].Substring(args[i].IndexOf(':') + 1).Replace("excluir", "");
+                        antes = estado();
                     }
-                    if (args[i].StartsWith("cancelar:"))
-                    {
-                        tela.FuncaoCancelarItem();
-                        args[i] = args[i].Substring(9);
-                    }
-                    tela.txtProduto.Text = args[i];
-                    Tecla(tela, "txtProduto_KeyDown", Keys.Enter);
+                    if (args[i] != "")
+                        Teclar("type", args[i]);
+                    Teclar("key", "Return");
+                    Esperar(() => estado() != antes, 50);
                     Console.WriteLine("DESCRICAO: " + tela.lblDescricao1.Text);
                 }
-                var itens = (DataGridView)typeof(FrmFrenteCaixaGenerico).GetField("dgvItens", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
                 var vendeu = itens.Rows.Count > 0;
+                var sincronismos = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Sats.ICfeSincronismoFinanceiroService>();
+                var sincronizadas = sincronismos.ObterTodos().Count();
                 if (vendeu)
                 {
-                    Tecla(tela, "txtProduto_KeyDown", Keys.F2);
+                    Teclar("key", "F2");
                     for (var i = 0; i < 300 && !descricao.StartsWith("Venda transmitida"); i++)
                     {
                         if (tela.lblDescricao1.Text != descricao)
@@ -103,8 +129,7 @@ namespace QuateTor.Tests.Infra
                     }
                 }
                 // The CF-e goes on to the ERP in the background; the start waits for it as the program would run on.
-                var sincronismos = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Sats.ICfeSincronismoFinanceiroService>();
-                for (var i = 0; i < 100 && vendeu && (!sincronismos.ObterTodos().Any() || sincronismos.ObterTodosPorStatusAguardando().Any()); i++)
+                for (var i = 0; i < 100 && vendeu && (sincronismos.ObterTodos().Count() == sincronizadas || sincronismos.ObterTodosPorStatusAguardando().Any()); i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(100);
@@ -112,18 +137,25 @@ namespace QuateTor.Tests.Infra
                 return 42;
             }, tela =>
             {
-                if (!(tela is FrmFrenteCaixa01) && tela != pago)
+                if (vistas.Add(tela) && !(tela is FrmFrenteCaixa01))
+                {
                     Console.WriteLine(tela.GetType().Name);
+                    aberta |= !(tela is FrmSupervisorMenu) && Application.OpenForms.OfType<FrmSupervisorMenu>().Any();
+                }
+                var topo = Application.OpenForms.Cast<Form>().Last(x => x.Visible) == tela;
                 if (tela is FrmLogin login)
                 {
                     login.Logar(args[0], args[1]);
                     login.Close();
                 }
-                else if (tela is FrmFluxoCaixaSuprimento suprimento)
+                else if (tela is FrmFluxoCaixaSuprimento || tela is FrmTroco || tela is FrmPagamentoCartaoClienteParcelas)
                 {
-                    suprimento.txtValor.Text = "10";
-                    if (suprimento.Incluir())
-                        suprimento.Close();
+                    // A supply of 10, the change seen, the first credit card listed.
+                    if (tela.Tag == null && tela is FrmFluxoCaixaSuprimento)
+                        Teclar("type", "10");
+                    if (tela.Tag == null)
+                        Teclar("key", "Return");
+                    tela.Tag = true;
                 }
                 else if (tela is FrmFluxoCaixaAbertura abertura)
                 {
@@ -136,56 +168,81 @@ namespace QuateTor.Tests.Infra
                     supervisor.Logar("super", "999");
                     supervisor.Close();
                 }
-                else if (tela is FrmPagamentoCheque cheque)
+                else if (tela is FrmPagamentoCheque)
                 {
-                    cheque.dgvCheques.Rows[0].SetValues("123", "001", "1234", "56789", cheque.dgvCheques.Rows[0].Cells[4].Value, DateTime.Today.ToString("dd/MM/yyyy"), "Cliente Cheque");
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cheque, new object[] { new KeyEventArgs(Keys.F2) });
-                }
-                else if (tela is FrmSupervisorMenu supervisorMenu && supervisorMenu.Tag == null)
-                {
-                    // The menu's key is pressed, then the menu is left.
-                    supervisorMenu.Tag = true;
-                    supervisorMenu.BeginInvoke(new Action(() =>
+                    // The cheque's number, bank, agency and account, its value and date as given, its holder, then F2.
+                    foreach (var campo in tela.Tag == null ? new[] { "123", "001", "1234", "56789", "", "", "Cliente Cheque" } : new string[0])
                     {
-                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(supervisorMenu, new object[] { new KeyEventArgs((Keys)menu) });
-                        supervisorMenu.Close();
-                    }));
+                        if (campo != "")
+                            Teclar("type", campo);
+                        Teclar("key", campo == "Cliente Cheque" ? "F2" : "Tab");
+                    }
+                    tela.Tag = true;
                 }
-                else if (tela is FrmPedidoClienteImportacao pedidos && pedidos.Tag == null)
+                else if (tela is FrmSupervisorMenu || tela is FrmPedidoClienteImportacao)
                 {
-                    // The first order listed is checked and imported with F2.
-                    pedidos.Tag = true;
-                    pedidos.BeginInvoke(new Action(() =>
+                    // The menu's key, or the first order listed checked and imported; once the menu's
+                    // screen is closed and the menu has the keys again, Esc leaves it.
+                    if (tela.Tag == null && tela is FrmSupervisorMenu)
+                        Teclar("type", menu);
+                    else if (tela.Tag == null)
+                        foreach (var tecla in new[] { "Down", "space", "F2" })
+                            Teclar("key", tecla);
+                    else if (aberta && topo && tela.Tag is bool)
                     {
-                        var grade = (DataGridView)typeof(FrmPedidoClienteImportacao).GetField("dgvPedidosCliente", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pedidos);
-                        grade.Rows[0].Cells["col_importar"].Value = true;
-                        Tecla(pedidos, "FrmPedidoClienteImportacao_KeyDown", Keys.F2);
-                        Console.WriteLine("DESCRICAO: " + pedidos.lblDescricao1.Text);
-                    }));
+                        Teclar("key", "Escape");
+                        tela.Tag = 0;
+                    }
+                    tela.Tag = tela.Tag ?? true;
                 }
-                else if (tela is FrmPagamento pagamento && pagamento != pago)
+                else if (tela is FrmPagamento pagamento)
                 {
-                    // Answered after the tick, so that a payment-method window it opens is answered in turn.
-                    pago = pagamento;
-                    pagamento.BeginInvoke(new Action(() => Pagar(pagamento)));
+                    if (pagamento != pago)
+                    {
+                        pago = pagamento;
+                        passo = 0;
+                    }
+                    Pagar(pagamento, topo);
                 }
-                else if (!(tela is FrmFrenteCaixa01) && !(tela is FrmPagamento) && !(tela is FrmPedidoClienteImportacao) && !(tela is FrmSupervisorMenu))
+                else if (!(tela is FrmFrenteCaixa01))
                     tela.Close();
             });
         }
 
-        private static int forma = 1;
-        private static char menu;
+        private static string forma = "1";
+        private static string valorPago;
+        private static string menu;
+        private static bool aberta;
+        private static readonly HashSet<Form> vistas = new HashSet<Form>();
         private static FrmPagamento pago;
+        private static int passo;
 
-        private static void Pagar(FrmPagamento pagamento)
+        /// <summary>
+        /// The payment typed step by step as the screen asks for it: the method and Enter, the
+        /// amount (what is left, or the one given) and Enter, and Enter once the sale is paid.
+        /// </summary>
+        private static void Pagar(FrmPagamento pagamento, bool topo)
         {
-            var campo = (SelbeMexComponentes.SisTextBoxNumeric)typeof(FrmPagamento).GetField("txtFormaPagamentoId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pagamento);
-            campo.Value = forma;
-            Tecla(pagamento, "txtFormaPagamentoId_KeyDown", Keys.Enter);
-            Tecla(pagamento, "txtValorPago_KeyDown", Keys.Enter);
-            Tecla(pagamento, "FrmPagamento_KeyDown", Keys.Enter);
+            Func<string, Control> campo = nome => (Control)typeof(FrmPagamento).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pagamento);
+            if (passo == 0 && campo("txtFormaPagamentoId").Enabled)
+            {
+                Teclar("type", forma);
+                Teclar("key", "Return");
+            }
+            else if (passo == 1 && campo("txtValorPago").Enabled)
+            {
+                if (valorPago != null)
+                {
+                    Teclar("key", "ctrl+a");
+                    Teclar("type", valorPago);
+                }
+                Teclar("key", "Return");
+            }
+            else if (passo == 2 && topo && pagamento.lblDescricao1.Text.StartsWith("Venda Totalmente Liquidada"))
+                Teclar("key", "Return");
+            else
+                return;
+            passo++;
         }
-
     }
 }

@@ -1,11 +1,14 @@
 namespace QuateTor.Domain.Enums
 {
     /// <summary>
-    /// Como o cartão é recebido.
+    /// Como o cartão é recebido. The conversions from and to the ERP's card parse the ERP's names
+    /// (AVista, Parcelado); Cartao and Credito are the same values.
     /// </summary>
     public enum EnumCartaoClienteTipoRecebimento
     {
-        Cartao = 0,
-        Credito = 1
+        AVista = 0,
+        Parcelado = 1,
+        Cartao = AVista,
+        Credito = Parcelado
     }
 }

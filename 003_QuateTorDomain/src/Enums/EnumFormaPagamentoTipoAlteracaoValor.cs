@@ -6,6 +6,8 @@ namespace QuateTor.Domain.Enums
     public enum EnumFormaPagamentoTipoAlteracaoValor
     {
         Restritivo = 0,
-        ParaExatamenteOValorRestante = 1
+        ParaExatamenteOValorRestante = 1,
+        // Acima do restante, com troco (dinheiro).
+        Livre = 2
     }
 }
