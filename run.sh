@@ -81,11 +81,11 @@ case "${1:-test}" in
       mono stubs/GerenciadorNfce/bin/Debug/net48/GerenciadorNfce.exe "$dados/FINANCEIRO.FDB" &
       pids="$pids $!"
     fi
-    # A PDV set to the remote SAT (Configurações PDV, field 1 = 2) sends its sales to the SAT web
+    # A PDV set to the remote SAT (Parâmetros (ADM), field 1 = 2) sends its sales to the SAT web
     # service: its stand-in runs beside the PDV, over the same databases.
     if [ -f "$dados/PDV.FDB" ] && echo "select first 1 'SAT:' || campo_numerico from pdv_configuracao where pdv_configuracao_campos_id = 1 and empresa_id > 0 order by pdv_configuracao_id desc;" | isql-fb -q -user SYSDBA -password masterkey "localhost:$dados/PDV.FDB" | grep -q 'SAT:2'; then
       cp 001_QuateTorUIPDV/bin/Debug/net48/ConexaoBancoDados.xml stubs/SatServico/bin/Debug/net48/
-      (cd stubs/SatServico/bin/Debug/net48 && exec mono SatServico.exe) &
+      (cd stubs/SatServico/bin/Debug/net48 && exec env LANG=pt_BR.UTF-8 LC_ALL=pt_BR.UTF-8 mono SatServico.exe) &
       pids="$pids $!"
     fi
     trap '[ -z "$pids" ] || kill $pids 2>/dev/null' EXIT

@@ -47,7 +47,7 @@ namespace QuateTor.UI.PDV
             IncluirNoGrid1("Mensagem:", _statusOperacional.Mensagem);
             IncluirNoGrid1("Data Atual:", DataHoraRetotno.ObterDataHoraRetono(_statusOperacional.DhAtual).ToString());
             IncluirNoGrid1("Memória Total:", _statusOperacional.MtTotal);
-            IncluirNoGrid1("Memória Utilizada:", _statusOperacional.MtTotal);
+            IncluirNoGrid1("Memória Utilizada:", _statusOperacional.MtUsada);
             IncluirNoGrid1("Nivel da Bateria:", _statusOperacional.NivelBaterial);
             IncluirNoGrid1("Número Série:", _statusOperacional.NumeroSerie);
             IncluirNoGrid1("Número Sessão:", _statusOperacional.NumeroSessao);

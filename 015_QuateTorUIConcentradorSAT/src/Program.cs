@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using QuateTor.Domain.Enums;
+using QuateTor.Domain.Interfaces.Services.Geral;
+using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.UI.Comum.Views;
 
@@ -19,6 +21,7 @@ namespace QuateTor.UI.ConcentradorSAT
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             if (!FrmBD.ExisteArquivoBD()) new FrmBD(EnumTipoBD.Null).ShowDialog();
+            BancoDados.PreencherBds(CompositionRoot.Resolve<IBDService>().ObterTodos());
             Application.Run(new FrmPrincipal());
         }
     }

@@ -3,8 +3,9 @@
  * part of this project. It works as the PDV expects it to, through the ERP database: it marks
  * itself ready in status_gerenciador_nf (type 1, status 1 = open with SEFAZ on line), and answers
  * every NFC-e the PDV writes (nf_saida model 65 with its nf_saida_nfce link) with an nf_saida_nfe
- * row: authorised (cStat 100), with the note's 44-digit access key computed from the company,
- * series and number, a protocol number and the authorised XML with its QR code, in the
+ * row: authorised (cStat 100), numbered in its series for the company when the PDV left the
+ * number 0 (written back to nf_saida), with the note's 44-digit access key computed from the
+ * company, series and number, a protocol number and the authorised XML with its QR code, in the
  * homologation environment. No SEFAZ is called.
  * usage: mono GerenciadorNfce.exe ERP.FDB [consulta-url]   (SYSDBA's password from ISC_PASSWORD)
  */
@@ -50,7 +51,7 @@ namespace GerenciadorNfce
         private static List<object[]> NotasSemResposta(FbConnection banco)
         {
             var notas = new List<object[]>();
-            using (var comando = new FbCommand("select nfs.id, coalesce(nfs.serie, '1'), coalesce(nfs.numero, 0), e.cnpj, e.uf, coalesce(nfs.total_nf, 0) from nf_saida nfs " +
+            using (var comando = new FbCommand("select nfs.id, coalesce(nfs.serie, '1'), coalesce(nfs.numero, 0), e.cnpj, e.uf, coalesce(nfs.total_nf, 0), nfs.id_empresa from nf_saida nfs " +
                 "inner join nf_saida_nfce nfss on (nfss.id_nf_saida = nfs.id) inner join empresa e on (e.id = nfs.id_empresa) " +
                 "where nfs.modelo_doc_fiscal = 65 and not exists (select 1 from nf_saida_nfe nfe where nfe.id_nf_saida = nfs.id)", banco))
             using (var leitor = comando.ExecuteReader())
@@ -66,6 +67,8 @@ namespace GerenciadorNfce
         private static void Autorizar(FbConnection banco, object[] nota, string consulta)
         {
             var id = Convert.ToInt32(nota[0]);
+            if (Convert.ToInt32(nota[2]) == 0)
+                nota[2] = Numerar(banco, id, nota[6], nota[1]);
             var agora = DateTime.Now;
             string uf;
             var chave = (CodigosUf.TryGetValue(Convert.ToString(nota[4]).Trim(), out uf) ? uf : "35") + agora.ToString("yyMM") +
@@ -87,6 +90,25 @@ namespace GerenciadorNfce
                 comando.Parameters.AddWithValue("@xml", xml);
                 comando.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>The next number of the company's NFC-e series, written to the note.</summary>
+        private static int Numerar(FbConnection banco, int id, object empresa, object serie)
+        {
+            int numero;
+            using (var comando = new FbCommand("select coalesce(max(numero), 0) + 1 from nf_saida where modelo_doc_fiscal = 65 and id_empresa = @empresa and coalesce(serie, '1') = @serie", banco))
+            {
+                comando.Parameters.AddWithValue("@empresa", empresa);
+                comando.Parameters.AddWithValue("@serie", serie);
+                numero = Convert.ToInt32(comando.ExecuteScalar());
+            }
+            using (var comando = new FbCommand("update nf_saida set numero = @numero where id = @id", banco))
+            {
+                comando.Parameters.AddWithValue("@numero", numero);
+                comando.Parameters.AddWithValue("@id", id);
+                comando.ExecuteNonQuery();
+            }
+            return numero;
         }
 
         /// <summary>Module 11 check digit of the 43 digits, weights 2 to 9 from the right.</summary>

@@ -3,8 +3,8 @@
  * cannot be had here. It answers the calls that QuateTor.Infra.Xml.XmlSat makes, computing each
  * reply from its input as the device would: an emitted CF-e built from the sale's own XML (items,
  * totals, a 44-digit key with its check digit and a sequential number), the cancellation of the
- * last CF-e, blocking and unblocking by the taxpayer, the operational status ("DESBLOQUEADO" or
- * "BLOQUEIO CONTRIBUINTE", with its clock) and session queries. Replies are the device's
+ * last CF-e, blocking and unblocking by the taxpayer, the operational status (the device's code:
+ * 0 unblocked, 2 blocked by the taxpayer; with its clock) and session queries. Replies are the device's
  * pipe-separated text. The CF-e counter and the block are kept in the file named by SAT_ESTADO
  * (default: .sat-estado in the home folder). It also answers kernel32's
  * SetDllDirectory, which the callers make before each call.
@@ -156,7 +156,7 @@ char *EnviarDadosVenda(int sessao, const char *codigoAtivacao, const char *xml)
     char buf[256], det[1 << 16], item[512];
     const char *p, *fimDet;
     char *o = cfe;
-    long vProd = 0, vDesc = 0, vOutro = 0, vItens = 0, descSub = 0, acresSub = 0, lei = 0;
+    long vProd = 0, vDesc = 0, vOutro = 0, vItens = 0, descSub = 0, acresSub = 0, lei = 0, total = 0;
     int n = proximoNumero(), i;
     (void)codigoAtivacao;
 
@@ -244,13 +244,20 @@ char *EnviarDadosVenda(int sessao, const char *codigoAtivacao, const char *xml)
         if (p) o += sprintf(o, "<DescAcrEntr><vDescSubtot>%ld.%02ld</vDescSubtot><vAcresSubtot>%ld.%02ld</vAcresSubtot></DescAcrEntr>", descSub / 100, descSub % 100, acresSub / 100, acresSub % 100);
         o += sprintf(o, "<vCFeLei12741>%ld.%02ld</vCFeLei12741></total>", lei / 100, lei % 100);
         snprintf(valorUltimo, sizeof valorUltimo, "%ld.%02ld", vCFe / 100, vCFe % 100);
+        total = vCFe;
     }
 
-    /* payments and additional information as sent */
+    /* payments as sent with the change the device works out (what they exceed the total by),
+       then the additional information as sent */
     p = strstr(xml, "<pgto>");
     if (p) {
-        const char *f = strstr(xml, "</infCFe>");
-        memcpy(o, p, f - p); o += f - p;
+        const char *fimPgto = strstr(p, "</pgto>"), *f = strstr(xml, "</infCFe>"), *q = p;
+        long pago = 0, troco;
+        while ((q = tag(q, "vMP", buf, sizeof buf)) && q <= fimPgto) pago += centavos(buf, 2);
+        troco = pago - total > 0 ? pago - total : 0;
+        memcpy(o, p, fimPgto - p); o += fimPgto - p;
+        o += sprintf(o, "<vTroco>%ld.%02ld</vTroco>", troco / 100, troco % 100);
+        memcpy(o, fimPgto, f - fimPgto); o += f - fimPgto;
     }
     o += sprintf(o, "</infCFe></CFe>");
     *o = 0;
@@ -272,13 +279,14 @@ char *CancelarUltimaVenda(int sessao, const char *codigoAtivacao, const char *ch
     const char *p;
     (void)codigoAtivacao;
 
+    /* The key is taken as the device gives it, "CFe" and the 44 digits, here and in chCanc. */
     somenteDigitos(chave ? chave : "", digitos, sizeof digitos);
-    if (strlen(digitos) < 44 || !xml || !strstr(xml, "<CFeCanc>")) {
+    snprintf(buf, sizeof buf, "chCanc=\"CFe%s\"", digitos);
+    if (strncmp(chave ? chave : "", "CFe", 3) != 0 || strlen(chave) != 47 || strlen(digitos) != 44 || !xml || !strstr(xml, "<CFeCanc>") || !strstr(xml, buf)) {
         snprintf(resposta, sizeof resposta, "%d|07001|1999|Erro na estrutura do XML de cancelamento.||", sessao);
         return resposta;
     }
-    memcpy(original, digitos + strlen(digitos) - 44, 44);
-    original[44] = 0;
+    memcpy(original, digitos, 45);
     if (chaveUltima[0] && strcmp(original, chaveUltima) != 0) {
         snprintf(resposta, sizeof resposta, "%d|07007|1412|Chave de acesso nao corresponde ao ultimo CF-e emitido.||", sessao);
         return resposta;
@@ -320,7 +328,7 @@ char *ConsultarStatusOperacional(int sessao, const char *codigoAtivacao)
     lerEstado(&numero, &bloqueado);
     snprintf(resposta, sizeof resposta,
              "%d|10000|Resposta com Sucesso.|0000||900000001|DHCP|127.0.0.1|00:00:00:00:00:00|255.0.0.0|127.0.0.1|127.0.0.1|127.0.0.1|CONECTADO|ALTO|4 GB|1 MB|%s|01.00.00|0.07|%s|%s|%s|%s|%s|20240101000000|20291231000000|%s",
-             sessao, carimbo, chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", carimbo, carimbo, bloqueado ? "BLOQUEIO CONTRIBUINTE" : "DESBLOQUEADO");
+             sessao, carimbo, chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", chaveUltima[0] ? chaveUltima : "", carimbo, carimbo, bloqueado ? "2" : "0");
     return resposta;
 }
 

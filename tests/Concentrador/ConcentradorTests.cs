@@ -31,6 +31,7 @@ namespace QuateTor.Tests.Concentrador
             var resumo = ModeloResumoVendaPreparaLista.ModeloResumoVendas;
             Assert.Equal(2, resumo.Count);
             Assert.Equal(decimal.Parse(primeira.ValorTotalCFe, CultureInfo.InvariantCulture) + decimal.Parse(segunda.ValorTotalCFe, CultureInfo.InvariantCulture), resumo.Sum(x => x.ValorCfe));
+            Assert.Equal(resumo.Sum(x => x.ValorCfe), ModeloResumoVendaPreparaLista.ModeloResumoVendasFormaPagamentos.Where(x => x.FormaPagamentoId == 1).Sum(x => x.FormaPagamentoValor));
 
             tela.dtpInicial.Value = tela.dtpFinal.Value = DateTime.Today.AddDays(-1);
             Telas.Responder(() => tela.Visualizar());

@@ -12,6 +12,7 @@ using QuateTor.Domain.Interfaces.Services.Pdvs;
 using QuateTor.Domain.Interfaces.Services.Bancarios;
 using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
+using QuateTor.Infra.Xml.XmlSat.ConsultarStatusOperacionais;
 using QuateTor.Tests.Comum;
 using QuateTor.Tests.Dados.Pdv;
 using QuateTor.Tests.Infra;
@@ -93,7 +94,9 @@ namespace QuateTor.Tests.Pdv
             Assert.Equal(100m - 51.80m, pagamento.ValorTroco);
             Assert.Equal(51.80m, pagamento.ValorPago);
             var cfe = CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId);
-            Assert.Matches("^CFe[0-9]{44}$", cfe.Chave);
+            Assert.Matches("^[0-9]{44}$", cfe.Chave);
+            // The number the cancel list shows.
+            Assert.Equal(cfe.NumeroCfe, CompositionRoot.Resolve<IVendaService>().ObterPorPeriodo(DateTime.Today, DateTime.Today).Single().VendaCfe.NumeroCfe);
             Assert.Contains("ARROZ", File.ReadAllText(Path.Combine(_pdv.Pasta, "TERMICA.prn")).ToUpperInvariant());
             Assert.Equal(cfe.Chave, StartUnity.container.Resolve<INotaFiscalSaidaCfeAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId).ChaveCfe);
             var noErp = PagamentosNoErp(venda).Single();
@@ -241,8 +244,9 @@ namespace QuateTor.Tests.Pdv
             Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", inicio.Item2);
             var venda = CompositionRoot.Resolve<IVendaService>().ObterTodos().Single();
             var nota = StartUnity.container.Resolve<INotaFiscalSaidaNfceAppService>().ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId);
-            Assert.Matches("^[0-9]{44}$", nota.ChaveNfce);
+            Assert.Matches("^[0-9]{25}000000001[0-9]{10}$", nota.ChaveNfce);
             Assert.Equal(NotaFiscalSaidaNfceStatusSefazModel.Autorizado, nota.StatusSefaz);
+            Assert.Equal(1, nota.NotaFiscalSaida.Numero);
         }
     }
 
@@ -282,8 +286,15 @@ namespace QuateTor.Tests.Pdv
             _pdv = pdv;
         }
 
+        /// <summary>The state that the SAT's status screen shows for the device's reply.</summary>
+        private static string EstadoNaTela()
+        {
+            var tela = new FrmStatusOperacionalSat(ConsultandoStatusOperacional.Consultar(1, "123456789", "", EnumTipoChamadaDll.stdcall));
+            return PdvSupervisorFixture.Grade(tela, "dgvStatus1").Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(x => (string)x.Cells[0].Value == "Status Operacional:").Cells[1].Value.ToString();
+        }
+
         [Fact]
-        public void SatBloqueado_MostraOStatusEEncerra()
+        public void SatBloqueado_MostraOStatusEEncerraEDesbloqueadoAparece()
         {
             var estado = System.Environment.GetEnvironmentVariable("SAT_ESTADO");
             File.WriteAllText(estado, "0 1");
@@ -293,11 +304,13 @@ namespace QuateTor.Tests.Pdv
 
                 Assert.Equal(0, inicio.Item1);
                 Assert.Contains("FrmStatusOperacionalSat", inicio.Item2);
+                Assert.Equal("Bloqueio_Contribuinte", EstadoNaTela());
             }
             finally
             {
                 File.WriteAllText(estado, "0 0");
             }
+            Assert.Equal("Desbloqueado", EstadoNaTela());
         }
 
         [Fact]

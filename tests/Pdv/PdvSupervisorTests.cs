@@ -198,7 +198,10 @@ namespace QuateTor.Tests.Pdv
             // The binding and address of PDV.exe.config, given directly: Mono reads the client
             // section once per process, and the Configurador's tests read it first.
             FrmFrenteCaixaGenerico.satServService = new QuateTor.UI.PDV.SatServService.SatServServiceClient(new System.ServiceModel.BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, new System.ServiceModel.EndpointAddress("http://localhost:8080/sat/satservservice.svc"));
-            _servico = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SatServico.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            // In pt-BR, as ./run.sh pdv starts it.
+            var servico = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SatServico.exe") + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            servico.EnvironmentVariables["LANG"] = servico.EnvironmentVariables["LC_ALL"] = "pt_BR.UTF-8";
+            _servico = System.Diagnostics.Process.Start(servico);
             _servico.StandardOutput.ReadLine();
         }
 
@@ -224,7 +227,7 @@ namespace QuateTor.Tests.Pdv
 
             Assert.Contains("DESCRICAO: Venda transmitida com sucesso!", QuateTor.Tests.Infra.Sonda.Iniciar("super", "999", "10").Item2);
             var venda = vendas.ObterTodos().Single();
-            Assert.Matches("^CFe[0-9]{44}$", CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId).Chave);
+            Assert.Matches("^[0-9]{44}$", CompositionRoot.Resolve<ICfeService>().ObterPorVendaId(venda.VendaId, venda.PdvId).Chave);
 
             var tela = new FrmCancelarVenda(_pdv.Operador);
             tela.Show();

@@ -1,16 +1,15 @@
 namespace QuateTor.Domain.Enums
 {
     /// <summary>
-    /// Estado operacional do SAT, lido pelo nome.
+    /// Estado operacional do SAT, o código que o equipamento informa (0 a 4); os sublinhados dos
+    /// nomes são mostrados como espaços.
     /// </summary>
     public enum EnumStatusOperacionalSat
     {
-        /// <summary>An estado the device reports that is not one of the others, which stops the PDV.</summary>
-        Bloqueado = 0,
-        Desbloqueado = 1,
-        BloqueadoSefaz = 2,
-        BloqueadoContribuinte = 3,
-        BloqueadoAutonomo = 4,
-        BloqueadoDesativacao = 5
+        Desbloqueado = 0,
+        Bloqueio_Sefaz = 1,
+        Bloqueio_Contribuinte = 2,
+        Bloqueio_Autonomo = 3,
+        Bloqueio_Desativacao = 4
     }
 }

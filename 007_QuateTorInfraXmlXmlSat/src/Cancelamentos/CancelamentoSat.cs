@@ -71,9 +71,9 @@ namespace QuateTor.Infra.Xml.XmlSat.Cancelamentos
             // with the message that it is already cancelled.
             if (cfe.Status == EnumCfeStatus.Aprovada)
             {
-                // Adds "CFe" to the key on the loaded entity, and the XML writers add "CFe" again
-                // in chCanc. The library call adds it a third time, so a key K is sent as
-                // "CFeCFeK".
+                // Adds "CFe" to the stored key K on the loaded entity, for the file name; ChaveCFe
+                // leaves it off again, and the XML writers (chCanc) and the library call add it,
+                // so the SAT gets "CFeK".
                 cfe.Chave = "CFe" + cfe.Chave;
                 var cancelamentoSat2 = new CancelamentoSat
                                                        {
