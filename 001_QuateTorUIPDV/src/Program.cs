@@ -38,6 +38,8 @@ namespace QuateTor.UI.PDV
                 Application.SetCompatibleTextRenderingDefault(false);
                 // The services FrmFrenteCaixa01 resolves open the databases, so a first start asks for them.
                 if (!FrmBD.ExisteArquivoBD()) new FrmBD(EnumTipoBD.Null).ShowDialog();
+                // Left with no database saved, the program ends quietly, as it does when the login is left.
+                if (!FrmBD.ExisteArquivoBD()) return;
                 Application.Run(CompositionRoot.Resolve<FrmFrenteCaixa01>());
             }
         }

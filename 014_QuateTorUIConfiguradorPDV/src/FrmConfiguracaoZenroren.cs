@@ -64,7 +64,7 @@ namespace QuateTor.UI.ConfiguradorPDV
 
         public void PreencherCmbTipoTransmissaoSefaz()
         {
-            cmbTipoTransmissaoSefaz.DataSource = Enum.GetValues(typeof(EnumTipoTransmissaoSefaz));
+            cmbTipoTransmissaoSefaz.DataSource = Enum.GetValues(typeof(EnumTipoTransmissaoSefaz)).Cast<EnumTipoTransmissaoSefaz>().Distinct().ToList();
         }
 
         public void PreencherTela()

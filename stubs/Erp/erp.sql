@@ -5,7 +5,9 @@
    products with their taxes, customers, a price table, a scale, a bank account, a debit card and a
    credit card (tipo_recebimento 0 = AVista, 1 = Parcelado), and the change-log rows
    (controle_integracao_pdv: tabela as EnumTabela, operacao 1 = insert) that the ERP leaves for the
-   Integrador Financeiro to send to the PDVs. */
+   Integrador Financeiro to send to the PDVs. The cashiers' rows are changes (operacao 2): the ERP
+   makes an employee a cashier by giving him a password, and the PDV applies a change whether or
+   not its first login already brought him in from the ERP. */
 insert into empresa (id, codigo, cnpj, inscricao_estadual, razao_social, nome_fantasia, atividade_emp, data_registro, tipo_endereco, endereco, numero, cep, bairro, cidade, uf, contato, ddd, fone, email, usa_sat_nfce)
   values (1, 1, '61585865000151', '111222333444', 'Mercadinho Boa Vista Ltda', 'Mercadinho Boa Vista', 0, '02.01.2024', 'Rua', 'Rua das Flores', '120', '13010000', 'Centro', 'Campinas', 'SP', 'Paula', '19', '32345678', 'contato@boavista.com.br', 1);
 insert into campos_empresa (id, descricao) values (43, 'Forma de tributacao');
@@ -80,9 +82,9 @@ insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) value
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (1, 1, '4', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (2, 1, '1', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (2, 1, '2', 1);
-insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 1, '1', 1);
-insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 1, '2', 1);
-insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 1, '3', 1);
+insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 2, '1', 1);
+insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 2, '2', 1);
+insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 2, '3', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (4, 1, '1', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (5, 1, '1', 1);
 insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (5, 1, '2', 1);

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -255,6 +256,8 @@ namespace QuateTor.Tests.Configurador
             Assert.True(new FrmSenhaZenroren().Liberar("Ana Souza", "1234"));
 
             var tela = new FrmConfiguracaoZenroren();
+            var tipos = (ComboBox)typeof(FrmConfiguracaoZenroren).GetField("cmbTipoTransmissaoSefaz", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela);
+            Assert.Equal(new[] { "Sat", "Gerenciador", "HOMOLOGACAO", "Contingencia" }, tipos.Items.Cast<object>().Select(tipos.GetItemText));
             ((RadioButton)typeof(FrmConfiguracaoZenroren).GetField("rdbTransmSatRemoto", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tela)).Checked = true;
             tela.Salvar();
 
@@ -288,6 +291,27 @@ namespace QuateTor.Tests.Configurador
 
             Assert.False(tela.Registrar("ABCDEF1234567890"));
             Assert.Equal("Registro inválido!", tela.lblMensagem.Text);
+        }
+    }
+
+    /// <summary>The first start as a user makes it: ConfiguradorPDV.exe in a folder without ConexaoBancoDados.xml.</summary>
+    public class ConfiguradorPrimeiroInicioTests
+    {
+        [Fact]
+        public void PrimeiroInicio_DeixadoSemBancoTerminaSemExcecao()
+        {
+            var pasta = Banco.NovaPasta();
+            Process.Start("bash", string.Format("-c \"(cp -al '{0}'/. '{1}' || cp -a '{0}'/. '{1}') && rm -f '{1}/ConexaoBancoDados.xml'\"", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'), pasta)).WaitForExit();
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(pasta, "ConfiguradorPDV.exe") + "\"") { UseShellExecute = false, RedirectStandardError = true };
+            using (var configurador = Process.Start(info))
+            {
+                var erros = configurador.StandardError.ReadToEndAsync();
+                // The database screen is left with Esc, its Fechar.
+                Process.Start("timeout", "60 xdotool search --sync --onlyvisible --name \"Banco de Dados\" mousemove --window %1 30 30 key Escape").WaitForExit();
+                Assert.True(configurador.WaitForExit(60000));
+                Assert.Equal(0, configurador.ExitCode);
+                Assert.DoesNotContain("Exception", erros.Result);
+            }
         }
     }
 }

@@ -63,15 +63,23 @@ namespace QuateTor.Tests.Integrador
             _integrador.Servico.Exportar();
 
             var remessas = CompositionRoot.Resolve<IExportacaoPdvRemessaService>().ObterTodos().Where(x => x.NumeroPdv == 1).ToList();
-            foreach (var tabela in new[] { EnumTabela.Produto, EnumTabela.Cliente, EnumTabela.Vendedor, EnumTabela.TabelaPreco, EnumTabela.TabelaPrecoItem, EnumTabela.Balanca, EnumTabela.BancoConta, EnumTabela.CartaoCliente })
+            foreach (var tabela in new[] { EnumTabela.Produto, EnumTabela.Cliente, EnumTabela.TabelaPreco, EnumTabela.TabelaPrecoItem, EnumTabela.Balanca, EnumTabela.BancoConta, EnumTabela.CartaoCliente })
                 Assert.Contains(remessas, x => x.Tabela == tabela && x.Operacao == EnumOperacaoSql.Insert);
-            Assert.Equal(2, remessas.Count(x => x.Tabela == EnumTabela.Vendedor));
+            Assert.Equal(2, remessas.Count(x => x.Tabela == EnumTabela.Vendedor && x.Operacao == EnumOperacaoSql.Update));
             Assert.DoesNotContain(remessas, x => x.NumeroPdv == 2);
 
             var erros = (List<GridErro>)typeof(FrmServico).GetField("_gridErros", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_integrador.Servico);
             Assert.Contains(erros, x => x.Descricao == "Carla Dias");
             var pendentes = CompositionRoot.Resolve<IControleIntegracaoPdvService>().ObterPorLote("");
             Assert.Equal("3", pendentes.Single().Codigo);
+        }
+
+        [Fact]
+        public void Empresas_ListadasPeloNome()
+        {
+            var empresas = (System.Windows.Forms.ComboBox)typeof(FrmServico).GetField("cmbEmpresa", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_integrador.Servico);
+
+            Assert.Equal("1 - Mercadinho Boa Vista Ltda", empresas.GetItemText(empresas.SelectedItem));
         }
 
         [Fact]
@@ -113,6 +121,8 @@ namespace QuateTor.Tests.Integrador
             _integrador.Servico.Exportar();
             Importar();
             Assert.NotEqual("ARROZ INTEGRAL 5KG", produtos.ObterPorCodigo("1").Descricao);
+            // The cashiers, brought in by the login and sent again by the Integrador, stand once.
+            Assert.Equal(new[] { "1", "2" }, CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IOperadorService>().ObterTodos().Select(x => x.Codigo).OrderBy(x => x));
 
             Banco.Isql(QuateTor.Domain.ValueObjects.Geral.BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro).DataBase,
                 "update produto set descricao = 'ARROZ INTEGRAL 5KG' where id = 1; insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (1, 2, '1', 1);");

@@ -37,6 +37,8 @@ namespace QuateTor.UI.Comum.Classes
                 trajeto.AddLine(pRect.X + pRect.Width, pRect.Y + pRect.Height,
                                     pRect.X - 1, pRect.Y + pRect.Height);
             }
+            // Closed as a fill closes it; libgdiplus (Mono) makes an open path an empty region.
+            trajeto.CloseFigure();
             return trajeto;
         }
         public static void Arredondar(Form pFormulario, int pCanto, bool pTopo, bool pBase)

@@ -36,6 +36,11 @@ namespace QuateTor.Domain.Entities.Empresas
         public EmpresaConfiguracao Configuracao { get; set; }
         public ValidationResult ValidationResult { get; set; }
 
+        public override string ToString()
+        {
+            return $"{EmpresaId} - {RazaoSocial}";
+        }
+
         public bool IsValid()
         {
             ValidationResult = new EmpresaValidation().Validate(this);
