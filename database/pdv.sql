@@ -220,6 +220,11 @@ insert into forma_pagamento values (13, 'Vale Combustível', 1, 0);
 insert into forma_pagamento values (99, 'Outros', 1, 0);
 
 insert into credenciadora_cartao values ('001', 'Credenciadora Padrao', '', 'PADRAO');
+/* The shop's cards, one per card payment method (3 credit, 4 debit), which Cadastro › Cartão edits
+   (description, acquirer, active): the register changes the cards it lists and adds none. */
+insert into cartao values (1, 1, '001', current_date, 3, 'Cartao de Credito', 1);
+insert into cartao values (2, 1, '001', current_date, 4, 'Cartao de Debito', 1);
+set generator gen_cartao_id to 2;
 
 /* Settings fields (tipo_campo: 1 numeric) and the template values that new companies copy. */
 insert into pdv_configuracao_campos values (1, 'Transmissao no SAT (1 local, 2 remoto)', 1);

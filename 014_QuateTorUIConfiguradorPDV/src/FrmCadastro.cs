@@ -69,7 +69,25 @@ namespace QuateTor.UI.ConfiguradorPDV
 
         public void Novo()
         {
-            Selecionar(NovoRegistro());
+            var novo = NovoRegistro();
+            TextosVazios(novo, true);
+            Selecionar(novo);
+        }
+
+        /// <summary>
+        /// Empty text where the record, or a part the grid expands, has none, as a text box gives
+        /// it, so the validation reads the fields left blank.
+        /// </summary>
+        private static void TextosVazios(object objeto, bool partes)
+        {
+            foreach (var propriedade in objeto.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0))
+            {
+                var valor = propriedade.GetValue(objeto);
+                if (propriedade.PropertyType == typeof(string) && valor == null)
+                    propriedade.SetValue(objeto, "");
+                else if (partes && valor != null && propriedade.PropertyType.Namespace?.StartsWith("QuateTor") == true && propriedade.PropertyType.IsClass)
+                    TextosVazios(valor, false);
+            }
         }
 
         public void Selecionar(T selecionado)
@@ -79,12 +97,21 @@ namespace QuateTor.UI.ConfiguradorPDV
         }
 
         /// <summary>
-        /// Saves the record being edited; what the validation rejects is shown and nothing is
-        /// stored.
+        /// Saves the record being edited; what the validation rejects, or the error of a save that
+        /// fails, is shown and nothing is stored.
         /// </summary>
         public bool Salvar()
         {
-            var resultado = Gravar(registro);
+            ValidationResult resultado;
+            try
+            {
+                resultado = Gravar(registro);
+            }
+            catch (Exception ex)
+            {
+                MensagemTelaWindowsForms.Erro(ex.Message);
+                return false;
+            }
             if (resultado != null && !resultado.IsValid)
             {
                 MensagemTelaWindowsForms.Alerta(string.Join("\n", resultado.Erros.Select(x => x.Message).Concat(new[] { resultado.Message }).Where(x => !string.IsNullOrEmpty(x))));

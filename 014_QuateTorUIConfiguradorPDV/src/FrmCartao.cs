@@ -84,8 +84,10 @@ namespace QuateTor.UI.ConfiguradorPDV
 
         public void SelecionaCartaoNoGrid()
         {
-            // The grid can be empty while it is being refilled, so there is nothing to read yet.
-            if (dgvCartoes.Rows.Count < 1)
+            // The grid can be empty, or still being filled (new-row entry stays on until
+            // PreencherGrid has listed the cards; Mono raises the selection change for rows whose
+            // values are not set yet), so there is nothing to read yet.
+            if (dgvCartoes.Rows.Count < 1 || dgvCartoes.AllowUserToAddRows || dgvCartoes.CurrentRow == null)
             {
                 return;
             }

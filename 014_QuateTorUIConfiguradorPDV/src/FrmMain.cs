@@ -65,6 +65,7 @@ namespace QuateTor.UI.ConfiguradorPDV
         private ToolStripMenuItem mnProduto;
         private ToolStripMenuItem mnIBPT;
         private ToolStripMenuItem mnOperador;
+        private ToolStripMenuItem mnCartao;
         private ToolStripMenuItem mnPdv;
         private ToolStripMenuItem configuraçãoToolStripMenuItem;
         private ToolStripMenuItem mnBD;
@@ -248,6 +249,7 @@ namespace QuateTor.UI.ConfiguradorPDV
             {
                 mnCliente.Visible = false;
                 mnProdutos.Visible = false;
+                mnCartao.Visible = false;
                 if (configUtilizaFinanceiroSincronismo)
                 {
                     mnOperador.Visible = false;
@@ -257,6 +259,7 @@ namespace QuateTor.UI.ConfiguradorPDV
             {
                 mnCliente.Visible = true;
                 mnProdutos.Visible = true;
+                mnCartao.Visible = true;
                 mnOperador.Visible = true;
             }
             menuStrip1.Refresh();
@@ -523,6 +526,11 @@ namespace QuateTor.UI.ConfiguradorPDV
             AbirTelaCliente();
         }
 
+        private void mnCartao_Click(object sender, EventArgs e)
+        {
+            AbrirTelaCartao();
+        }
+
         private void cESTToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AbrirTelaCest();
@@ -597,6 +605,7 @@ namespace QuateTor.UI.ConfiguradorPDV
             this.mnIBPT = new ToolStripMenuItem();
             this.cESTToolStripMenuItem = new ToolStripMenuItem();
             this.mnOperador = new ToolStripMenuItem();
+            this.mnCartao = new ToolStripMenuItem();
             this.mnPdv = new ToolStripMenuItem();
             this.relatórioToolStripMenuItem = new ToolStripMenuItem();
             this.produtosToolStripMenuItem = new ToolStripMenuItem();
@@ -695,6 +704,7 @@ namespace QuateTor.UI.ConfiguradorPDV
             this.mnEmpresa,
             this.mnCliente,
             this.mnProdutos,
+            this.mnCartao,
             this.mnOperador,
             this.mnPdv});
             this.cadastroToolStripMenuItem.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
@@ -718,6 +728,14 @@ namespace QuateTor.UI.ConfiguradorPDV
             this.mnCliente.Size = new Size(134, 22);
             this.mnCliente.Text = "Cliente";
             this.mnCliente.Click += new EventHandler(this.mnCliente_Click);
+            // 
+            // mnCartao
+            // 
+            this.mnCartao.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.mnCartao.Name = "mnCartao";
+            this.mnCartao.Size = new Size(134, 22);
+            this.mnCartao.Text = "Cartão";
+            this.mnCartao.Click += new EventHandler(this.mnCartao_Click);
             // 
             // mnProdutos
             // 

@@ -2,7 +2,8 @@
    project: the records it would have written for one shop, loaded into a database made from
    database/financeiro.sql. A company issuing through SAT (Simples Nacional), two cashier operators
    (passwords in fnc_operador_caixa, a supervisor among them) and a seller, two unlinked PDVs,
-   products with their taxes, customers, a price table, a scale, a bank account, a debit card and a
+   products with their taxes, customers, an open order of a customer taken by a cashier (its clerk),
+   a price table, a scale, a bank account, a debit card and a
    credit card (tipo_recebimento 0 = AVista, 1 = Parcelado), and the change-log rows
    (controle_integracao_pdv: tabela as EnumTabela, operacao 1 = insert) that the ERP leaves for the
    Integrador Financeiro to send to the PDVs. The cashiers' rows are changes (operacao 2): the ERP
@@ -60,6 +61,12 @@ insert into for_cli (id, apelido, cnpj, inscricao_estadual, nome, nome_fantasia,
   values (2, 'PADARIA', '11444777000161', '244555666777', 'Padaria Pao Quente Ltda', 'Padaria Pao Quente', 'Avenida', 'Av. Brasil', '900', '13070000', 'Jardim Chapadao', 'Campinas', 'SP', '19', '32412222', 'compras@paoquente.com.br', 'nfe@paoquente.com.br', 0);
 insert into for_cli_contas (id_empresa, id_for_cli, cliente, fornecedor) values (1, 1, 1, 0);
 insert into for_cli_contas (id_empresa, id_for_cli, cliente, fornecedor) values (1, 2, 1, 0);
+insert into fnc_pedido_cliente (id, id_empresa, codigo_pedido, data_pedido, id_cliente, id_funcionario, id_vendedor, valor_itens, valor_total, status, tipo)
+  values (1, 1, 1, current_date, 1, 1, 3, 61.79, 61.79, 0, 0);
+insert into fnc_pedido_cliente_itens (id_item, id_pedido, id_empresa, id_produto, id_grupo_produto, id_embalagem, qtde, valor_unitario_tabela, valor_total)
+  values (1, 1, 1, 1, 1, 2, 2, 25.90, 51.80);
+insert into fnc_pedido_cliente_itens (id_item, id_pedido, id_empresa, id_produto, id_grupo_produto, id_embalagem, qtde, valor_unitario_tabela, valor_total)
+  values (2, 1, 1, 3, 2, 1, 1, 9.99, 9.99);
 
 insert into tabela_precos (id, descricao, status) values (1, 'Atacado', 0);
 insert into tabela_precos_produtos (id_tabela_preco_item_pdv, id_tabela, id_produto, id_grupo, id_embalagem, valor) values (1, 1, '1', 1, 2, 24.50);

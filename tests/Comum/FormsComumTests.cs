@@ -74,12 +74,14 @@ namespace QuateTor.Tests.Comum
         }
 
         [Fact]
-        public void FrmCfeSincronismo_ReenviaAoErpUmCfeQueFalhou()
+        public void FrmCfeSincronismo_ListaEReenviaAoErpUmCfeCujoSincronismoFalhouNaVenda()
         {
             var venda = Caixa.Vender(_pdv);
             var dados = _pdv.Emitir(venda);
             var tela = new FrmCfeSincronismoFinanceiro();
-            var sincronismo = tela.IncluirCfeSincronismoFinanceiro(venda.VendaId, int.Parse(dados.NumeroSessao), dados.ChaveConsulta.NumeroCFe, EnumCfeSincronismoStatus.ErroAoTentarSincronizar);
+            // As the sale screen records it: pending, and only the history when its sync fails.
+            var sincronismo = tela.IncluirCfeSincronismoFinanceiro(venda.VendaId, int.Parse(dados.NumeroSessao), dados.ChaveConsulta.NumeroCFe, EnumCfeSincronismoStatus.Pendente);
+            tela.IncluirCfeHistoricoErroSincronismoFinanceiro(sincronismo.CfeSincronismoFinanceiroId, "Banco de dados do financeiro inacessível.");
             var erp = StartUnity.container.Resolve<INotaFiscalSaidaCfeAppService>();
             Assert.Null(erp.ObterPorVendaIdEPdvId(venda.VendaId, venda.PdvId));
 

@@ -285,6 +285,33 @@ namespace QuateTor.Tests.Configurador
         }
 
         [Fact]
+        public void Cartao_NoMenuCadastroComoOsClientesAbreOCadastroDeCartoes()
+        {
+            Func<string, ToolStripMenuItem> menu = nome => (ToolStripMenuItem)typeof(FrmMain).GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_configurador.Principal);
+            var cartao = menu("mnCartao");
+            Form aberta = null;
+
+            Assert.Contains(cartao, menu("cadastroToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
+            Assert.Equal(menu("mnCliente").Available, cartao.Available);
+            Telas.Responder(() => { cartao.PerformClick(); return 0; }, tela =>
+            {
+                aberta = tela;
+                tela.Close();
+            });
+            Assert.IsType<FrmCartao>(aberta);
+        }
+
+        [Fact]
+        public void Cliente_NovoSalvoVazioDaAMensagemDaValidacao()
+        {
+            var tela = new FrmClienteList();
+            tela.Novo();
+
+            Assert.False(Telas.Responder(() => tela.Salvar()));
+            Assert.Contains("Razão Social deve conter entre 2 e 60 caracteres !", Telas.Mensagens.Last());
+        }
+
+        [Fact]
         public void RegistroManual_RecusaUmaChaveQualquer()
         {
             var tela = new FrmRegistroManual(FrmMain.empresaSelecionada);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using QuateTor.Domain.Entities.Geral.BancoDados;
 using QuateTor.Domain.Enums;
 using QuateTor.Domain.Entities.Impressoras;
@@ -10,6 +11,7 @@ using QuateTor.Domain.Interfaces.Services.Impressoras;
 using QuateTor.Domain.Interfaces.Services.Sats;
 using QuateTor.Domain.Interfaces.Services.Pdvs;
 using QuateTor.Domain.Interfaces.Services.Bancarios;
+using QuateTor.Domain.Interfaces.Services.FluxosCaixa;
 using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.Infra.Xml.XmlSat.ConsultarStatusOperacionais;
@@ -152,16 +154,27 @@ namespace QuateTor.Tests.Pdv
         }
 
         [Fact]
-        public void Venda_PagaComCartaoDeCreditoLevaACredenciadoraDoCartao()
+        public void Venda_PagaComCartaoDeCreditoLevaACredenciadoraQueOCadastroDeCartoesDeu()
         {
-            var cartao = new QuateTor.Domain.Entities.FluxosCaixa.Cartao { EmpresaId = _pdv.Empresa.EmpresaId, Descricao = "Visa", TipoCartao = EnumTipoCartao.Credito, Ativo = true };
-            cartao.CredenciadoraCartao.CredenciadoraCartaoId = "001";
-            CompositionRoot.Resolve<ICartaoService>().Incluir(cartao);
+            // The shop's credit card given another acquirer in the Configurador's card register.
+            Banco.Isql(Path.Combine(_pdv.Pasta, "PDV.FDB"), "insert into credenciadora_cartao values ('002', 'Rede', '', 'REDE');");
+            var cadastro = new QuateTor.UI.ConfiguradorPDV.FrmCartao(CompositionRoot.Resolve<ICartaoService>(), CompositionRoot.Resolve<ICredenciadoraCartaoService>());
+            Telas.Responder(() =>
+            {
+                cadastro.Show();
+                var cartoes = PdvSupervisorFixture.Grade(cadastro, "dgvCartoes");
+                cartoes.CurrentCell = cartoes.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single(x => x.Cells["col_tipo_cartao"].Value.ToString() == "Credito").Cells["col_descricao"];
+                cadastro.SelecionaCartaoNoGrid();
+                ((System.Windows.Forms.ComboBox)typeof(QuateTor.UI.ConfiguradorPDV.FrmCartao).GetField("cmbCredenciadoraCartao", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cadastro)).SelectedValue = "002";
+                cadastro.Salvar();
+                cadastro.Close();
+                return 0;
+            });
 
             var pagamento = Vender(0, "pagar:3", "10");
 
             Assert.Equal(3, pagamento.FormaPagamento.FormaPagamentoId);
-            Assert.Equal("001", pagamento.CredenciadoraCartao.CredenciadoraCartaoId);
+            Assert.Equal("002", pagamento.CredenciadoraCartao.CredenciadoraCartaoId);
         }
 
         [Fact]

@@ -6,8 +6,9 @@ namespace QuateTor.Domain.Enums
     public enum EnumNfceSincronismoStatus
     {
         AguardandoSincronismo = 0,
-        Pendente = AguardandoSincronismo,
-        ErroAoTentarSincronizar = 1,
+        // A sale's sync is pending from its sale on, and listed as not synced until it succeeds.
+        Pendente = 1,
+        ErroAoTentarSincronizar = Pendente,
         SincronizadoComSucesso = 2,
         Sincronizado = SincronizadoComSucesso,
         TentarSincronizarNovamente = 3
