@@ -95,7 +95,7 @@ namespace QuateTor.Tests.Infra
                     }
                     if (args[i].StartsWith("menu:") || args[i] == "pedido")
                     {
-                        menu = args[i].Substring(args[i].IndexOf(':') + 1);
+                        menu = args[i] == "pedido" ? null : args[i].Substring(5);
                         Teclar("key", args[i] == "pedido" ? "F8" : "F9");
                         Esperar(() => vistas.Any(x => x is FrmSupervisorMenu || x is FrmPedidoClienteImportacao) && !Application.OpenForms.Cast<Form>().Any(x => x is FrmSupervisorMenu || x is FrmPedidoClienteImportacao));
                         Console.WriteLine("DESCRICAO: " + tela.lblDescricao1.Text);
@@ -105,7 +105,7 @@ namespace QuateTor.Tests.Infra
                     {
                         Teclar("key", args[i] == "excluir" ? "F5" : "F6");
                         Esperar(() => estado() != antes, 50);
-                        args[i] = args[i].Substring(args[i].IndexOf(':') + 1).Replace("excluir", "");
+                        args[i] = args[i] == "excluir" ? "" : args[i].Substring(9);
                         antes = estado();
                     }
                     if (args[i] != "")
@@ -151,10 +151,12 @@ namespace QuateTor.Tests.Infra
                 else if (tela is FrmFluxoCaixaSuprimento || tela is FrmTroco || tela is FrmPagamentoCartaoClienteParcelas)
                 {
                     // A supply of 10, the change seen, the first credit card listed.
-                    if (tela.Tag == null && tela is FrmFluxoCaixaSuprimento)
-                        Teclar("type", "10");
                     if (tela.Tag == null)
+                    {
+                        if (tela is FrmFluxoCaixaSuprimento)
+                            Teclar("type", "10");
                         Teclar("key", "Return");
+                    }
                     tela.Tag = true;
                 }
                 else if (tela is FrmFluxoCaixaAbertura abertura)
@@ -171,11 +173,16 @@ namespace QuateTor.Tests.Infra
                 else if (tela is FrmPagamentoCheque)
                 {
                     // The cheque's number, bank, agency and account, its value and date as given, its holder, then F2.
-                    foreach (var campo in tela.Tag == null ? new[] { "123", "001", "1234", "56789", "", "", "Cliente Cheque" } : new string[0])
+                    if (tela.Tag == null)
                     {
-                        if (campo != "")
-                            Teclar("type", campo);
-                        Teclar("key", campo == "Cliente Cheque" ? "F2" : "Tab");
+                        foreach (var campo in new[] { "123", "001", "1234", "56789", "", "" })
+                        {
+                            if (campo != "")
+                                Teclar("type", campo);
+                            Teclar("key", "Tab");
+                        }
+                        Teclar("type", "Cliente Cheque");
+                        Teclar("key", "F2");
                     }
                     tela.Tag = true;
                 }
@@ -188,12 +195,12 @@ namespace QuateTor.Tests.Infra
                     else if (tela.Tag == null)
                         foreach (var tecla in new[] { "Down", "space", "F2" })
                             Teclar("key", tecla);
-                    else if (aberta && topo && tela.Tag is bool)
+                    else if (aberta && topo && !saiu)
                     {
                         Teclar("key", "Escape");
-                        tela.Tag = 0;
+                        saiu = true;
                     }
-                    tela.Tag = tela.Tag ?? true;
+                    tela.Tag = true;
                 }
                 else if (tela is FrmPagamento pagamento)
                 {
@@ -213,6 +220,7 @@ namespace QuateTor.Tests.Infra
         private static string valorPago;
         private static string menu;
         private static bool aberta;
+        private static bool saiu;
         private static readonly HashSet<Form> vistas = new HashSet<Form>();
         private static FrmPagamento pago;
         private static int passo;
