@@ -185,8 +185,10 @@ create table versao_banco_dados (versao integer);
 create table versao_pdv (versao varchar(20));
 
 set term ^ ;
+-- An operator brought from the ERP keeps the ERP's id (its code) as its id, which the order import
+-- and the sync to the ERP read as the ERP's employee id.
 create trigger operador_bi for operador before insert as
-begin if (new.operador_id is null) then new.operador_id = gen_id(gen_operador_id, 1); end^
+begin if (new.operador_id is null) then new.operador_id = iif(new.codigo similar to '[0-9]{1,9}', cast(new.codigo as integer), gen_id(gen_operador_id, 1)); end^
 create trigger cest_bi for cest before insert as
 begin if (new.cest_id is null) then new.cest_id = gen_id(gen_cest_id, 1); end^
 create trigger ibpt_bi for ibpt before insert as

@@ -118,11 +118,16 @@ namespace QuateTor.Tests.Integrador
             var produtos = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IProdutoService>();
             // The ERP's company and operators, as the first login brings them to the PDV.
             new QuateTor.UI.Comum.Views.FrmLogin().ImportarDoFinanceiro();
+            // A mistyped password brings them in again.
+            new QuateTor.UI.Comum.Views.FrmLogin().Logar("Ana Souza", "errada");
             _integrador.Servico.Exportar();
             Importar();
             Assert.NotEqual("ARROZ INTEGRAL 5KG", produtos.ObterPorCodigo("1").Descricao);
-            // The cashiers, brought in by the login and sent again by the Integrador, stand once.
-            Assert.Equal(new[] { "1", "2" }, CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IOperadorService>().ObterTodos().Select(x => x.Codigo).OrderBy(x => x));
+            // The cashiers, brought in by the login and sent again by the Integrador, stand once, each
+            // under the ERP's id, which the order import (F8) and the sync to the ERP read.
+            var operadores = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IOperadorService>().ObterTodos().OrderBy(x => x.Codigo);
+            Assert.Equal(new[] { "1", "2" }, operadores.Select(x => x.Codigo));
+            Assert.Equal(new[] { "1", "2" }, operadores.Select(x => x.OperadorId.ToString()));
 
             Banco.Isql(QuateTor.Domain.ValueObjects.Geral.BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro).DataBase,
                 "update produto set descricao = 'ARROZ INTEGRAL 5KG' where id = 1; insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (1, 2, '1', 1);");
