@@ -129,11 +129,8 @@ namespace QuateTor.Tests.Infra
                     }
                 }
                 // The CF-e goes on to the ERP in the background; the start waits for it as the program would run on.
-                for (var i = 0; i < 100 && vendeu && (sincronismos.ObterTodos().Count() == sincronizadas || FrmFrenteCaixaGenerico.ConfigUtilizaFinanceiro.CampoNumerico == 1 && sincronismos.ObterTodosPorStatusErro().Any()); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(100);
-                }
+                if (vendeu)
+                    Esperar(() => sincronismos.ObterTodos().Count() != sincronizadas && !(FrmFrenteCaixaGenerico.ConfigUtilizaFinanceiro.CampoNumerico == 1 && sincronismos.ObterTodosPorStatusErro().Any()));
                 return 42;
             }, tela =>
             {
