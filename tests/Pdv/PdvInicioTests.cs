@@ -197,6 +197,14 @@ namespace QuateTor.Tests.Pdv
             var noErp = PdvVendaTests.PagamentosNoErp(CompositionRoot.Resolve<IVendaService>().ObterTodos().OrderBy(x => x.VendaId).Last()).Single();
             Assert.Equal(NotaFiscalSaidaPagamentoAVistaTipo.Cartao, noErp.Tipo);
             Assert.Equal(pagamento.ValorPago, noErp.Valor);
+            using (var conexao = new FirebirdSql.Data.FirebirdClient.FbConnection("DataSource=localhost;User=SYSDBA;Password=masterkey;Database=" + Path.Combine(_pdv.Pasta, "FINANCEIRO.FDB")))
+            {
+                conexao.Open();
+                var comando = new FirebirdSql.Data.FirebirdClient.FbCommand("select tipo_cartao from nf_saida_pg_vista where id_nf = @nota and id = @id", conexao);
+                comando.Parameters.AddWithValue("@nota", noErp.NotaFiscalSaidaId);
+                comando.Parameters.AddWithValue("@id", noErp.NotaFiscalSaidaPagamentoAVistaId);
+                Assert.Equal((int)RalsaLia.Financeiro.Domain.Domain.ContasPagarReceber.AReceber.CartaoMovimentoTipo.Credito, Convert.ToInt32(comando.ExecuteScalar()));
+            }
         }
 
         [Fact]

@@ -710,7 +710,7 @@ namespace QuateTor.UI.Comum.Views
                 ValorCredito = pagamento.PagamentoCartaoCliente.Valor,
                 ValorTotal = pagamento.PagamentoCartaoCliente.Valor,
                 Itens = itens,
-                Tipo = pagamento.FormaPagamento.FormaPagamentoId == 3 ? CartaoMovimentoTipoModel.Debito : CartaoMovimentoTipoModel.Credito
+                Tipo = pagamento.FormaPagamento.FormaPagamentoId == 3 ? CartaoMovimentoTipoModel.Credito : CartaoMovimentoTipoModel.Debito
             };
         }
 
