@@ -138,7 +138,7 @@ namespace QuateTor.UI.PDV
                     item.VendaId,
                     _empresa.Configuracao.TipoTransmissaoSefaz == EnumTipoTransmissaoSefaz.STANDARD ? item.VendaCfe.NumeroCfe : item.VendaNfce.NumeroNfce,
                     item.PdvId,
-                    (string.IsNullOrEmpty(item.VendaCfe.ChaveCfe) ? item.DataEmissao : (_empresa.Configuracao.TipoTransmissaoSefaz == EnumTipoTransmissaoSefaz.STANDARD ? item.VendaCfe.DataHoraCfe : item.VendaNfce.DataHoraNfce)).ToString("dd/MM/yyyy HH:mm"),
+                    (_empresa.Configuracao.TipoTransmissaoSefaz == EnumTipoTransmissaoSefaz.STANDARD ? (string.IsNullOrEmpty(item.VendaCfe.ChaveCfe) ? item.DataEmissao : item.VendaCfe.DataHoraCfe) : item.VendaNfce.DataHoraNfce).ToString("dd/MM/yyyy HH:mm"),
                     item.Status,
                     item.ConsumidorCpfCnpj,
                     item.ObterSomaDoValorItem(),
@@ -230,21 +230,24 @@ namespace QuateTor.UI.PDV
                         {
                             // The sync call runs off the UI thread; the status lookup and the
                             // result check after it run once it has finished.
+                            var vendaId = _vendaId;
+                            var pdvId = _pdvId;
+                            var frmCfeSincronismoFinanceiro = _frmCfeSincronismoFinanceiro;
                             await System.Threading.Tasks.Task.Run(() =>
-                                _frmCfeSincronismoFinanceiro.SincronizarNotaFiscalSaidaCfeCancelada(_vendaId, _pdvId, int.Parse(_empresa.Codigo), retornoSat));
+                                frmCfeSincronismoFinanceiro.SincronizarNotaFiscalSaidaCfeCancelada(vendaId, pdvId, int.Parse(_empresa.Codigo), retornoSat));
 
                             // RetornoService is read after the sync and decides whether the record
                             // is marked synchronized or gets an error history entry.
-                            var sincronismoFinanceiro = _frmCfeSincronismoFinanceiro.ObterSincronismoPorVendaId(_vendaId);
+                            var sincronismoFinanceiro = frmCfeSincronismoFinanceiro.ObterSincronismoPorVendaId(vendaId);
 
-                            if (_frmCfeSincronismoFinanceiro.RetornoService.Sucesso)
+                            if (frmCfeSincronismoFinanceiro.RetornoService.Sucesso)
                             {
-                                _frmCfeSincronismoFinanceiro.AlterarStatusSincronismoParaSincronizadoComSucesso(sincronismoFinanceiro.CfeSincronismoFinanceiroId);
+                                frmCfeSincronismoFinanceiro.AlterarStatusSincronismoParaSincronizadoComSucesso(sincronismoFinanceiro.CfeSincronismoFinanceiroId);
                             }
                             else
                             {
-                                _frmCfeSincronismoFinanceiro.AlterarStatusSincronismoParaErroAoTentarSincronizado(sincronismoFinanceiro.CfeSincronismoFinanceiroId);
-                                _frmCfeSincronismoFinanceiro.IncluirCfeHistoricoErroSincronismoFinanceiro(sincronismoFinanceiro.CfeSincronismoFinanceiroId, _frmCfeSincronismoFinanceiro.RetornoService.Mensagem);
+                                frmCfeSincronismoFinanceiro.AlterarStatusSincronismoParaErroAoTentarSincronizado(sincronismoFinanceiro.CfeSincronismoFinanceiroId);
+                                frmCfeSincronismoFinanceiro.IncluirCfeHistoricoErroSincronismoFinanceiro(sincronismoFinanceiro.CfeSincronismoFinanceiroId, frmCfeSincronismoFinanceiro.RetornoService.Mensagem);
                             }
                         }
                     }
