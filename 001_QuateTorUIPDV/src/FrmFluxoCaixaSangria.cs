@@ -108,7 +108,18 @@ namespace QuateTor.UI.PDV
 
         public bool Incluir()
         {
-            IEnumerable<FluxoCaixa> sangrias = _fluxoCaixaService.FazerSangriaCaixa(ObterPagamentosGrid());
+            List<FluxoCaixa> pagamentosGrid;
+            try
+            {
+                pagamentosGrid = ObterPagamentosGrid();
+            }
+            catch (FormatException exc)
+            {
+                EscreveDescricao(exc.Message, "");
+                return false;
+            }
+
+            IEnumerable<FluxoCaixa> sangrias = _fluxoCaixaService.FazerSangriaCaixa(pagamentosGrid);
 
             foreach (FluxoCaixa sangria in sangrias)
             {
