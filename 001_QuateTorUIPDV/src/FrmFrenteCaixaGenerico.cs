@@ -742,7 +742,7 @@ namespace QuateTor.UI.PDV
 				this.venda.Pedidos = vendaGeradoDosPedidos.Pedidos;
 				this.venda.Empresa = vendaGeradoDosPedidos.Empresa;
 				this.venda.Operador = vendaGeradoDosPedidos.Operador;
-				this.venda.Vendedor = ((vendaGeradoDosPedidos.Vendedor == null) ? FrmFrenteCaixaGenerico.operadorLogado : this.vendedorSelecionado);
+				this.venda.Vendedor = ((vendaGeradoDosPedidos.Vendedor == null) ? FrmFrenteCaixaGenerico.operadorLogado : vendaGeradoDosPedidos.Vendedor);
 				this.venda.Cliente = vendaGeradoDosPedidos.Cliente;
 				this.venda.ConsumidorCpfCnpj = vendaGeradoDosPedidos.ConsumidorCpfCnpj;
 			}
@@ -771,6 +771,12 @@ namespace QuateTor.UI.PDV
 			this.venda.Emitente.Endereco.Cep = FrmFrenteCaixaGenerico.EmpresaLogada.Endereco.Cep;
 			if (FrmFrenteCaixaGenerico.clienteCupom != null)
 			{
+				VendaDestinatario vendaDestinatario = this.GerarVendaDestinatario(FrmFrenteCaixaGenerico.clienteCupom);
+				if (vendaDestinatario == null)
+				{
+					return;
+				}
+				this.venda.Destinatario = vendaDestinatario;
 				if (!string.IsNullOrWhiteSpace(this.venda.ConsumidorCpfCnpj))
 				{
 					if (this.venda.ConsumidorCpfCnpj.Length == CpfValidation.QuantidadeDigitos)
@@ -787,7 +793,6 @@ namespace QuateTor.UI.PDV
 						this.venda.Destinatario.Nome = (string.IsNullOrEmpty(FrmFrenteCaixaGenerico.clienteCupom.RazaoSocial) ? FrmFrenteCaixaGenerico.clienteCupom.NomeFantasia : FrmFrenteCaixaGenerico.clienteCupom.RazaoSocial);
 					}
 				}
-				this.venda.Destinatario = this.GerarVendaDestinatario(FrmFrenteCaixaGenerico.clienteCupom);
 			}
 			this.venda = FrmFrenteCaixaGenerico.vendaService.Incluir(this.venda);
 			if (!this.venda.Destinatario.ValidationResult.IsValid)
