@@ -710,7 +710,7 @@ namespace QuateTor.UI.PDV
             {
                 FinalizaExclusao();
             }
-            else if (e.KeyCode == Keys.Escape && _venda.Pagamentos.Count() > 0 && _emExclusaoGeral == false)
+            else if (e.KeyCode == Keys.Escape && _venda.Pagamentos.Count() > 0 && _emExclusaoGeral == false && !_excluirDesconto)
             {
                 ConfirmaExclusaoDePagamentos();
             }
