@@ -116,7 +116,7 @@ namespace QuateTor.UI.PDV
         /// </summary>
         public void ObterPedidosEComandas()
         {
-            _pedidos = _pedidoClienteAppService.ObterTodosPedidosPorEmpresaStatusEPeriodo(PedidoClienteStatusModel.Aberto, int.Parse(_empresa.Codigo), dataIncial, DateTime.Now).ToList();
+            _pedidos = _pedidoClienteAppService.ObterTodosPedidosPorEmpresaStatusEPeriodo(PedidoClienteStatusModel.Aberto, _empresa.EmpresaId, dataIncial, DateTime.Now).ToList();
 
             foreach (var item in _pedidoClienteAppService.ObterTodosPedidosPorEmpresaStatusEPeriodo(PedidoClienteStatusModel.AguardandoPagamento, _empresa.EmpresaId, dataIncial, DateTime.Now).ToList())
             {
@@ -391,6 +391,11 @@ namespace QuateTor.UI.PDV
         /// </summary>
         public void MarcarDesmarcar()
         {            
+            if (dgvPedidosCliente.CurrentRow == null)
+            {
+                return;
+            }
+
             if (bool.Parse(dgvPedidosCliente.CurrentRow.Cells["col_importar"].Value.ToString()) == true)
             {
                 dgvPedidosCliente.CurrentRow.Cells["col_importar"].Value = false;
@@ -620,7 +625,7 @@ namespace QuateTor.UI.PDV
             {
                 MarcarDesmarcar();
             }
-            else if (e.KeyCode == Keys.Up && dgvPedidosCliente.CurrentRow.Index == 0)
+            else if (e.KeyCode == Keys.Up && dgvPedidosCliente.CurrentRow != null && dgvPedidosCliente.CurrentRow.Index == 0)
             {
                 txtCodigoPedido.Focus();
             }
