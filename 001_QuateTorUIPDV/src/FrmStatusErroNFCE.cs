@@ -68,7 +68,7 @@ namespace QuateTor.UI.PDV
 
             // The log is read back from the hidden col_log_evento column, so that column must stay
             // in the grid even though it is invisible.
-            VisualizarLogEvento(dgvHistoricos.CurrentRow.Cells["col_log_evento"].Value.ToString());
+            VisualizarLogEvento(Convert.ToString(dgvHistoricos.CurrentRow.Cells["col_log_evento"].Value));
         }
         #region Dispose
         protected override void Dispose(bool disposing)
