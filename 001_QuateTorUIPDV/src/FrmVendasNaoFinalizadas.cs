@@ -52,8 +52,8 @@ namespace QuateTor.UI.PDV
         public void BuscaVendasParaCancelamento()
         {
             var vendasDaBase = _vendaService.ObterPorPeriodo(DateTime.Now.Date, DateTime.Now.Date).ToList();
-            // Keeps only today's sales that are neither Cancelada nor NaoFinalizada.
-            _vendas = vendasDaBase.FindAll(x => x.Status != EnumVendaStatus.Cancelada && !(x.Status == EnumVendaStatus.NaoFinalizada));
+            // Keeps only today's sales that are not Cancelada.
+            _vendas = vendasDaBase.FindAll(x => x.Status != EnumVendaStatus.Cancelada);
         }
 
         public void PreencherVendas()
@@ -81,8 +81,7 @@ namespace QuateTor.UI.PDV
                 {
                     // Rows.Add puts each sale just above the new-row placeholder that
                     // AllowUserToAddRows keeps at the end, so RowCount - 2 is the row just added.
-                    // The filter above leaves no NaoFinalizada sales, so this colouring is never
-                    // reached.
+                    // The filter above keeps NaoFinalizada sales, so they are shown in red.
                     dgvVendas.Rows[dgvVendas.RowCount - 2].DefaultCellStyle.ForeColor = Color.Red;
                 }
             }
