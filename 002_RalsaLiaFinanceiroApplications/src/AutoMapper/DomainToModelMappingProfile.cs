@@ -53,12 +53,12 @@ namespace RalsaLia.Financeiro.Applications.AutoMapper
             CreateMap<ProdutoBaseReducaoTipoIpiModel, Domain.Domain.Produtos.ProdutoBaseReducaoTipoIpi>();
             CreateMap<ProdutoBaseReducaoStatusIpiModel, Domain.Domain.Produtos.ProdutoBaseReducaoStatusIpi>();
             CreateMap<ProdutoIpiTipoEmbutidoModel, Domain.Domain.Produtos.ProdutoIpiTipoEmbutido>();
-            CreateMap<ProdutoBaseReducaoTipoIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoTipoIpi>();
-            CreateMap<ProdutoBaseReducaoStatusIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoStatusIpi>();
-            CreateMap<ProdutoStatusIcmsModel, Domain.Domain.Produtos.ProdutoIpiTipoEmbutido>();
-            CreateMap<ProdutoBaseReducaoTipoIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoTipoIpi>();
-            CreateMap<ProdutoBaseReducaoStatusIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoStatusIpi>();
-            CreateMap<ProdutoStatusIcmsModel, Domain.Domain.Produtos.ProdutoIpiTipoEmbutido>();
+            CreateMap<ProdutoBaseReducaoTipoIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoTipoIcms>();
+            CreateMap<ProdutoBaseReducaoStatusIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoStatusIcms>();
+            CreateMap<ProdutoStatusIcmsModel, Domain.Domain.Produtos.ProdutoStatusIcms>();
+            CreateMap<ProdutoBaseReducaoTipoIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoTipoIcms>();
+            CreateMap<ProdutoBaseReducaoStatusIcmsModel, Domain.Domain.Produtos.ProdutoBaseReducaoStatusIcms>();
+            CreateMap<ProdutoStatusIcmsModel, Domain.Domain.Produtos.ProdutoStatusIcms>();
             CreateMap<ProdutoFichaEstoqueModel, Domain.Domain.Produtos.ProdutoFichaEstoque>();
             CreateMap<ProdutoFichaEstoqueEmbalagemModel, Domain.Domain.Produtos.ProdutoFichaEstoqueEmbalagem>();
             CreateMap<ProdutoFichaEstoqueNfModel, Domain.Domain.Produtos.ProdutoFichaEstoqueNf>();
@@ -144,7 +144,7 @@ namespace RalsaLia.Financeiro.Applications.AutoMapper
             CreateMap<ContaReceberSituacaoModel, Domain.Domain.ContasPagarReceber.AReceber.ContaReceberSituacao>();
 
             // Bank maps, covering the bank, its branches, accounts and account types.
-            CreateMap<BalancaModel, Domain.Domain.Bancarios.Banco>();
+            CreateMap<BancoModel, Domain.Domain.Bancarios.Banco>();
             CreateMap<BancoAgenciaModel, Domain.Domain.Bancarios.BancoAgencia>();
             CreateMap<BancoContaModel, Domain.Domain.Bancarios.BancoConta>();
             CreateMap<BancoContaTipoModel, Domain.Domain.Bancarios.BancoContaTipo>();
