@@ -143,7 +143,7 @@ namespace RalsaLia.Financeiro.Applications.AutoMapper
             CreateMap<CartaoMovimentoTipo, CartaoMovimentoTipoModel>();
             CreateMap<CartaoMovimentoStatus, CartaoMovimentoStatusModel>();
             CreateMap<ContaReceberSituacao, ContaReceberSituacaoModel>();
-            CreateMap<BalancaModel, BancoModel>();
+            CreateMap<Banco, BancoModel>();
             // Bank branch, bank account and account type maps.
             CreateMap<BancoAgencia, BancoAgenciaModel>();
             CreateMap<BancoConta, BancoContaModel>();
