@@ -85,6 +85,10 @@ namespace RalsaLia.Financeiro.Applications.Models.NotasFiscais.Saidas
             // 17 is the length of "<qrCode><![CDATA[", so the start lands just after the marker.
             int tagInicial = ArquivoXml.IndexOf("<qrCode><![CDATA[") + 17;
             int tagFinal = ArquivoXml.IndexOf("]]></qrCode>");
+            if (tagInicial < 17 || tagFinal < tagInicial)
+            {
+                return string.Empty;
+            }
             // Length is end minus start, for example markers found at 100 and 160 give start 117
             // and length 43.
             return ArquivoXml.Substring(tagInicial, (tagFinal - tagInicial));
