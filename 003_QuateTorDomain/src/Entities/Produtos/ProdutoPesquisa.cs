@@ -33,12 +33,14 @@ namespace QuateTor.Domain.Entities.Produtos
             {
                 produto = _produtoService.ObterPorReferenciaProduto(ProdutoBalanca.ObterReferenciaProduto(valor, balanca));
 
-                // Scale products return at once. Any other match with a nonzero id also skips the
-                // ordered search and is returned at the end.
+                // Scale products return at once. Any other match is discarded and the ordered
+                // search runs on the full value.
                 if (produto != null && produto.UsaBalanca)
                 {
                     return produto;
                 }
+
+                produto = null;
             }
             // A ProdutoId of 0 counts as no result, so an empty Produto falls through to the
             // ordered search.
@@ -70,7 +72,7 @@ namespace QuateTor.Domain.Entities.Produtos
                         produto = ProdutoPesquisaCodBarraReferenciaCodigo.ObterProduto(_produtoService, valor);
                         break;
 
-                    // Unlisted values leave produto as it was, either null or an id-0 product.
+                    // Unlisted values leave produto as it was, which is null.
                     default:
                         break;
                 }
