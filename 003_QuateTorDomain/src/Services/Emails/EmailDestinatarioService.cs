@@ -31,6 +31,10 @@ namespace QuateTor.Domain.Services.Emails
 
             // Replaces the whole e-mail list for this recipient: existing addresses are deleted
             // before the new ones are inserted.
+            if (destinatario.Emails != null && !destinatario.Emails.Any())
+            {
+                _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(destinatario.DestinatarioId);
+            }
             Incluir(destinatario.Emails);
 
             return destinatario;
@@ -46,6 +50,10 @@ namespace QuateTor.Domain.Services.Emails
             {
                 item.EmailDestinatarioId = emailDestinatario.DestinatarioId;
             }
+            if (emailDestinatario.Emails != null && !emailDestinatario.Emails.Any())
+            {
+                _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(emailDestinatario.DestinatarioId);
+            }
             Incluir(emailDestinatario.Emails);
         }
 
@@ -56,13 +64,12 @@ namespace QuateTor.Domain.Services.Emails
 
         private void Incluir(IEnumerable<EmailDestinatarioItem> destinatarioEmails)
         {
-            // A null list leaves the stored e-mails untouched.
-            if (destinatarioEmails == null)
+            // A null list leaves the stored e-mails untouched; an empty list is cleared by the caller.
+            if (destinatarioEmails == null || !destinatarioEmails.Any())
             {
                 return;
             }
-            // The recipient id is read from the first item, so all items must share it; an empty
-            // list makes FirstOrDefault return null and this line throw.
+            // The recipient id is read from the first item, so all items must share it.
             var emailDestinatarioId = destinatarioEmails.FirstOrDefault().EmailDestinatarioId;
 
             _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(emailDestinatarioId);
