@@ -29,11 +29,13 @@ namespace QuateTor.Domain.Services.Geral
             // The version is taken from the first incoming row only. Existing rows are deleted
             // only for a different version or an empty table.
             if (VerificarSePodeSerAtualizadoPelaVersao(ncmIbpts.FirstOrDefault().Versao))
+            {
                 _ncmIbptRepository.ExcluirTodos();
 
-            // The insert runs even when the version matches, so loading the same version twice
-            // adds the rows again on top of the stored ones.
-            _ncmIbptRepository.IncluirMuitos(ncmIbpts);
+                // The insert runs only together with the delete, so loading the same version twice
+                // leaves the stored rows as they are.
+                _ncmIbptRepository.IncluirMuitos(ncmIbpts);
+            }
         }
 
         public Ibpt ObterPorId(int ncmIbptId)
