@@ -30,7 +30,7 @@ namespace QuateTor.Domain.Services.Pdvs
         {
             // Picks from the per-field current list; entries there may be null when the company
             // has no value for a field, and those nulls are skipped by the predicate.
-            return ObterTodosAtuaisPorEmpresaId(empresaId).LastOrDefault(x => x.PdvConfiguracaoCampoId == pdvConfiguracaoCampoId);
+            return ObterTodosAtuaisPorEmpresaId(empresaId).LastOrDefault(x => x != null && x.PdvConfiguracaoCampoId == pdvConfiguracaoCampoId);
         }
 
         /// <summary>
@@ -93,9 +93,9 @@ namespace QuateTor.Domain.Services.Pdvs
             // there are no configurations at all.
             int empresaIdConfiguracao = ObterTodos().FirstOrDefault().EmpresaId;
             var pdvConfiguracoes = ObterTodosAtuaisPorEmpresaId(empresaIdConfiguracao);
-            // Any null entries from the current-configuration list are not filtered out before the
+            // Any null entries from the current-configuration list are filtered out before the
             // copy loop.
-            foreach (PdvConfiguracao config in pdvConfiguracoes)
+            foreach (PdvConfiguracao config in pdvConfiguracoes.Where(x => x != null))
             {
                 // Copies only the values; the id is left unset so each copy is inserted as a new
                 // row for the target company.
