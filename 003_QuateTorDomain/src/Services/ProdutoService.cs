@@ -91,6 +91,7 @@ namespace QuateTor.Domain.Services
                         if (_produtoRepository.ObterPorCodigo(produto.Codigo) != null)
                         {
                             produto.ValidationResult = new ValidationResult { Message = $"O próximo código da sequência é {produto.Codigo}, mas já está cadastrado!" };
+                            produto.ValidationResult.Add(new ValidationError(produto.ValidationResult.Message));
                             return produto;
                         }
 
