@@ -7,7 +7,7 @@ namespace QuateTor.Domain.Specification.Clientes.ClienteEnderecos
     {
         public bool IsSatisfiedBy(ClienteEndereco clienteEndereco)
         {
-            if (string.IsNullOrEmpty(clienteEndereco.Complemento.ToString()))
+            if (string.IsNullOrEmpty(clienteEndereco.Complemento))
             {
                 return true;
             }
