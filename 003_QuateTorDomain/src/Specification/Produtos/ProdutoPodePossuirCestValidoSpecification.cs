@@ -25,9 +25,9 @@ namespace QuateTor.Domain.Specification.Produtos
             // For any other transmission type, including SAT, the CEST is never checked.
             if (_empresa.Configuracao.TipoTransmissaoSefaz == EnumTipoTransmissaoSefaz.Gerenciador)
             {
-                // Either code alone triggers the check. A null CstIcms or a null Csosn throws
-                // here, and the right-hand side is read only when CST is not 60.
-                if (produto.CstIcms.Equals("60") || produto.Csosn.CsosnId.Equals("500"))
+                // Either code alone triggers the check. A null CstIcms throws here, a missing Csosn
+                // counts as not 500, and the right-hand side is read only when CST is not 60.
+                if (produto.CstIcms.Equals("60") || (produto.Csosn != null && produto.Csosn.CsosnId.Equals("500")))
                 {
                     // A null Cest object throws when this branch is reached.
                     return CestValidation.CestValidar(produto.Cest.Codigo);
