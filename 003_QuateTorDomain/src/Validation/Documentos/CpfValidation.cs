@@ -14,7 +14,7 @@ namespace QuateTor.Domain.Validation.Documentos
     {
         /// <summary>
         /// Dots and hyphens are removed and shorter input is left-padded with zeros, so "123" is
-        /// checked as "00000000123". Other non-digit characters make int.Parse throw.
+        /// checked as "00000000123". Other non-digit characters make the CPF invalid.
         /// </summary>
         public static bool ValidarCpf(string cpf)
         {
@@ -49,7 +49,11 @@ namespace QuateTor.Domain.Validation.Documentos
 
             // percorre o cpf como array de Caracteres e atribiu ao array de inteiros
             for (int i = 0; i < 11; i++)
+            {
+                if (cpf[i] < '0' || cpf[i] > '9')
+                    return false;
                 numeros[i] = int.Parse(cpf[i].ToString());
+            }
 
             // Variável que vai guardar a somatória
             int somatoria = 0;
