@@ -51,11 +51,10 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.BancoContas
 
             var bancosContasValidos = new ValidaBancoConta(bancoContas);
 
-            // When at least one record is valid, every parsed record is written, invalid ones
-            // included.
+            // When at least one record is valid, only the valid records are written.
             if (bancosContasValidos.BancoContasValidos.Count() > 0)
             {
-                foreach (var bancoConta in bancoContas)
+                foreach (var bancoConta in bancosContasValidos.BancoContasValidos)
                 {
                     var conta = _bancoContaService.ObterPorEmpresaBancoAgenciaConta(bancoConta.EmpresaId,
                                                                                     bancoConta.BancoCodigo,
@@ -96,7 +95,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.BancoContas
 
             if (bancosContasValidos.BancoContasValidos.Count() > 0)
             {
-                foreach (var bancoConta in bancoContas)
+                foreach (var bancoConta in bancosContasValidos.BancoContasValidos)
                 {
                     var conta = _bancoContaService.ObterPorEmpresaBancoAgenciaConta(bancoConta.EmpresaId,
                                                                                     bancoConta.BancoCodigo,
