@@ -62,11 +62,10 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.CartoesClientes
 
             var cartoesValidos = new ValidarCartaoCliente(cartaoClientes);
 
-            // Validation only gates whether the loop runs at all. Once one record is valid, the
-            // loop walks every parsed record, invalid ones included.
+            // Only records that pass validation are walked; invalid ones are reported separately.
             if (cartoesValidos.CartoesClientesValidos.Count() > 0)
             {
-                foreach (var cartao in cartaoClientes)
+                foreach (var cartao in cartoesValidos.CartoesClientesValidos)
                 {
                     // A card is stored only when its bank account already exists locally; cards
                     // whose account is not found are dropped without being reported.
@@ -110,7 +109,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.CartoesClientes
 
             if (cartoesValidos.CartoesClientesValidos.Count() > 0)
             {
-                foreach (var cartao in cartaoClientes)
+                foreach (var cartao in cartoesValidos.CartoesClientesValidos)
                 {
                     var conta = _bancoContaService.ObterPorEmpresaBancoAgenciaConta(cartao.Conta.EmpresaId,
                                                                                     cartao.Conta.BancoCodigo,
