@@ -53,8 +53,20 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Clientes
                 {
                     try
                     {
-                        // Delete controls produce no lines at all, so the delete branches in Texto
-                        // below are never reached.
+                        // Delete controls produce a single line carrying only the control code.
+                        if (controle.Operacao == EnumOperacaoSql.Delete)
+                        {
+                            exportacoes.Add(new ExportacaoPdvRemessa()
+                            {
+                                NomeArquivo = "INTEGRADOR_FINANCEIRO",
+                                NumeroPdv = pdv.PdvFinanceiroId,
+                                Operacao = controle.Operacao,
+                                Tabela = controle.Tabela,
+                                Texto = controle.Codigo.ToString()
+                            });
+                            continue;
+                        }
+
                         if (controle.Operacao != EnumOperacaoSql.Delete)
                         {
                             // Customer layout, 451 characters: id 20, code 20, CNPJ 20, CPF 20,
