@@ -44,9 +44,8 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Clientes
 
             if (validator.ClientesValidos.Count() > 0)
             {
-                // The whole list is passed on, not just ClientesValidos, so customers listed as
-                // invalid are still inserted whenever at least one is valid.
-                _clienteService.IncluirMuitosClientes(clientesIncluir, _gerarIdAutomatico);
+                // Only ClientesValidos is passed on; customers listed as invalid are not inserted.
+                _clienteService.IncluirMuitosClientes(validator.ClientesValidos, _gerarIdAutomatico);
             }
             PreencheClientesInvalidos(validator.ClientesInvalidos);
         }
@@ -57,14 +56,14 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Clientes
 
             if (validator.ClientesValidos.Count() > 0)
             {
-                // Every customer gets an id from the stored record, including invalid ones;
+                // Every valid customer gets an id from the stored record;
                 // ObterPorCodigo must find each code or ClienteId cannot be read.
-                foreach (var clienteValidado in clientesAlterar)
+                foreach (var clienteValidado in validator.ClientesValidos)
                 {
                     var clienteBd = _clienteService.ObterPorCodigo(clienteValidado.Codigo);
                     clienteValidado.ClienteId = clienteBd.ClienteId;
                 }
-                _clienteService.AlterarMuitosClientes(clientesAlterar);
+                _clienteService.AlterarMuitosClientes(validator.ClientesValidos);
             }
             PreencheClientesInvalidos(validator.ClientesInvalidos);
         }
@@ -109,8 +108,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Clientes
         }
         /// <summary>
         /// Sorting by table puts ForCli rows before ForCliEndereco rows (if the enum orders them
-        /// that way), so each address attaches to the customer built most recently, not to the one
-        /// its own code names.
+        /// that way), so each address attaches to the customer its own code names.
         /// </summary>
         private IEnumerable<Cliente> ObterClientes(IEnumerable<ExportacaoPdvRemessa> ExportacaoPdvRemessas)
         {
@@ -142,16 +140,18 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Clientes
                 }
                 else if (row.Tabela == EnumTabela.ForCliEndereco)
                 {
+                    var codigoCliente = row.Texto.Substring(20, 20).Trim();
+                    clienteFor = clientes.FirstOrDefault(x => x.Codigo == codigoCliente);
                     if (clienteFor == null)
                     {
-                        // Reached only when addresses come before any customer row in the batch;
+                        // Reached only when the batch has no customer row with this code;
                         // that customer is loaded by code and is not added to the returned list.
-                        clienteFor = _clienteService.ObterPorCodigo(row.Texto.Substring(20, 20).Trim());
+                        clienteFor = _clienteService.ObterPorCodigo(codigoCliente);
                     }
                     var endereco = new ClienteEndereco();
-                    // The same 20-character field is read as a code above and as a numeric id
-                    // here, so it must parse as an int.
-                    endereco.ClienteId = int.Parse(row.Texto.Substring(20, 20).Trim());
+                    // The id field at 0-19 is read as a numeric id here, so it must parse as an
+                    // int.
+                    endereco.ClienteId = int.Parse(row.Texto.Substring(0, 20).Trim());
                     endereco.Descricao = row.Texto.Substring(40, 50).Trim();
                     endereco.Logradouro = row.Texto.Substring(90, 60).Trim();
                     endereco.Numero = row.Texto.Substring(150, 10).Trim();
