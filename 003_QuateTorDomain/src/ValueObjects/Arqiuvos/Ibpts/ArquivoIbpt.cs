@@ -2,6 +2,7 @@ using QuateTor.Domain.Entities.Produtos;
 using QuateTor.Domain.Enums;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -42,10 +43,10 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Ibpts
                     Excecao = camposArquivos[1],
                     Tipo = tipoIbpt,
                     Descricao = camposArquivos[3],
-                    AliquotaNacionalFederal = decimal.Parse(camposArquivos[4].Replace(".", ",")),
-                    AliquotaImportadoFederal = decimal.Parse(camposArquivos[5].Replace(".", ",")),
-                    AliquotaEstadual = decimal.Parse(camposArquivos[6].Replace(".", ",")),
-                    AliquotaMunicipal = decimal.Parse(camposArquivos[7].Replace(".", ",")),
+                    AliquotaNacionalFederal = decimal.Parse(camposArquivos[4].Replace(",", "."), CultureInfo.InvariantCulture),
+                    AliquotaImportadoFederal = decimal.Parse(camposArquivos[5].Replace(",", "."), CultureInfo.InvariantCulture),
+                    AliquotaEstadual = decimal.Parse(camposArquivos[6].Replace(",", "."), CultureInfo.InvariantCulture),
+                    AliquotaMunicipal = decimal.Parse(camposArquivos[7].Replace(",", "."), CultureInfo.InvariantCulture),
                     DataVigenciaInicio = DateTime.Parse(camposArquivos[8]),
                     DataVigenciaFim = DateTime.Parse(camposArquivos[9]),
                     Chave = camposArquivos[10],
