@@ -73,13 +73,12 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Operadores
             // Operador objects.
             var operadores = ObterOperadores(ExportacaoPdvRemessas.Where(x => x.Operacao == EnumOperacaoSql.Insert)); ;
 
-            // If at least one record is valid, the loop below goes over every parsed record,
-            // invalid ones included, because it walks operadores rather than OperadoresValidos.
+            // Only the records that pass validation are inserted.
             var validaOperadores = new ValidaOperadores(operadores);
 
             if (validaOperadores.OperadoresValidos.Count() > 0)
             {
-                foreach (var operador in operadores)
+                foreach (var operador in validaOperadores.OperadoresValidos)
                 {
                     var codigoEmpresa = operador.Empresa.Codigo;
 
@@ -107,7 +106,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Operadores
 
             if (validaOperadores.OperadoresValidos.Count() > 0)
             {
-                foreach (var operador in operadores)
+                foreach (var operador in validaOperadores.OperadoresValidos)
                 {
                     // The parsed company is swapped for the stored one by code; its EmpresaId is
                     // read on the next line.
