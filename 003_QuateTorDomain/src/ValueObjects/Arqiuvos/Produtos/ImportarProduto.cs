@@ -37,7 +37,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Produtos
 
             if (validacao.ProdutosValidos.Count() > 0)
             {
-                _produtoService.IncluirMuitos(produtos);
+                _produtoService.IncluirMuitos(validacao.ProdutosValidos);
             }
 
             PreencheProdutosInvalidos(validacao.ProdutosInvalidos);
@@ -51,7 +51,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Produtos
 
             if (validacao.ProdutosValidos.Count() > 0)
             {
-                _produtoService.AlterarMuitos(produtos);
+                _produtoService.AlterarMuitos(validacao.ProdutosValidos);
             }
 
             PreencheProdutosInvalidos(validacao.ProdutosInvalidos);
