@@ -18,7 +18,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Produtos
                     Directory.CreateDirectory(Path.GetDirectoryName(destino));
                 }
 
-                File.Copy(origem, destino);
+                File.Copy(origem, destino, true);
             }
 
             File.Delete(origem);
