@@ -41,11 +41,10 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.TabelasPrecos
 
             var tabelaPrecosValidadosInclusos = new ValidaTabelaPreco(produtos);
 
-            // The whole parsed set is sent when at least one record is valid, not only the valid
-            // ones.
+            // Only the valid records are sent, and only when at least one record is valid.
             if (tabelaPrecosValidadosInclusos.TabelasPrecosValidos.Count() > 0)
             {
-                _tabelaPrecoService.IncluirMuitos(produtos);
+                _tabelaPrecoService.IncluirMuitos(tabelaPrecosValidadosInclusos.TabelasPrecosValidos);
             }
 
             PreencheTabelasPrecosInvalidos(tabelaPrecosValidadosInclusos.TabelasPrecosInvalidos);
@@ -58,7 +57,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.TabelasPrecos
 
             if (tabelaPrecosValidadosInclusos.TabelasPrecosValidos.Count() > 0)
             {
-                _tabelaPrecoService.AlterarMuitos(TabelasPrecos);
+                _tabelaPrecoService.AlterarMuitos(tabelaPrecosValidadosInclusos.TabelasPrecosValidos);
             }
             PreencheTabelasPrecosInvalidos(tabelaPrecosValidadosInclusos.TabelasPrecosInvalidos);
         }
