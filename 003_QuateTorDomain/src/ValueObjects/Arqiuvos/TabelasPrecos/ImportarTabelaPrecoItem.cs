@@ -38,10 +38,10 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.TabelasPrecos
 
             var TabelasPrecosValidadosInclusos = new ValidaTabelaPrecoItem(TabelasPrecos);
 
-            // If any item is valid, every parsed item is passed on together.
+            // If any item is valid, only the valid items are passed on together.
             if (TabelasPrecosValidadosInclusos.TabelasPrecosItemValidos.Count() > 0)
             {
-                _tabelaPrecoItemService.Incluir(TabelasPrecos);
+                _tabelaPrecoItemService.Incluir(TabelasPrecosValidadosInclusos.TabelasPrecosItemValidos);
             }
 
             PreencheTabelasPrecosInvalidos(TabelasPrecosValidadosInclusos.TabelasPrecosItemInvalidos);
