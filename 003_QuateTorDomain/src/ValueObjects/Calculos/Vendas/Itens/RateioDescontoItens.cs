@@ -39,13 +39,13 @@ namespace QuateTor.Domain.ValueObjects.Calculos.Vendas.Itens
                 return itens;
 
             long vendaItemIdMaiorRateadoDesconto = 0;
-            decimal valorMaiorRateadoDesconto = 0;
+            decimal valorMaiorRateadoDesconto = decimal.MinValue;
             decimal diferencaRateadoDesconto = 0;
 
             diferencaRateadoDesconto = valorDescontoSubTotal - somaRateadoDesconto;
 
-            // The first item with the largest share is chosen. If all shares are zero or less, the
-            // id stays 0.
+            // The first item with the largest share is chosen, even when all shares are zero or
+            // less.
             foreach (var item in itens)
             {
                 if (item.ValorDescontoRatiado > valorMaiorRateadoDesconto)
