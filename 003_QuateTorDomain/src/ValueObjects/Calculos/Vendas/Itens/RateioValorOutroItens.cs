@@ -39,14 +39,14 @@ namespace QuateTor.Domain.ValueObjects.Calculos.Vendas.Itens
             if (somaRateadoOutro == valorOutroSubTotal)
                 return itens;
 
-            long vendaItemIdMaiorRateadoOutro = 0;
+            long vendaItemIdMaiorRateadoOutro = itens.Select(x => x.VendaItemId).FirstOrDefault();
             decimal valorMaiorRateadoAcrescimo = 0;
             decimal diferencaRateadoOutro = 0;
 
             diferencaRateadoOutro = valorOutroSubTotal - somaRateadoOutro;
 
             // The first item with the largest value is chosen. If every value is zero or less, the
-            // id stays 0.
+            // first item's id is used.
             foreach (var item in itens)
             {
                 if (item.ValorOutro > valorMaiorRateadoAcrescimo)
