@@ -6,16 +6,16 @@ using QuateTor.Domain.Entities.FluxosCaixa;
 namespace QuateTor.Domain.ValueObjects.FluxoCaixa.Pagamentos
 {
     /// <summary>
-    /// Splits an amount into dated instalments. The list is static and shared, so each call empties
-    /// and refills it and earlier results change with it.
+    /// Splits an amount into dated instalments. Each call builds a new list, so earlier results
+    /// stay as they were.
     /// </summary>
     public class PagamentoVencimento
     {
+        [ThreadStatic]
         private static ICollection<Pagamento> _pagamentos = new List<Pagamento>();
 
         /// <summary>
-        /// Returns the shared list itself rather than a copy, so it is overwritten by the next
-        /// call.
+        /// Returns the list built by this call; the next call builds its own list.
         /// </summary>
         public static IEnumerable<Pagamento> ObterPagamentos(int quantidadeDePagamentos, decimal valor, int vencimentoDia, bool diaFixo = true, bool aPartirDesteMes = true)
         {
@@ -31,7 +31,7 @@ namespace QuateTor.Domain.ValueObjects.FluxoCaixa.Pagamentos
                 throw new Exception("Quantidade de Pagamentos deve ser maior que 0(zero)!");
             }
 
-            _pagamentos.Clear();
+            _pagamentos = new List<Pagamento>();
             var datasDeVencimento = ObterDatasDeVencimento(quantidadeDePagamentos, vencimentoDia, diaFixo, aPartirDesteMes).ToList();
             for (int i = 0; i < quantidadeDePagamentos; i++)
             {
