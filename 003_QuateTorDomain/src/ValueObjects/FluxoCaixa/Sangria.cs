@@ -24,7 +24,7 @@ namespace QuateTor.Domain.ValueObjects.FluxoCaixa
         private readonly IFormaPagamentoService _formaPagamentoService;
 
         /// <summary>
-        /// Cash amount = opening float + finished payments with method 1 + supplies - earlier
+        /// Cash amount = opening float + finished payments and supplies with method 1 - earlier
         /// withdrawals with method 1. Example: 100 + 250 + 50 - 80 = 320.
         /// </summary>
         public SangriaRetono ObterValorParaSangriaEmDinheiro()
@@ -39,9 +39,8 @@ namespace QuateTor.Domain.ValueObjects.FluxoCaixa
             // throws.
             var caixaAbertura = fluxosCaixaNaoFechados.FirstOrDefault(x => x.TipoFluxoCaixa == EnumTipoFluxoCaixa.Abertura).Valor;
             var pagamentosDinheiro = _pagamentoService.ObterPagamentoNaoUtilizadoNoFechamento().Where(x => x.FormaPagamento.FormaPagamentoId == 1 && x.Status == EnumPagamentoStatus.Finalizado).Sum(x => x.ValorPago);
-            // Supplies are added without checking the payment method, so every supply counts
-            // toward the cash total.
-            var valorEntradas = fluxosCaixaNaoFechados.Where(x => x.TipoFluxoCaixa == EnumTipoFluxoCaixa.Suprimento).Sum(x => x.Valor);
+            // Only supplies recorded with method 1 count toward the cash total.
+            var valorEntradas = fluxosCaixaNaoFechados.Where(x => x.TipoFluxoCaixa == EnumTipoFluxoCaixa.Suprimento && x.FormaPagamento.FormaPagamentoId == 1).Sum(x => x.Valor);
             var valorSaidas = fluxosCaixaNaoFechados.Where(x => x.TipoFluxoCaixa == EnumTipoFluxoCaixa.Sangria && x.FormaPagamento.FormaPagamentoId == 1).Sum(x => x.Valor);
             var sangria = caixaAbertura + pagamentosDinheiro + valorEntradas - valorSaidas;
 
