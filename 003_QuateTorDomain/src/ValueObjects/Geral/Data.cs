@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using QuateTor.Domain.ValueObjects.Calculos;
 
 using static QuateTor.Domain.ValueObjects.Calculos.Calculos.Numerico;
@@ -28,8 +29,8 @@ namespace QuateTor.Domain.ValueObjects.Geral
 
         public static bool EhUltimoDiaDoMes(DateTime data) 
         {
-            // Compares the full value, so the last day only matches at midnight.
-            if (data == ObterDataDoUltimoDiadoMes(data.Month, data.Year)) 
+            // Compares the date part only, so any time of day on the last day matches.
+            if (data.Date == ObterDataDoUltimoDiadoMes(data.Month, data.Year)) 
             {
                 return true;
             }
@@ -79,9 +80,9 @@ namespace QuateTor.Domain.ValueObjects.Geral
                 }
             }
             
-            // Built as day/month/year and parsed with the current culture. (2, 2024) gives
+            // Built and parsed as day/month/year, whatever the current culture. (2, 2024) gives
             // "29/2/2024". A month outside 1–12 leaves the day at 0, and the parse throws.
-            return DateTime.Parse(data + "/" + mes + "/" + ano);
+            return DateTime.ParseExact(data + "/" + mes + "/" + ano, "d/M/yyyy", CultureInfo.InvariantCulture);
         }
 
         public static bool VerificarSeEhPrimeiroFinalDeSemanaDoMes(DateTime data) 
