@@ -17,9 +17,9 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.Bancarios
             bancoContaMovimento.BancoContaMovimentoId = ObterNovoId();
 
             var sql = string.Format("insert into banco_contas_movimento (id, id_empresa, id_conta, origem, id_historico, tipo, conciliado, valor, data, sistema, id_cartao, nconta, id_plano_contas ) values ({0}, {1}, '{2}', '{3}', {4}, {5}, {6}, {7}, '{8}', {9}, {10}, '{11}', {12}); ",
-                bancoContaMovimento.BancoContaMovimentoId, bancoContaMovimento.EmpresaId, EscaparAspas(bancoContaMovimento.BancoConta.BancoContaId), bancoContaMovimento.Origem, bancoContaMovimento.HistoricoId, 
+                bancoContaMovimento.BancoContaMovimentoId, bancoContaMovimento.EmpresaId, EscaparAspas(bancoContaMovimento.BancoConta.BancoContaId), EscaparAspas(bancoContaMovimento.Origem), bancoContaMovimento.HistoricoId, 
                 bancoContaMovimento.Tipo.GetHashCode(), bancoContaMovimento.Conciliado.GetHashCode(), Texto.TrocaVirgulaPorPonto(bancoContaMovimento.Valor), 
-                bancoContaMovimento.Data.ToString("dd.MM.yyyy"), bancoContaMovimento.Sistema, bancoContaMovimento.CartaoId, bancoContaMovimento.NaturezaConta, bancoContaMovimento.PlanoContaId);
+                bancoContaMovimento.Data.ToString("dd.MM.yyyy"), bancoContaMovimento.Sistema, bancoContaMovimento.CartaoId, EscaparAspas(bancoContaMovimento.NaturezaConta), bancoContaMovimento.PlanoContaId);
 
             using (_db = new FbAdoContabilContext())
                 _db.ExecutaComando(sql);
