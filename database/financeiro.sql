@@ -10,7 +10,6 @@ create generator gen_livro_caixa_id;
 create generator gen_for_cli_id;
 create generator gen_produto_ficha_estoque_id;
 create generator gen_nf_saida_id;
-create generator gen_fnc_cartao_mov_id;
 
 create table empresa (
   id integer not null primary key, codigo integer, cnpj varchar(20), cei varchar(20), inscricao_estadual varchar(20),
@@ -59,9 +58,9 @@ create table fnc_cartao_perc (
   id integer not null, id_empresa integer not null, id_cartao integer not null, qtde_parcelas integer,
   perc_taxa numeric(15,4));
 create table fnc_cartao_mov (
-  id integer not null primary key, id_empresa integer, id_cartao integer, tipo integer, data date, qtde_parcelas integer,
+  id integer not null, id_empresa integer not null, id_cartao integer not null, tipo integer, data date, qtde_parcelas integer,
   valor_total numeric(15,2), valor_credito numeric(15,2), valor_taxa numeric(15,2), origem varchar(60),
-  id_cliente integer, status integer);
+  id_cliente integer, status integer, primary key (id_empresa, id_cartao, id));
 create table fnc_cartao_mov_itens (
   id_empresa integer, id_cartao integer, id_cartao_mov integer, data date, data_credito date,
   valor_parcela numeric(15,2), valor_credito numeric(15,2), id_cliente integer, id_mov_bancaria integer, status integer);
@@ -208,11 +207,6 @@ create table status_gerenciador_nf (
   id integer not null primary key, id_empresa integer, tipo integer, status integer, horario_alteracao timestamp);
 
 set term ^ ;
-
-create trigger fnc_cartao_mov_bi for fnc_cartao_mov before insert as
-begin
-  if (new.id is null) then new.id = gen_id(gen_fnc_cartao_mov_id, 1);
-end^
 
 /* Gives every product the row of its own packaging in produto_embalagens, with the product's
    barcode and price, where the row is missing. */

@@ -13,13 +13,14 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.ARecebe
         private FbAdoContabilContext _db;
 
         /// <summary>
-        /// Inserts the header row only. No id is sent, so CartaoMovimentoId is not set by this
-        /// method, and the items are not written here.
+        /// Inserts the header row with a new id, sets CartaoMovimentoId, and then writes the items.
         /// </summary>
         public CartaoMovimento Incluir(CartaoMovimento cartaoMovimento)
         {
-            string strInsertMovimento = string.Format("insert into fnc_cartao_mov (id_empresa, id_cartao, tipo, data, qtde_parcelas, valor_total, valor_credito, valor_taxa, origem, id_cliente, status ) " +
-                                                 "values ({0}, {1}, {2}, '{3}', {4}, {5}, {6}, {7}, '{8}', {9}, {10}); ",
+            cartaoMovimento.CartaoMovimentoId = ObterNovoId(cartaoMovimento.EmpresaId, cartaoMovimento.Cartao.CartaoId);
+
+            string strInsertMovimento = string.Format("insert into fnc_cartao_mov (id, id_empresa, id_cartao, tipo, data, qtde_parcelas, valor_total, valor_credito, valor_taxa, origem, id_cliente, status ) " +
+                                                 "values ({11}, {0}, {1}, {2}, '{3}', {4}, {5}, {6}, {7}, '{8}', {9}, {10}); ",
                                                  cartaoMovimento.EmpresaId,
                                                  cartaoMovimento.Cartao.CartaoId,
                                                  (int)cartaoMovimento.Tipo,
@@ -30,14 +31,21 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.ARecebe
                                                  Texto.TrocaVirgulaPorPonto(cartaoMovimento.ValorTaxa),
                                                  EscaparAspas(cartaoMovimento.Origem),
                                                  cartaoMovimento.ClienteId,
-                                                 (int)cartaoMovimento.Status
+                                                 (int)cartaoMovimento.Status,
+                                                 cartaoMovimento.CartaoMovimentoId
                                                   );
 
             using (_db = new FbAdoContabilContext())
             {
                 _db.ExecutaComando(strInsertMovimento);
-                return cartaoMovimento;
             }
+
+            if (cartaoMovimento.Itens != null)
+            {
+                IncluirItens(cartaoMovimento);
+            }
+
+            return cartaoMovimento;
 
         }
 
@@ -135,7 +143,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.ARecebe
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }
