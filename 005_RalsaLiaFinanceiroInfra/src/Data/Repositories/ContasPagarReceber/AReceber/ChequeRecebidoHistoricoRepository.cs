@@ -137,7 +137,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.ARecebe
         {
             // _db holds only the context of the last call, which the using block has already
             // disposed; before any call it is null.
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }
