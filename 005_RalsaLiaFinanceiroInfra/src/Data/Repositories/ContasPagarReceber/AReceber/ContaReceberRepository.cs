@@ -173,7 +173,7 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.ARecebe
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null) _db.Dispose();
         }
     }
 }
