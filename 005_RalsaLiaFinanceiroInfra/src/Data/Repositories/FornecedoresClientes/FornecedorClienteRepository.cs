@@ -248,7 +248,7 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.FornecedoresClientes
         {
             using (_db = new FbAdoContabilContext())
             {
-                return this.TransfomarEmLista(_db.ExecutaComandoComRetorno(_strSelect + string.Format(" where fc.id = {0} ", codigo))).FirstOrDefault();
+                return this.TransfomarEmLista(_db.ExecutaComandoComRetorno(_strSelect + string.Format(" where f.id in (select fc.id_for_cli from for_cli_codigos fc where fc.id = {0}) ", codigo))).FirstOrDefault();
             }
         }
 
@@ -347,6 +347,7 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.FornecedoresClientes
                         Telefone2 = dr["ddd"].ToString() + dr["fone2"].ToString(),
                         Celular = dr["ddd_celular"].ToString() + dr["celular"].ToString(),
                         Email = dr["email"].ToString(),
+                        Observacao = dr["observacoes"].ToString(),
                         Bloqueado = int.Parse(dr["status"].ToString()) == 1 ? true : false
                     };
 
@@ -391,6 +392,7 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.FornecedoresClientes
                             {
                                 Descricao = dr["descricao_end"].ToString(),
                                 TipoEndereco = tipoEnderecoEnd,
+                                TipoCadasto = tipoCadastro,
                                 Logradouro = dr["endereco_end"].ToString(),
                                 Numero = dr["numero_end"].ToString(),
                                 Bairro = dr["bairro_end"].ToString(),
