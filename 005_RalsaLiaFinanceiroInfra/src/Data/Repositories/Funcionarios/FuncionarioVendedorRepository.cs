@@ -79,7 +79,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.Funcionarios
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }
