@@ -100,7 +100,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.Historicos
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }
