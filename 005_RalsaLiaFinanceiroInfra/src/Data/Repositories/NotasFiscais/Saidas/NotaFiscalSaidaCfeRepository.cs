@@ -3,6 +3,7 @@ using RalsaLia.Financeiro.Domain.Interfaces.Repositories.NotasFiscais.Saidas;
 using RalsaLia.Financeiro.Infra.TorviRel.Contexts;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
@@ -211,12 +212,12 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
                 notaFiscalSaidaCfe.ChaveCfe = dr["chave_cfe"].ToString();
                 // int.Parse throws on a NULL column, because DBNull converts to an empty string.
                 notaFiscalSaidaCfe.NumeroSessao = int.Parse(dr["numero_sessao"].ToString());
-                // The date part is reformatted as dd/MM/yyyy and joined with the time column.
-                // DateTime.Parse then reads it under the current culture, so a culture whose day
-                // and month order differs can misread or reject the value.
+                // The date part is reformatted as yyyy-MM-dd and joined with the time column.
+                // DateTime.Parse then reads it under the invariant culture, so the day and month
+                // order does not depend on the server culture.
                 notaFiscalSaidaCfe.DataHoraRecebimentoSefaz =
-                    DateTime.Parse(DateTime.Parse(dr["data_recebimento_sefaz"].ToString()).ToString("dd/MM/yyyy") +
-                        " " + dr["hora_recebimento_sefaz"].ToString());
+                    DateTime.Parse(DateTime.Parse(dr["data_recebimento_sefaz"].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
+                        " " + dr["hora_recebimento_sefaz"].ToString(), CultureInfo.InvariantCulture);
                 notaFiscalSaidaCfe.NumeroCfe = int.Parse(dr["numero_cfe"].ToString());
                 notaFiscalSaidaCfe.CpfCnpj = dr["cpf_cnpj"].ToString();
 
@@ -226,8 +227,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
                 if (!string.IsNullOrEmpty(notaFiscalSaidaCfe.ChaveCfeCancelamento))
                 {
                     notaFiscalSaidaCfe.DataHoraRecebimentoCancelamentoSefaz =
-                        DateTime.Parse(DateTime.Parse(dr["data_recebimento_cancelamento"].ToString()).ToString("dd/MM/yyyy") +
-                            " " + dr["hora_recebimento_cancelamento"].ToString());
+                        DateTime.Parse(DateTime.Parse(dr["data_recebimento_cancelamento"].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) +
+                            " " + dr["hora_recebimento_cancelamento"].ToString(), CultureInfo.InvariantCulture);
                 }
 
                 lstNotaFiscalSaidaCfe.Add(notaFiscalSaidaCfe);
