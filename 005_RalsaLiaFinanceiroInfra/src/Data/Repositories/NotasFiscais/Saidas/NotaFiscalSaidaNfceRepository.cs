@@ -160,11 +160,12 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
 
         #region IDisposable Support
         /// <summary>
-        /// Throws if no operation ran before disposal, because _db is still null.
+        /// Does nothing if no operation ran before disposal, because _db is still null.
         /// </summary>
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
         #endregion
     }
