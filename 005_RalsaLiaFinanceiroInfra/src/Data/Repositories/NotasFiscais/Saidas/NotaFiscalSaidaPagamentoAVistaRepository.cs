@@ -17,7 +17,7 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
                 // valor, banco and id_plano_contas are coalesced to 0 so the int.Parse and
                 // decimal.Parse calls in TransfomarEmLista get a number for those columns even
                 // when the stored value is null.
-                return "select pv.id, pv.id_nf, pv.id_empresa, pv.tipo, pv.data, coalesce(pv.valor, 0) as valor, pv.numero_documento, pv.origem, pv.id_historico, pv.sistema, pv.nconta, coalesce(pv.banco,0) as banco, pv.agencia, pv.conta, pv.data_cheque, pv.id_conta, coalesce(pv.id_plano_contas, 0) as id_plano_contas from nf_saida_pg_vista pv ";
+                return "select pv.id, pv.id_nf, pv.id_empresa, pv.tipo, pv.data, coalesce(pv.valor, 0) as valor, pv.numero_documento, pv.origem, pv.id_historico, pv.sistema, pv.nconta, coalesce(pv.banco,0) as banco, pv.agencia, pv.conta, pv.data_cheque, pv.id_conta, coalesce(pv.vlr_total_cheque, 0) as vlr_total_cheque, coalesce(pv.id_plano_contas, 0) as id_plano_contas from nf_saida_pg_vista pv ";
             }
         }
 
@@ -120,9 +120,9 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
                 notaFiscalSaidaPagamentoAVista.ChequeRecebido.Cheque.CodigoBanco = int.Parse(dr["banco"].ToString());
                 notaFiscalSaidaPagamentoAVista.ChequeRecebido.Cheque.Agencia = dr["agencia"].ToString();
                 notaFiscalSaidaPagamentoAVista.ChequeRecebido.Cheque.Conta = dr["conta"].ToString();
-                // The cheque value is read from the same valor column as the payment value,
-                // because the select does not return vlr_total_cheque.
-                notaFiscalSaidaPagamentoAVista.ChequeRecebido.Cheque.Valor = decimal.Parse(dr["valor"].ToString());
+                // The cheque value is read from the vlr_total_cheque column, which the select
+                // coalesces to 0 when it is null.
+                notaFiscalSaidaPagamentoAVista.ChequeRecebido.Cheque.Valor = decimal.Parse(dr["vlr_total_cheque"].ToString());
                 // data_cheque is the only column here that is checked for DBNull. When it is null,
                 // DataPredatado is left unset.
                 if (dr["data_cheque"] != DBNull.Value)
@@ -160,7 +160,7 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null) _db.Dispose();
         }
     }
 }
