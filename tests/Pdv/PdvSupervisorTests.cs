@@ -180,6 +180,12 @@ namespace QuateTor.Tests.Pdv
             Assert.Equal(51.80m, venda.Itens.Sum(x => x.ValorItem));
             var pedido = QuateTor.UI.Comum.Classes.StartUnity.container.Resolve<RalsaLia.Financeiro.Applications.Interfaces.PedidosCliente.IPedidoClienteAppService>().ObterPorIdEEmpresaId(100, 1);
             Assert.Equal(RalsaLia.Financeiro.Applications.Models.PedidosCliente.PedidoClienteStatusModel.Fechado, pedido.Status);
+            // The order's 2 bags of rice are billed as 2, not as their 51,80.
+            using (var conexao = new FirebirdSql.Data.FirebirdClient.FbConnection("DataSource=localhost;User=SYSDBA;Password=masterkey;Database=" + Path.Combine(_pdv.Pasta, "FINANCEIRO.FDB")))
+            {
+                conexao.Open();
+                Assert.Equal(2m, Convert.ToDecimal(new FirebirdSql.Data.FirebirdClient.FbCommand("select qtde_faturada from fnc_pedido_cliente_itens where id_pedido = 100", conexao).ExecuteScalar()));
+            }
         }
     }
 

@@ -49,8 +49,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.PedidosCliente
         {
             // The order header and its items are updated as two separate commands on one context.
             var strComandoPedidoCliente = string.Format("update fnc_pedido_cliente set status = {0} where id = {1} and id_empresa = {2}; ", (int)PedidoClienteStatus.Faturado, pedidoId, empresaId);
-            // After closing, each item's qtde_faturada holds that item's valor_total.
-            var strComandoPedidoClienteItem = string.Format("update fnc_pedido_cliente_itens set status = {0}, qtde_faturada = valor_total where id_pedido = {1} and id_empresa = {2}; ", (int)PedidoClienteStatus.Faturado, pedidoId, empresaId);
+            // After closing, each item's qtde_faturada holds that item's qtde.
+            var strComandoPedidoClienteItem = string.Format("update fnc_pedido_cliente_itens set status = {0}, qtde_faturada = qtde where id_pedido = {1} and id_empresa = {2}; ", (int)PedidoClienteStatus.Faturado, pedidoId, empresaId);
             using (_db = new FbAdoContabilContext())
             {
                 _db.ExecutaComando(strComandoPedidoCliente);
@@ -60,9 +60,9 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.PedidosCliente
         public void AbrirPedido(int pedidoId, int empresaId)
         {
             var strComandoPedidoCliente = string.Format("update fnc_pedido_cliente set status = {0} where id = {1} and id_empresa = {2}; ", (int)PedidoClienteStatus.Aberto, pedidoId, empresaId);
-            // Items are set to the Faturado status here as well, while qtde_faturada goes back to
+            // Items are set to the Aberto status here as well, while qtde_faturada goes back to
             // 0.
-            var strComandoPedidoClienteItem = string.Format("update fnc_pedido_cliente_itens set status = {0}, qtde_faturada = 0 where id_pedido = {1} and id_empresa = {2}; ", (int)PedidoClienteStatus.Faturado, pedidoId, empresaId);
+            var strComandoPedidoClienteItem = string.Format("update fnc_pedido_cliente_itens set status = {0}, qtde_faturada = 0 where id_pedido = {1} and id_empresa = {2}; ", (int)PedidoClienteStatus.Aberto, pedidoId, empresaId);
             using (_db = new FbAdoContabilContext())
             {
                 _db.ExecutaComando(strComandoPedidoCliente);
