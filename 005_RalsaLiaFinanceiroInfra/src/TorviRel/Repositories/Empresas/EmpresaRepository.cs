@@ -45,8 +45,8 @@ namespace RalsaLia.Financeiro.Infra.TorviRel.Repositories.Empresas
 
                 var dr = _db.ExecutaComandoComRetorno(strSelect);
 
-                // A null data or campo_string fails here: DateTime.Parse throws on the empty
-                // string that ToString gives for DBNull. Only campo_numerico is protected by the
+                // A null data is not parsed, since ToString gives an empty string for DBNull; the
+                // default date is kept instead. Only campo_numerico is protected by the
                 // coalesce in the select.
                 while (dr.Read())
                 {
@@ -55,19 +55,19 @@ namespace RalsaLia.Financeiro.Infra.TorviRel.Repositories.Empresas
                         EmpresaConfiguracaoId = int.Parse(dr["id"].ToString()),
                         EmpresaId = int.Parse(dr["id_empresa"].ToString()),
                         Descricao = dr["descricao"].ToString(),
-                        Data = DateTime.Parse(dr["data"].ToString()),
+                        Data = dr["data"] == System.DBNull.Value ? default(DateTime) : DateTime.Parse(dr["data"].ToString()),
                         CampoString = dr["campo_string"].ToString(),
                         CampoNumerico = decimal.Parse(dr["campo_numerico"].ToString()),
                     });
                 }
 
-                // Walks backwards and keeps the first row seen for each id, so on duplicate ids
-                // the row read last wins. The match is on the field id only, not on the id and
-                // company together. With rows (id 5, company 1) then (id 5, company 2), only
-                // company 2 keeps field 5.
+                // Walks backwards and keeps the first row seen for each id and company, so on
+                // duplicates the row read last wins. The match is on the field id and company
+                // together. With rows (id 5, company 1) then (id 5, company 2), both companies
+                // keep field 5.
                 for (int i = listaConfiguracoes.Count - 1; i >= 0; i--)
                 {
-                    if (!novaLista.Exists(x => x.EmpresaConfiguracaoId == listaConfiguracoes[i].EmpresaConfiguracaoId))
+                    if (!novaLista.Exists(x => x.EmpresaConfiguracaoId == listaConfiguracoes[i].EmpresaConfiguracaoId && x.EmpresaId == listaConfiguracoes[i].EmpresaId))
                     {
                         novaLista.Add(listaConfiguracoes[i]);
                     }
