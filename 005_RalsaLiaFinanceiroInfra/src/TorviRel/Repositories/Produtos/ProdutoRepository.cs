@@ -229,7 +229,7 @@ namespace RalsaLia.Financeiro.Infra.TorviRel.Repositories.Produtos
         /// </summary>
         public void Dispose()
         {
-            _db.Dispose();
+            _db?.Dispose();
         }
     }
 }
