@@ -51,9 +51,9 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Context
                 FbScript script = new FbScript(sb.ToString());
                 script.Parse();
 
-                // The batch is built without the parsed script, so the statements in sb are never
-                // handed to it.
+                // The parsed statements in sb are appended to the batch before it runs.
                 FbBatchExecution fb = new FbBatchExecution(minhaConexao);
+                fb.AppendSqlStatements(script);
                 fb.Execute(true);
             }
             catch (Exception err)
