@@ -202,7 +202,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                     {
                         ClienteSistemaId = int.Parse(dr["cliente_sistema_id"].ToString()),
                         Sistema = sistema,
-                        AtualizacaoId = int.Parse(dr["atualizacao_id"].ToString()),
+                        AtualizacaoId = dr["atualizacao_id"] == DBNull.Value ? 0 : int.Parse(dr["atualizacao_id"].ToString()),
                         DataHoraAtualizacao = dataHoraAtualizacao,
                         Ativo = int.Parse(dr["ativo_cliente_sistema"].ToString()) != 0,
                         ChaveRegistroIndividual = dr["chave_registro_individual"].ToString(),
