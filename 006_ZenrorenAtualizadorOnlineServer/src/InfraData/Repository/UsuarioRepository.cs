@@ -102,7 +102,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                 ret.Add(new Usuario()
                 {
                     UsuarioId = int.Parse(dr["usuario_id"].ToString()),
-                    DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString()),
+                    DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_cadastro"].ToString()),
                     Nome = dr["nome"].ToString(),
                     Email = dr["email"].ToString(),
                     Login = dr["login"].ToString(),
