@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
@@ -20,15 +21,15 @@ namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
             {
                 var meioPagto = new Mp();
                 meioPagto.cMP = nodoMediooPagto.Item(i).SelectSingleNode("cMP")==null?"":nodoMediooPagto.Item(i).SelectSingleNode("cMP").InnerText;
-                // Dots become commas before decimal.Parse with the current culture, so "12.50"
-                // reads as 12.50 only where the comma is the decimal separator. A missing vMP
+                // decimal.Parse uses the invariant culture, so "12.50" reads as 12.50
+                // whatever the current culture is. A missing vMP
                 // counts as 0.
-                meioPagto.vMP = decimal.Parse(nodoMediooPagto.Item(i).SelectSingleNode("vMP") == null ? "0" : nodoMediooPagto.Item(i).SelectSingleNode("vMP").InnerText.Replace(".", ","));
+                meioPagto.vMP = decimal.Parse(nodoMediooPagto.Item(i).SelectSingleNode("vMP") == null ? "0" : nodoMediooPagto.Item(i).SelectSingleNode("vMP").InnerText, CultureInfo.InvariantCulture);
                 meioPagto.cAdmC = nodoMediooPagto.Item(i).SelectSingleNode("cAdmC") == null ? "" : nodoMediooPagto.Item(i).SelectSingleNode("cAdmC").InnerText;
                 mp.Add(meioPagto);
             }
             // An absent vTroco means no change given, so it becomes 0.
-            pagamento.vTroco = decimal.Parse(noPagamento.SelectSingleNode("vTroco") == null ? "0" : noPagamento.SelectSingleNode("vTroco").InnerText.Replace(".", ","));
+            pagamento.vTroco = decimal.Parse(noPagamento.SelectSingleNode("vTroco") == null ? "0" : noPagamento.SelectSingleNode("vTroco").InnerText, CultureInfo.InvariantCulture);
             pagamento.Mp = mp;
             return pagamento;
         }
