@@ -41,8 +41,8 @@ namespace RalsaLia.Financeiro.Domain.Services.PedidosCliente
 
         /// <summary>
         /// Closing only happens when PedidoClienteAptoParaSerFechadoValidation passes. An unknown
-        /// id returns an instance carrying the message, and every other path returns a new, empty
-        /// instance.
+        /// id or a failed validation returns an instance carrying the result, and every other path
+        /// returns a new, empty instance.
         /// </summary>
         public PedidoCliente AlterarParaStatusFechado(int pedidoId, int empresaId)
         {
@@ -53,8 +53,10 @@ namespace RalsaLia.Financeiro.Domain.Services.PedidosCliente
 
             pedido.ValidationResult = new PedidoClienteAptoParaSerFechadoValidation(_pedidoClienteRepository).Validate(pedido);
 
-            if (pedido.ValidationResult.IsValid)
-                _pedidoClienteRepository.FecharPedido(pedidoId, empresaId);
+            if (!pedido.ValidationResult.IsValid)
+                return new PedidoCliente { ValidationResult = pedido.ValidationResult };
+
+            _pedidoClienteRepository.FecharPedido(pedidoId, empresaId);
 
             return new PedidoCliente();
         }
