@@ -27,6 +27,12 @@ namespace QuateTor.Infra.Impressao.Impressoras.Elgin
                 throw new Exception("Erro: " + retorno);
 
             retorno = HprtPrinter.PrtPortOpenW(printer, impressora.Comunicacao.ToString());
+
+            if (retorno != 0)
+            {
+                HprtPrinter.PrtPrinterDestroy(printer);
+                throw new Exception("Erro: " + retorno);
+            }
         }
 
         public int ImprimirTexto(StringBuilder sb)
