@@ -72,6 +72,8 @@ namespace QuateTor.Infra.Impressao.ValueObjects
                 return "";
             if (texto.Length >= _colunas)
                 return texto.Substring(0, _colunas);
+            if (texto.Length == _colunas - 1)
+                return texto;
             // Dashes on the left. Two columns go to the spaces around the text, and any odd column
             // goes to the right-hand side. With 64 columns and a 9-character text this gives 26 on
             // the left and 27 on the right.
