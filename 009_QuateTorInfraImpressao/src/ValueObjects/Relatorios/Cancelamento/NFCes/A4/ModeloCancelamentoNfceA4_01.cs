@@ -60,7 +60,7 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Cancelamento.NFCes.A4
             // survive.
             Dictionary<EncodeHintType, object> hints = new Dictionary<EncodeHintType, object>();
             hints.Add(EncodeHintType.CHARACTER_SET,
-                CharacterSetECI.GetCharacterSetECIByName("UTF-8"));
+                "UTF-8");
 
             // The QR image is requested at 180 by 180.
             Image image = new BarcodeQRCode(notaFiscalSaidaNfce.ObterQrCodeDosXmlNfce(), 180, 180, hints).GetImage();
