@@ -75,7 +75,7 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Venda.A4
            
                 var hints = new Dictionary<EncodeHintType, object>
                 {
-                    { EncodeHintType.CHARACTER_SET,CharacterSetECI.GetCharacterSetECIByName ("UTF-8") }
+                    { EncodeHintType.CHARACTER_SET, "UTF-8" }
                 };
 
                 // QR payload is key|date+time|total|customer document|signature; for example a
