@@ -78,7 +78,7 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Venda
                                                                       PdvId = venda.PdvId,
                                                                       FormaPagamentoId = formaPagamentoId,
                                                                       FormaPagamentoDescricao = formadePagamento.Equals("Dinheiro") ? "Dinheiro - Troco" : formadePagamento,
-                                                                      FormaPagamentoValor = venda.EstaCancelado.Equals("Env") ? pgto.vMP - cfe.InfCfe.Pgto.vTroco : 0
+                                                                      FormaPagamentoValor = venda.EstaCancelado.Equals("Env") ? pgto.vMP - (formadePagamento.Equals("Dinheiro") ? cfe.InfCfe.Pgto.vTroco : 0) : 0
                                                                   });
                     }
 
