@@ -56,7 +56,7 @@ namespace QuateTor.Infra.Data.Contexts
             catch (Exception nex)
             {
 
-                new Exception(nex.Message);
+                throw new Exception(nex.Message);
             }
         }
 
@@ -74,7 +74,7 @@ namespace QuateTor.Infra.Data.Contexts
             catch (Exception nex)
             {
                 
-                new Exception(nex.Message);
+                throw new Exception(nex.Message);
             }
         }
 
