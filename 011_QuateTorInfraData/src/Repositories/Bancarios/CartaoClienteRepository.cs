@@ -133,9 +133,9 @@ namespace QuateTor.Infra.Data.Repositories.Bancarios
 
         public IEnumerable<CartaoCliente> ObterTodos(bool ativo)
         {
-            // This filter tests the account's ativo, not the card's, so an inactive card on an
-            // active account is still returned.
-            string filtro = (ativo) ? string.Format(" where bc.ativo = {0}", (ativo) ? 1 : 0) : "";
+            // This filter tests the card's own ativo, so an inactive card is not returned even
+            // when its account is active.
+            string filtro = (ativo) ? string.Format(" where cc.ativo = {0}", (ativo) ? 1 : 0) : "";
 
             using (_db = new FbAdoPDVContext())
             {
