@@ -35,18 +35,17 @@ namespace QuateTor.Infra.Data.Repositories
         public IEnumerable<Cliente> IncluirMuitosClientes(IEnumerable<Cliente> clientes, bool gerarIdAutomatico)
         {
             StringBuilder sb = new StringBuilder();
-            long ultimoId = 0;
-
-            if (gerarIdAutomatico)
-            {
-                ultimoId = this.ObterNovoClienteId() - 1;
-            }
+            long ultimoId = this.ObterNovoClienteId() - 1;
 
             foreach (Cliente cliente in clientes)
             {
                 if (gerarIdAutomatico)
                 {
                     cliente.ClienteId = ++ultimoId;
+                }
+                else
+                {
+                    ultimoId = Math.Max(ultimoId, cliente.ClienteId);
                 }
 
                 sb.Append(string.Format("insert into cliente " +
