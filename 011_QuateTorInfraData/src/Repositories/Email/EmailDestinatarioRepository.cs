@@ -113,7 +113,7 @@ namespace QuateTor.Infra.Data.Repositories.Email
 
         public IEnumerable<EmailDestinatario> ObterTodos()
         {
-            var strSql = " where ed.ativo = 1";
+            var strSql = " where ed.ativo = 1 order by ed.email_destinatario_id";
 
             using (_db = new FbAdoEmailContext())
                 return TransfomarEmLista(_db.ExecutaComandoComRetorno(StrSelect + strSql));
@@ -125,7 +125,7 @@ namespace QuateTor.Infra.Data.Repositories.Email
         /// </summary>
         public IEnumerable<EmailDestinatario> ObterPorNome(string nome)
         {
-            var strSql = string.Format(" where ed.ativo = 1 and ed.nome like '%{0}%'", Sql(nome));
+            var strSql = string.Format(" where ed.ativo = 1 and ed.nome like '%{0}%' order by ed.email_destinatario_id", Sql(nome));
 
             using (_db = new FbAdoEmailContext())
                 return TransfomarEmLista(_db.ExecutaComandoComRetorno(StrSelect + strSql));
@@ -133,7 +133,7 @@ namespace QuateTor.Infra.Data.Repositories.Email
 
         /// <summary>
         /// Folds the joined rows into one recipient per id with all its addresses. This only works
-        /// if rows of the same recipient are adjacent, and the query sets no order.
+        /// if rows of the same recipient are adjacent, so the list queries order by id.
         /// </summary>
         private IEnumerable<EmailDestinatario> TransfomarEmLista(FbDataReader dr)
         {
