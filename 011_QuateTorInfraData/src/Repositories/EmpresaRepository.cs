@@ -90,8 +90,9 @@ namespace QuateTor.Infra.Data.Repositories
                   , regra_calculo
                   , eh_industria
                   , bloqueio_estoque_negativo_venda
+                  , venda_fora_estabelecimento
                   , logo
-                ) values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, '{8}'); ",
+                ) values ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, '{9}'); ",
                 empresa.EmpresaId,
                 empresa.Configuracao.RegimeTributario.GetHashCode(),
                 empresa.Configuracao.RegimeIssQn.RegimeIssQnId,
@@ -100,6 +101,7 @@ namespace QuateTor.Infra.Data.Repositories
                 empresa.Configuracao.RegraCalculo.GetHashCode(),
                 empresa.Configuracao.EhIndustria ? 1 : 0,
                 empresa.Configuracao.BloqueioEstoqueNegativoVenda.GetHashCode(),
+                empresa.Configuracao.VendaForaEstabelecimento ? 1 : 0,
                 EscaparTexto(empresa.Configuracao.Logo));
 
             string strEmpresa = string.Format(@"insert into empresa (
