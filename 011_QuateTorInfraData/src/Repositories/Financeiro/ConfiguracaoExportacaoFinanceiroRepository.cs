@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net.Http.Headers;
 using FirebirdSql.Data.FirebirdClient;
@@ -65,10 +66,11 @@ namespace QuateTor.Infra.Data.Repositories.Financeiro
             //pegar os dados da Empresa
             if (dr.Read())
             {
-                // The first company from the general repository is used, not the row that was
-                // read. A null result here would throw when Cnpj is read.
-                var empresa = _empresaRepository.ObterTodos().FirstOrDefault();
-                configuracaoExportacaoFinanceiro.EmpresaSelecionada = _empresaFinanceiroRepository.ObterPorCnpj(empresa.Cnpj);
+                // The company from the general repository whose CNPJ matches the row that was read is used.
+                var cnpjLido = Convert.ToString(dr["cnpj"]);
+                var empresa = _empresaRepository.ObterTodos().FirstOrDefault(x => Convert.ToString(x.Cnpj) == cnpjLido);
+                if (empresa != null)
+                    configuracaoExportacaoFinanceiro.EmpresaSelecionada = _empresaFinanceiroRepository.ObterPorCnpj(empresa.Cnpj);
             }
             return configuracaoExportacaoFinanceiro;
         }
