@@ -45,8 +45,8 @@ namespace QuateTor.Infra.Data.Repositories.Financeiro
                        "   e.uf, "+
                        "   coalesce(e.bloquear_venda, 0) as bloquear_venda, "+
                        "   coalesce(e.usa_sat_nfce, 0) as usa_sat_nfce, "+
-                       "   (select first(1) ec.campo_numerico from empresa_campos ec where ec.id_campo = 47 order by ec.data desc) as regime_tributario, " +
-                       "   (select first(1) ec.campo_numerico from empresa_campos ec where ec.id_campo = 43 order by ec.data desc) as forma_tributacao "+
+                       "   (select first(1) ec.campo_numerico from empresa_campos ec where ec.id_empresa = e.id and ec.id_campo = 47 order by ec.data desc) as regime_tributario, " +
+                       "   (select first(1) ec.campo_numerico from empresa_campos ec where ec.id_empresa = e.id and ec.id_campo = 43 order by ec.data desc) as forma_tributacao "+
                        "   from empresa e " ;
             }
           
