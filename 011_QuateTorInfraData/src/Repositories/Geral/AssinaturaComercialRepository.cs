@@ -23,9 +23,11 @@ namespace QuateTor.Infra.Data.Repositories.Geral
             {
                 var content = new StringContent(JsonConvert.SerializeObject(assinaturaComercial), Encoding.UTF8, "application/json");
                 var response = await client.PostAsync(uri, content);
+                if (!response.IsSuccessStatusCode)
+                    throw new Exception(response.ToString());
 
                 // The text returned describes the request that was sent, not the server's reply.
-                // The status code is never checked, so a failed POST still returns normally.
+                // Any non-success status becomes a generic exception whose message is the response description.
                 return response.RequestMessage.ToString();
             }
         }
@@ -54,6 +56,8 @@ namespace QuateTor.Infra.Data.Repositories.Geral
             {
                 var content = new StringContent(JsonConvert.SerializeObject(assinaturaComercial), Encoding.UTF8, "application/json");
                 var response = await client.PostAsync(uriInterno, content);
+                if (!response.IsSuccessStatusCode)
+                    throw new Exception(response.ToString());
 
                 return response.RequestMessage.ToString();
             }
