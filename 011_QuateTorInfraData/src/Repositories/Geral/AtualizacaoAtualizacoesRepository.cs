@@ -201,9 +201,9 @@ namespace QuateTor.Infra.Data.Repositories.Geral
                 else
                 {
                     // The relative name resolves against the process working directory.
-                    // OpenOrCreate does not truncate, so a shorter installer leaves the old
-                    // trailing bytes in the file.
-                    fs = new FileStream(atualizacao.NomeAtualizacao + "-Atualizacao-" + atualizacao.VersaoAtualizacao + ".exe", FileMode.OpenOrCreate, FileAccess.Write);
+                    // Create truncates an existing file, so no old bytes remain after the
+                    // new content.
+                    fs = new FileStream(atualizacao.NomeAtualizacao + "-Atualizacao-" + atualizacao.VersaoAtualizacao + ".exe", FileMode.Create, FileAccess.Write);
                     bw = new BinaryWriter(fs);
 
                     startIndex = 0;
