@@ -33,7 +33,7 @@ namespace QuateTor.Infra.Data.Repositories.Geral
 
         /// <summary>
         /// Any failure, including decryption or a malformed file, returns null, the same result as
-        /// a missing file. The stream is never closed here.
+        /// a missing file. The stream is closed once the file has been read.
         /// </summary>
         public EmpresaRevenda Ler(string caminhoNomeArquivoXml)
         {
@@ -44,11 +44,13 @@ namespace QuateTor.Infra.Data.Repositories.Geral
                 if (!File.Exists(caminho))
                     return null;
 
-                FileStream fs = new FileStream(caminho, FileMode.Open);
+                EmpresaRevenda obj;
+                using (FileStream fs = new FileStream(caminho, FileMode.Open))
+                {
+                    XmlSerializer xs = new XmlSerializer(typeof(EmpresaRevenda));
 
-                XmlSerializer xs = new XmlSerializer(typeof(EmpresaRevenda));
-
-                EmpresaRevenda obj = (EmpresaRevenda)xs.Deserialize(fs);
+                    obj = (EmpresaRevenda)xs.Deserialize(fs);
+                }
                 obj.EmpresaRevendaId = obj.EmpresaRevendaId;
                 obj.RazaoSocial = Cripitrografia.Descriptografar(obj.RazaoSocial);
                 obj.Telefone1 = Cripitrografia.Descriptografar(obj.Telefone1);
