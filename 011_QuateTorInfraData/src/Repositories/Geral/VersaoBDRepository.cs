@@ -141,9 +141,9 @@ namespace QuateTor.Infra.Data.Repositories.Geral
 
         private IEnumerable<VersaoBD> ObterScriptsArquivosPorVersao(int versao)
         {
-            // Unlike PDV and SAT, this query has no order by, so the order Arquivos scripts run in
-            // is whatever the database returns.
-            string Where = string.Format("where v.id_banco = '{0}' and versao > {1}", "ARQUIVOS", versao);
+            // As with PDV and SAT, this query orders by version, so Arquivos scripts run in
+            // ascending version order.
+            string Where = string.Format("where v.id_banco = '{0}' and versao > {1} order by v.versao ", "ARQUIVOS", versao);
             using (_dbVersao = new FbAdoVersaoContext())
                 return TransfomarEmLista(_dbVersao.ExecutaComandoComRetorno(StrSelect + Where));
         }
