@@ -1,6 +1,7 @@
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using QuateTor.Domain.Entities.Nfces;
 using QuateTor.Domain.Interfaces.Repositories.Nfces;
@@ -186,9 +187,9 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
                     csf.NfceSincronismoFinanceiroId = long.Parse(dr["nfce_sinc_financeiro_id"].ToString());
 
                     // Date and time are stored in separate columns and rebuilt as one value, e.g.
-                    // 05/03/2024 and 14:20:00 give 05/03/2024 14:20:00; parsing uses the current
-                    // culture.
-                    csf.DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString());
+                    // 05/03/2024 and 14:20:00 give 05/03/2024 14:20:00; the combined value is
+                    // parsed with the invariant culture.
+                    csf.DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " " + dr["hora_cadastro"].ToString(), CultureInfo.InvariantCulture);
                                         
                     csf.VendaId = long.Parse(dr["venda_id"].ToString());
                     csf.SerieNfce = int.Parse(dr["serie_nfce"].ToString());
@@ -211,7 +212,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
                     NfceSincronismoFinanceiroHistoricoErro historico = new NfceSincronismoFinanceiroHistoricoErro();
                     historico.NfceSincronismoFinanceiroHistoricoErroId = long.Parse(dr["nfce_sinc_fin_hist_id"].ToString());
                     historico.NfceSincronismoFinanceiroId = long.Parse(dr["nfce_sinc_financeiro_id"].ToString());
-                    historico.DataHora = DateTime.Parse(DateTime.Parse(dr["data_historico"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_historico"].ToString());
+                    historico.DataHora = DateTime.Parse(DateTime.Parse(dr["data_historico"].ToString()).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " " + dr["hora_historico"].ToString(), CultureInfo.InvariantCulture);
                     historico.Descricao = dr["descricao_historico"].ToString();
                     
                     csf.HistoricoErros.Add(historico);
