@@ -114,7 +114,7 @@ create table pagamento (
   data_vencimento date, status integer, fluxo_caixa_fechamento_id bigint default 0 not null);
 create table pagamento_cartao_cliente (
   pagamento_cartao_cliente_id bigint not null primary key, cartao_cliente_id integer, valor numeric(15,2),
-  quantidade_parcelas integer, ativo smallint default 1, status smallint default 1);
+  quantidade_parcelas integer, ativo smallint default 1);
 
 create table venda (
   venda_id bigint not null primary key, data_emissao date, hora_emissao time, empresa_id integer, cliente_id bigint default 0,

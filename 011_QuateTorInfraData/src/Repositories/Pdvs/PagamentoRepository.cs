@@ -140,7 +140,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
         public void DesativarPagamentoCartaoCliente(long pagamentosCartaoClienteId)
         {
-            var strSql = $"update pagamento_cartao_cliente set status = 0 where pagamento_cartao_cliente_id = {pagamentosCartaoClienteId} ";
+            var strSql = $"update pagamento_cartao_cliente set ativo = 0 where pagamento_cartao_cliente_id = {pagamentosCartaoClienteId} ";
 
             using (_db = new FbAdoPDVContext())
             {
