@@ -193,14 +193,14 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
             {
                 _db.ExecutaComando(sql);
             }
-            // RedefinirDestinatario updates an existing row only. If the sale was inserted without
-            // a recipient, this update affects nothing and the new recipient is not stored.
+            // RedefinirDestinatario updates the existing row, or inserts one when the sale was
+            // inserted without a recipient.
             this.RedefinirDestinatario(venda.Destinatario);
         }
 
         private void RedefinirDestinatario(VendaDestinatario vendaDestinatario)
         {
-            var sql = string.Format("update venda_destinatario set cnpj = '{0}', cpf = '{1}', nome = '{2}', logradouro = '{3}', numero = '{4}', complemento = '{5}', bairro = '{6}', municipio = '{7}', uf = '{8}' where venda_id = {9} ",
+            var sql = string.Format("update or insert into venda_destinatario ( venda_id, cnpj, cpf, nome, logradouro, numero, complemento, bairro, municipio, uf ) values ({9}, '{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}') matching (venda_id) ",
                                             EscaparAspas(vendaDestinatario.Cnpj),
                                             EscaparAspas(vendaDestinatario.Cpf),
                                             EscaparAspas(vendaDestinatario.Nome),
@@ -281,7 +281,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
         public IEnumerable<Venda> ObterPorFechamentoId(long fechamentoId)
         {
-            var condicao = string.Format(" where v.fluxo_caixa_fechamento_id = '{0}'", fechamentoId);
+            var condicao = string.Format(" where v.fluxo_caixa_fechamento_id = '{0}' order by v.venda_id, vi.venda_item_id", fechamentoId);
 
             using (_db = new FbAdoPDVContext())
             {
@@ -294,7 +294,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
             using (_db = new FbAdoPDVContext())
             {
-                return TransfomarEmLista(_db.ExecutaComandoComRetorno(StrSelect));
+                return TransfomarEmLista(_db.ExecutaComandoComRetorno(StrSelect + " order by v.venda_id, vi.venda_item_id"));
             }
         }
 
@@ -303,7 +303,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
             // Both bounds are inclusive and compared on the date column only. Any time part of the
             // arguments is dropped by the dd.MM.yyyy format.
-            var condicao = string.Format(" where v.data_emissao >= '{0}' and v.data_emissao <= '{1}' ", dataInicial.ToString("dd.MM.yyyy"), dataFinal.ToString("dd.MM.yyyy"));
+            var condicao = string.Format(" where v.data_emissao >= '{0}' and v.data_emissao <= '{1}' order by v.venda_id, vi.venda_item_id ", dataInicial.ToString("dd.MM.yyyy"), dataFinal.ToString("dd.MM.yyyy"));
 
             using (_db = new FbAdoPDVContext())
             {
@@ -313,11 +313,11 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
         public Venda ObterVendaPorStatus(EnumVendaStatus status)
         {
-            var condicao = string.Format(" where v.status = {0} ", status.GetHashCode());
+            var condicao = string.Format(" where v.status = {0} order by v.venda_id, vi.venda_item_id ", status.GetHashCode());
             using (_db = new FbAdoPDVContext())
             {
-                // LastOrDefault returns the last sale grouped from the reader. Without an order by
-                // clause, that is not guaranteed to be the newest sale.
+                // LastOrDefault returns the last sale grouped from the reader. Rows are ordered by
+                // venda_id, so that is the sale with the highest id.
                 return TransfomarEmLista(_db.ExecutaComandoComRetorno(StrSelect + condicao)).LastOrDefault();
             }
         }
@@ -346,7 +346,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
             {
                 // Rows arrive one per sale item, and a new sale starts whenever venda_id changes,
                 // so grouping relies on all rows of a sale being adjacent. StrSelect has no order
-                // by clause, so adjacency depends on how the database returns the joined rows.
+                // by clause, so callers loading several sales append one on venda_id.
                 if (idVendaAtual != long.Parse(dr["venda_id"].ToString()))
                 {
                     // The finished sale is only added when the next one starts, because it
@@ -358,6 +358,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
                     }
 
                     venda = new Venda();
+                    itemSequencia = 0;
 
                     venda.VendaId = long.Parse(dr["venda_id"].ToString());
                     // The date and time are stored in separate columns and joined here. The date
@@ -440,9 +441,9 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
                 item.VendaItemId = long.Parse(dr["venda_item_id"].ToString());
                 item.Venda = venda;
-                // itemSequencia is never reset when a new sale starts, so item numbers keep
-                // counting across sales. For example, with two sales of 3 and 2 items, the second
-                // sale's items get 4 and 5.
+                // itemSequencia is reset when a new sale starts, so item numbers start at one for
+                // each sale. For example, with two sales of 3 and 2 items, the second sale's items
+                // get 1 and 2.
                 item.SequenciaItem = ++itemSequencia;
                 item.Produto.ProdutoGrupoId = int.Parse(dr["produto_grupo_id"].ToString());
                 item.Produto.ProdutoId = long.Parse(dr["produto_id"].ToString());
