@@ -246,7 +246,7 @@ namespace QuateTor.Infra.Data.Repositories
         public bool ExisteRegistroNaTabela()
         {
             using (_db = new FbAdoPDVContext())
-                return _db.ExecutaComandoComRetorno(this.StrSelect) != null;
+                return _db.ExecutaComandoComRetorno(this.StrSelect).Read();
         }
 
         private IEnumerable<Produto> TransfomarEmLista(FbDataReader dr)
@@ -287,6 +287,7 @@ namespace QuateTor.Infra.Data.Repositories
                 produto.DefinirCsosn(_csosnRepository.ObterPorId(dr["csosn"].ToString()));
                 produto.DefinirOrigem(_produtoOrigemRepository.ObterPorId(dr["origem"].ToString()));
                 Enum.TryParse(dr["origem_cadastro"].ToString(), out origemCadastroProduto);
+                produto.OrigemCadastroProduto = origemCadastroProduto;
                 produto.DefinirCest(new Cest() { Codigo = dr["cest_codigo"].ToString(), Descricao = dr["cest_descricao"].ToString()});
                 produto.DefinirNcm(new Ibpt() { Codigo = dr["ncm_codigo"].ToString(), Excecao = dr["ncm_excecao"].ToString(), AliquotaNacionalFederal = decimal.Parse(dr["aliquota_nacional_federal"].ToString()),
                     AliquotaImportadoFederal = decimal.Parse(dr["aliquota_importado_federal"].ToString()), AliquotaEstadual = decimal.Parse(dr["aliquota_estadual"].ToString()),
