@@ -152,9 +152,8 @@ namespace QuateTor.Infra.Data.Repositories.Sats
                 sat.Ativo = int.Parse(dr["ativo"].ToString()) == 1 ? true : false;
                 sat.Marca.SatMarcaId = int.Parse(dr["sat_marca_id"].ToString());
                 sat.Marca.Descricao = dr["marca_descricao"].ToString();
-                // Compares the raw column value with the string "1", so a numeric column never
-                // matches and yields false.
-                sat.Marca.Ativo = dr["marca_ativo"].Equals("1") ? true : false;
+                // Parses the column value as an integer, the same way as the device's own flag.
+                sat.Marca.Ativo = int.Parse(dr["marca_ativo"].ToString()) == 1 ? true : false;
 
                 sat.SatConfiguracao.SatConfiguracaoId = int.Parse(dr["sat_configuracao_id"].ToString());
                 sat.SatConfiguracao.CodigoAtivacao = dr["codigo_ativacao"].ToString();
