@@ -112,8 +112,8 @@ namespace QuateTor.Infra.Data.Repositories
         {
             var str = new StringBuilder();
 
-            // Holds the id of the last enumerated item, not the highest one. With no items it
-            // stays 0, and the generator is then set to 0.
+            // Holds the highest id among the items. With no items it stays 0, and the generator
+            // is then left as it is.
             long tbPrecoId = 0;
 
             foreach (var x in tabelasPrecos)
@@ -126,7 +126,7 @@ namespace QuateTor.Infra.Data.Repositories
 
                 str.AppendLine(strInsert);
 
-                tbPrecoId = x.TabelaPrecoId;
+                tbPrecoId = Math.Max(tbPrecoId, x.TabelaPrecoId);
             }
 
             using (_db = new FbAdoPDVContext())
@@ -136,7 +136,8 @@ namespace QuateTor.Infra.Data.Repositories
 
             // Runs after the batch, so the generator moves past the ids just inserted. Example:
             // for ids 5, 6, 7 it is set to 7, and the next GEN_ID returns 8.
-            AtualizaGenerator(tbPrecoId);
+            if (tbPrecoId > 0)
+                AtualizaGenerator(tbPrecoId);
         }
 
         public void Alterar(TabelaPreco tabelaPreco)
