@@ -161,11 +161,15 @@ namespace QuateTor.UI.IntegradorFinanceiro.Classes
 
                 // Throws if the file exists but is not valid XML for this list. DTDs are
                 // prohibited and no resolver is used, so external entities are not fetched.
-                FileStream objfilestream = new FileStream(_caminhoNomeArquivoXml, FileMode.Open);
+                using (FileStream objfilestream = new FileStream(_caminhoNomeArquivoXml, FileMode.Open))
+                {
                 XmlSerializer objstreamreader = new XmlSerializer(typeof(List<ConfiguracaoTimer>));
-                XmlReader leitor = XmlReader.Create(objfilestream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
+                using (XmlReader leitor = XmlReader.Create(objfilestream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+                {
                 lstConfig = ((List<ConfiguracaoTimer>)(objstreamreader.Deserialize(leitor)));
+                }
                 objfilestream.Close();
+                }
 
                 return lstConfig;
            
