@@ -95,6 +95,7 @@ namespace QuateTor.UI.IntegradorFinanceiro
         private List<GridErro> _gridErros;
 
         private bool _maximizado;
+        private bool _exportando;
         private static List<Produto> ProdutosFinanceirosAfetados;
         private static List<Balanca> BalancasFinanceirosAfetadas;
         private static List<Produto> ProdutosTerceiros;
@@ -174,6 +175,12 @@ namespace QuateTor.UI.IntegradorFinanceiro
             ObterConfiguracaoTerceiros();
             PreencherEmpresa();
             PreencherTimes();
+            PreencherTela(Classes.DefinirCaminhoArquivoXml.ObterConfiguracao());
+            if (this.cmbEmpresa.SelectedIndex < 0)
+                this.cmbEmpresa.SelectedIndex = 0;
+            if (this.cmbTimer.SelectedIndex < 0 && this.cmbTimer.Items.Count > 0)
+                this.cmbTimer.SelectedIndex = 0;
+            empresaSelecionada = (Empresa)cmbEmpresa.SelectedItem;
             PreencherPDV();
             // Showing and then hiding sends the window to the tray and leaves _maximizado false,
             // which lets timer ticks export.
@@ -478,7 +485,8 @@ namespace QuateTor.UI.IntegradorFinanceiro
                 Tempo = (int)this.cmbTimer.SelectedValue,
                 EmpresaId = (int)this.cmbEmpresa.SelectedValue,
                 Ativo = ckbAtivo.Checked,
-                AbrirJanelaAutomaticamente = ckbAbrirJanelaAutomaticamento.Checked
+                AbrirJanelaAutomaticamente = ckbAbrirJanelaAutomaticamento.Checked,
+                Terceiros = tercerizado
             };
 
             if (Classes.DefinirCaminhoArquivoXml.ExisteArquivoXml())
@@ -526,6 +534,7 @@ namespace QuateTor.UI.IntegradorFinanceiro
 
                 // The export itself runs on a pool thread. The rest of this method resumes on the
                 // UI thread after the await.
+                _exportando = true;
                 await Task.Run(() => Exportar());
                 // _gridErros stays null until the first export that finds at least one control, so
                 // the alert icon is left untouched until then.
@@ -538,6 +547,7 @@ namespace QuateTor.UI.IntegradorFinanceiro
             }
             finally
             {
+                _exportando = false;
                 this.timer.Enabled = true;
             }
         }
@@ -566,6 +576,7 @@ namespace QuateTor.UI.IntegradorFinanceiro
                 var produtoFinanceiroTerceiros = _configuracaoTerceiosService.ObterProdutos(caminhoArquivoTerceiros, arquivos).ToList();
 
                 controles = new List<ControleIntegracaoPdv>();
+                ProdutosTerceiros.Clear();
                 foreach (var produtoTerceiro in produtoFinanceiroTerceiros)
                 {
                     ProdutosTerceiros.Add(produtoTerceiro.Produto);
@@ -620,7 +631,9 @@ namespace QuateTor.UI.IntegradorFinanceiro
 
             // The invalid-records window opens only if that checkbox is on. Otherwise the user
             // reaches it through the alert icon.
-            if (ckbAbrirJanelaAutomaticamento.Checked)
+            if (InvokeRequired)
+                Invoke((MethodInvoker)(() => { if (ckbAbrirJanelaAutomaticamento.Checked) ChamaGridInvalidos(); }));
+            else if (ckbAbrirJanelaAutomaticamento.Checked)
                 ChamaGridInvalidos();
         }
 
@@ -1270,6 +1283,8 @@ namespace QuateTor.UI.IntegradorFinanceiro
         /// </summary>
         private void BtnUmaVez_Click(object sender, EventArgs e)
         {
+            if (_exportando)
+                return;
             Exportar();
         }
 
