@@ -15,7 +15,7 @@ namespace QuateTor.UI.Comum.Classes
                 Process[] proc = Process.GetProcessesByName(nomePrograma);
                 foreach (Process p in proc)
                 {
-                    p.Kill();
+                    try { p.Kill(); } catch { }
                 }
             }
             catch { }
