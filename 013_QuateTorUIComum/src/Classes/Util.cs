@@ -36,7 +36,7 @@ namespace QuateTor.UI.Comum.Classes
                 {
                     ((CheckBox)controle).Checked = false;
                 }
-                else if (controle is ListBox)
+                else if (controle is ListBox && !(controle is CheckedListBox))
                 {
                     ((ListBox)controle).Text = string.Empty;
                 }
