@@ -364,11 +364,11 @@ namespace QuateTor.UI.Comum.Views
         /// </summary>
         private void SincronizarPorSessoesCancelada(Venda venda, CfeSincronismoFinanceiro aguardando)
         {
-            var cfe = _cfeSaida.ObterPorVendaId(venda.VendaId, venda.PdvId);
-            var cfeCancelamento = _cfeCancelamentoService.ObterPorId(cfe.CfeId);
-
             try
             {
+                var cfe = _cfeSaida.ObterPorVendaId(venda.VendaId, venda.PdvId);
+                var cfeCancelamento = _cfeCancelamentoService.ObterPorId(cfe.CfeId);
+
                 // Rebuilds the cancellation data in the shape
                 // SincronizarNotaFiscalSaidaCfeCancelada expects: decoded XML, timestamp text and
                 // the cancellation key.
@@ -382,6 +382,8 @@ namespace QuateTor.UI.Comum.Views
                 // throws and lands in the catch below.
                 SincronizarNotaFiscalSaidaCfeCancelada(venda.VendaId, venda.PdvId, int.Parse(venda.Empresa.Codigo),
                     cfeCanceladoXmlSat);
+                if (!RetornoService.Sucesso)
+                    throw new Exception(RetornoService.Mensagem);
 
                 _cfeSincronismoFinanceiroService.AlterarStatusSincronismoParaSincronizadoComSucesso(aguardando.CfeSincronismoFinanceiroId);
             }
