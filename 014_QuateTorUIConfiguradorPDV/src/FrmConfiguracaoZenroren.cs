@@ -72,7 +72,7 @@ namespace QuateTor.UI.ConfiguradorPDV
             // The combo must be filled before VisualizarTipoTransmissaoSefaz sets SelectedItem,
             // otherwise the selection has no matching item.
             PreencherCmbTipoTransmissaoSefaz();
-            var configuracoes = _pdvConfiguracaoService.ObterTodosAtuaisPorEmpresaId(FrmMain.empresaSelecionada.EmpresaId);
+            var configuracoes = _pdvConfiguracaoService.ObterTodosAtuaisPorEmpresaId(FrmMain.empresaSelecionada.EmpresaId).Where(x => x != null);
             // Each Visualizar step sets checkboxes whose CheckedChanged handlers toggle the
             // others, so the final state depends on this order.
             VisualizarTransmissaoSat(configuracoes);
@@ -86,8 +86,12 @@ namespace QuateTor.UI.ConfiguradorPDV
         public void VisualizarTransmissaoSat(IEnumerable<PdvConfiguracao> configuracoes)
         {
             // LastOrDefault takes the latest row per field; with no row for the field it returns
-            // null and the next line throws.
+            // null and the controls keep their current state.
             var configuracao = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.TransmissaoNoSatEhDe);
+            if (configuracao == null)
+            {
+                return;
+            }
             // 1 means local; any other stored value, including 2 as written by
             // DefinirTransmissaoSat, shows remote.
             if (configuracao.CampoNumerico == 1)
@@ -106,6 +110,10 @@ namespace QuateTor.UI.ConfiguradorPDV
         public void VisualizarUtilizacaoDoFinanceiro(IEnumerable<PdvConfiguracao> configuracoes)
         {
             var configuracao = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.UtilizarFinanceiro);
+            if (configuracao == null)
+            {
+                return;
+            }
             // Any nonzero value counts as checked, unlike the sync field, which needs exactly 1.
             ckbUtilizarFinanceiro.Checked = (configuracao.CampoNumerico == 0 ? false : true);
         }
@@ -113,18 +121,30 @@ namespace QuateTor.UI.ConfiguradorPDV
         public void VisualizarEhServidorPDV(IEnumerable<PdvConfiguracao> configuracoes)
         {
             var configuracao = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.EhServidorPdv);
+            if (configuracao == null)
+            {
+                return;
+            }
             ckbEhServidorPDV.Checked = (configuracao.CampoNumerico == 0 ? false : true);
         }
 
         public void VisualizarEhUtilizadoPorTerceiros(IEnumerable<PdvConfiguracao> configuracoes)
         {
             var configuracao = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.UtilizadoPorTerceiros);
+            if (configuracao == null)
+            {
+                return;
+            }
             ckbUtilizadoPorTerceiros.Checked = (configuracao.CampoNumerico == 0 ? false : true);
         }
 
         public void VisualizarVisualizacaoSincronismoFinanceiro(IEnumerable<PdvConfiguracao> configuracoes)
         {
             var configuracao = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.SincronizarFinanceiro);
+            if (configuracao == null)
+            {
+                return;
+            }
             // Only exactly 1 checks this box; a stored 2 reads as unchecked.
             ckbSincronizaFinanceiro.Checked = (configuracao.CampoNumerico == 1 ? true : false);
         }
