@@ -305,10 +305,10 @@ namespace QuateTor.UI.ConfiguradorPDV
 
         public void ObterConfiguracoes()
         {
-            IEnumerable<Domain.Entities.Configuracoes.PdvConfiguracao> configuracoes = _pdvConfiguracaoService.ObterTodosAtuaisPorEmpresaId(empresaSelecionada.EmpresaId);
-            configUtilizaFinanceiro = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 7).CampoNumerico == 1;
-            configUtilizaFinanceiroSincronismo = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 10).CampoNumerico == 1;
-            configEhUtilizadoPorTerceiros = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 12).CampoNumerico == 1;
+            IEnumerable<Domain.Entities.Configuracoes.PdvConfiguracao> configuracoes = _pdvConfiguracaoService.ObterTodosAtuaisPorEmpresaId(empresaSelecionada.EmpresaId).Where(x => x != null);
+            configUtilizaFinanceiro = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 7)?.CampoNumerico == 1;
+            configUtilizaFinanceiroSincronismo = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 10)?.CampoNumerico == 1;
+            configEhUtilizadoPorTerceiros = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 12)?.CampoNumerico == 1;
         }
 
         public void VisualizarPacote()
