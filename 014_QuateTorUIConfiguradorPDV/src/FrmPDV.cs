@@ -132,24 +132,28 @@ namespace QuateTor.UI.ConfiguradorPDV
                 }
                 else
                 {
-                    // SelectedItem is null when the list has no unlinked terminals, and reading
-                    // PdvFinanceiroId then throws NullReferenceException.
+                    // SelectedItem is null when the list has no unlinked terminals, so nothing is
+                    // saved then.
                     pdvRetorno = (PdvFinanceiro)cmbNumeroPdv.SelectedItem;
+                    if (pdvRetorno == null)
+                    {
+                        MensagemTelaWindowsForms.Alerta("Selecione o Código PDV !");
+                        return;
+                    }
                     pdv.PdvId = pdvRetorno.PdvFinanceiroId;
                     pdv = _pdvService.Incluir(pdv);
-                    // Either way, the chosen finance terminal is linked. Only a valid save falls
-                    // through to the remote registration and the success message. An invalid save
-                    // links it, refreshes the list and returns.
+                    // Only a valid save links the chosen finance terminal and falls through to
+                    // the remote registration and the success message. An invalid save refreshes
+                    // the list and returns.
                     if (!MensagemDeErro(pdv))
                     {
-                        pdvRetorno.NomeComputador = pdv.NomeComputador;
-                        _pdvFinanceiroService.VincularPdv(pdvRetorno);
                         PreencherPDVFinanceiro();
 
                         return;
                     }
                     else
                     {
+                        pdvRetorno.NomeComputador = pdv.NomeComputador;
                         _pdvFinanceiroService.VincularPdv(pdvRetorno);
                         PreencherPDVFinanceiro();
                         PreencheTela();
@@ -164,8 +168,14 @@ namespace QuateTor.UI.ConfiguradorPDV
             }
             else
             {
-                // int.Parse throws FormatException if the typed code is empty or not numeric.
-                pdv.PdvId = int.Parse(cmbNumeroPdv.Text);
+                // Nothing is saved if the typed code is empty or not numeric.
+                int codigoPdv;
+                if (!int.TryParse(cmbNumeroPdv.Text, out codigoPdv))
+                {
+                    MensagemTelaWindowsForms.Alerta("Código PDV inválido !");
+                    return;
+                }
+                pdv.PdvId = codigoPdv;
                 pdv = _pdvService.Incluir(pdv);
                 if (!MensagemDeErro(pdv))
                 {
