@@ -42,24 +42,4 @@ namespace iTextSharp.text.pdf.qrcode
         ERROR_CORRECTION,
         CHARACTER_SET
     }
-
-    public class CharacterSetECI
-    {
-        private readonly string _nome;
-
-        private CharacterSetECI(string nome)
-        {
-            _nome = nome;
-        }
-
-        public static CharacterSetECI GetCharacterSetECIByName(string name)
-        {
-            return new CharacterSetECI(name);
-        }
-
-        public override string ToString()
-        {
-            return _nome;
-        }
-    }
 }

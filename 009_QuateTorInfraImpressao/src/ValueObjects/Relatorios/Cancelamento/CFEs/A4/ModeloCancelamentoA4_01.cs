@@ -56,7 +56,7 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Cancelamento.CFEs.A4
             doc.Add(imagem);
 
             Dictionary<EncodeHintType, object> hints = new Dictionary<EncodeHintType, object>();
-            hints.Add(EncodeHintType.CHARACTER_SET, CharacterSetECI.GetCharacterSetECIByName("UTF-8"));
+            hints.Add(EncodeHintType.CHARACTER_SET, "UTF-8");
 
             // The QR payload is key|dEmi+hEmi|total|consumer document|signature. The comma is
             // replaced so the total always uses a dot as decimal separator under any culture, e.g.
@@ -79,7 +79,7 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Cancelamento.CFEs.A4
             doc.Add(imagem);
 
             hints = new Dictionary<EncodeHintType, object>();
-            hints.Add(EncodeHintType.CHARACTER_SET, CharacterSetECI.GetCharacterSetECIByName("UTF-8"));
+            hints.Add(EncodeHintType.CHARACTER_SET, "UTF-8");
 
             // The consumer field still comes from the original cfe, because the cancellation data
             // carries no consumer document.

@@ -52,7 +52,7 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Venda.NFCes.A4
 
             Dictionary<EncodeHintType, object> encodeHints = new Dictionary<EncodeHintType, object>();
             // The QR content is encoded as UTF-8 so non-ASCII characters survive.
-            encodeHints.Add(EncodeHintType.CHARACTER_SET, CharacterSetECI.GetCharacterSetECIByName("UTF-8"));
+            encodeHints.Add(EncodeHintType.CHARACTER_SET, "UTF-8");
             // The QR code is rendered at 200x200 and placed after the text, the same order as on
             // the receipt printer.
             Image img = new BarcodeQRCode(notaFiscalSaidaNfce.ObterQrCodeDosXmlNfce(), 200, 200, encodeHints).GetImage();
