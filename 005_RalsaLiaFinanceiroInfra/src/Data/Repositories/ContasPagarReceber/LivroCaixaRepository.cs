@@ -66,7 +66,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }

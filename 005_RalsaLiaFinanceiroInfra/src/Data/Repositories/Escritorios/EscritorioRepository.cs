@@ -59,7 +59,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.Escritorios
         /// </summary>
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }

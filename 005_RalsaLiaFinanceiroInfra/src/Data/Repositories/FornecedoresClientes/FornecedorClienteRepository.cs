@@ -443,11 +443,12 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.FornecedoresClientes
 
         /// <summary>
         /// Disposes only the last context assigned to the field. If no method has run yet, the
-        /// field is null and this call throws.
+        /// field is null and there is nothing to dispose.
         /// </summary>
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
 
     }

@@ -240,7 +240,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.ContasPagarReceber.APagar
 
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
     }
 }

@@ -239,11 +239,12 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
 
         #region IDisposable Support
         /// <summary>
-        /// Throws if called before any operation has assigned _db.
+        /// Does nothing if called before any operation has assigned _db.
         /// </summary>
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
         #endregion
     }

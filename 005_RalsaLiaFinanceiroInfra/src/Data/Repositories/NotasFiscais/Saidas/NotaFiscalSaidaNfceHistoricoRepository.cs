@@ -88,7 +88,8 @@ namespace RalsaLia.Financeiro.Infra.Data.Repositories.NotasFiscais.Saidas
         #region IDisposable Support
         public void Dispose()
         {
-            _db.Dispose();
+            if (_db != null)
+                _db.Dispose();
         }
         #endregion
     }
