@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
@@ -18,18 +19,18 @@ namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
             var icmsTot = new IcmsTot();
 
 
-            // Dot-to-comma replacement plus current-culture parsing: "1.99" becomes "1,99". This
-            // reads correctly only under a comma-decimal culture.
-            icmsTot.vICMS = Decimal.Parse(noIcmsTot.SelectSingleNode("vICMS") == null ? "0" : noIcmsTot.SelectSingleNode("vICMS").InnerText.Replace(".", ","));
-            icmsTot.vProd = Decimal.Parse(noIcmsTot.SelectSingleNode("vProd") == null ? "0" : noIcmsTot.SelectSingleNode("vProd").InnerText.Replace(".", ","));
-            icmsTot.vDesc = Decimal.Parse(noIcmsTot.SelectSingleNode("vDesc") == null ? "0" : noIcmsTot.SelectSingleNode("vDesc").InnerText.Replace(".", ","));
-            icmsTot.vPIS = Decimal.Parse(noIcmsTot.SelectSingleNode("vPIS") == null ? "0" : noIcmsTot.SelectSingleNode("vPIS").InnerText.Replace(".", ","));
-            icmsTot.vCOFINS = Decimal.Parse(noIcmsTot.SelectSingleNode("vCOFINS") == null ? "0" : noIcmsTot.SelectSingleNode("vCOFINS").InnerText.Replace(".", ","));
-            icmsTot.vPISST = Decimal.Parse(noIcmsTot.SelectSingleNode("vPISST") == null ? "0" : noIcmsTot.SelectSingleNode("vPISST").InnerText.Replace(".", ","));
-            icmsTot.vCOFINSST = Decimal.Parse(noIcmsTot.SelectSingleNode("vCOFINSST") == null ? "0" : noIcmsTot.SelectSingleNode("vCOFINSST").InnerText.Replace(".", ","));
-            icmsTot.vOutro = Decimal.Parse(noIcmsTot.SelectSingleNode("vOutro") == null ? "0" : noIcmsTot.SelectSingleNode("vOutro").InnerText.Replace(".", ","));
+            // Amounts are parsed with the invariant culture, so "1.99" reads as 1.99 whatever the
+            // current culture is.
+            icmsTot.vICMS = Decimal.Parse(noIcmsTot.SelectSingleNode("vICMS") == null ? "0" : noIcmsTot.SelectSingleNode("vICMS").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vProd = Decimal.Parse(noIcmsTot.SelectSingleNode("vProd") == null ? "0" : noIcmsTot.SelectSingleNode("vProd").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vDesc = Decimal.Parse(noIcmsTot.SelectSingleNode("vDesc") == null ? "0" : noIcmsTot.SelectSingleNode("vDesc").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vPIS = Decimal.Parse(noIcmsTot.SelectSingleNode("vPIS") == null ? "0" : noIcmsTot.SelectSingleNode("vPIS").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vCOFINS = Decimal.Parse(noIcmsTot.SelectSingleNode("vCOFINS") == null ? "0" : noIcmsTot.SelectSingleNode("vCOFINS").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vPISST = Decimal.Parse(noIcmsTot.SelectSingleNode("vPISST") == null ? "0" : noIcmsTot.SelectSingleNode("vPISST").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vCOFINSST = Decimal.Parse(noIcmsTot.SelectSingleNode("vCOFINSST") == null ? "0" : noIcmsTot.SelectSingleNode("vCOFINSST").InnerText, CultureInfo.InvariantCulture);
+            icmsTot.vOutro = Decimal.Parse(noIcmsTot.SelectSingleNode("vOutro") == null ? "0" : noIcmsTot.SelectSingleNode("vOutro").InnerText, CultureInfo.InvariantCulture);
             // vCFe is read from total itself, not from ICMSTot.
-            total.vCFe = Decimal.Parse(noTotal.SelectSingleNode("vCFe") == null ? "0" : noTotal.SelectSingleNode("vCFe").InnerText.Replace(".", ","));
+            total.vCFe = Decimal.Parse(noTotal.SelectSingleNode("vCFe") == null ? "0" : noTotal.SelectSingleNode("vCFe").InnerText, CultureInfo.InvariantCulture);
 
             total.IcmsTot = icmsTot;
             // Receives the total node, so DescAcrEntr is looked up as a child of total.
@@ -49,9 +50,9 @@ namespace QuateTor.Infra.Xml.XmlSat.Sats.Leituras
             // Without this check, a coupon with no subtotal discount or surcharge would throw.
             if (noDescAcrEntr!=null )
             {
-                descAcrEntr.vDescSubtot = Decimal.Parse(noDescAcrEntr.SelectSingleNode("vDescSubtot") == null ? "0" : noDescAcrEntr.SelectSingleNode("vDescSubtot").InnerText.Replace(".", ","));
-                descAcrEntr.vAcresSubtot = Decimal.Parse(noDescAcrEntr.SelectSingleNode("vAcresSubtot") == null ? "0" : noDescAcrEntr.SelectSingleNode("vAcresSubtot").InnerText.Replace(".", ","));
-                descAcrEntr.vCFeLei12741 = Decimal.Parse(noDescAcrEntr.SelectSingleNode("vCFeLei12741") == null ? "0" : noDescAcrEntr.SelectSingleNode("vCFeLei12741").InnerText.Replace(".", ",")); ;
+                descAcrEntr.vDescSubtot = Decimal.Parse(noDescAcrEntr.SelectSingleNode("vDescSubtot") == null ? "0" : noDescAcrEntr.SelectSingleNode("vDescSubtot").InnerText, CultureInfo.InvariantCulture);
+                descAcrEntr.vAcresSubtot = Decimal.Parse(noDescAcrEntr.SelectSingleNode("vAcresSubtot") == null ? "0" : noDescAcrEntr.SelectSingleNode("vAcresSubtot").InnerText, CultureInfo.InvariantCulture);
+                descAcrEntr.vCFeLei12741 = Decimal.Parse(noDescAcrEntr.SelectSingleNode("vCFeLei12741") == null ? "0" : noDescAcrEntr.SelectSingleNode("vCFeLei12741").InnerText, CultureInfo.InvariantCulture); ;
             }
             return descAcrEntr;
         }
