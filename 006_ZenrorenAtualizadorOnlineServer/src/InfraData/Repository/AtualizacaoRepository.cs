@@ -181,9 +181,9 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                         Nome = dr["nome"].ToString(),
                         Ativo = (int.Parse(dr["sistema_ativo"].ToString()) == 0 ? false : true)
                     },
-                    DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString()),
-                    DataHoraLiberacao = DateTime.Parse(DateTime.Parse(dr["data_liberacao"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_liberacao"].ToString()),
-                    DataHoraVersao = DateTime.Parse(DateTime.Parse(dr["data_versao"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_versao"].ToString()),
+                    DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_cadastro"].ToString()),
+                    DataHoraLiberacao = DateTime.Parse(DateTime.Parse(dr["data_liberacao"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_liberacao"].ToString()),
+                    DataHoraVersao = DateTime.Parse(DateTime.Parse(dr["data_versao"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_versao"].ToString()),
                     Versao = dr["versao"].ToString(),
                     CaminhoAtualizacao = dr["caminho_atualizacao"].ToString(),
                     StatusAtualizacao = status,

@@ -167,7 +167,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                     cliente = new Cliente()
                     {
                         ClienteId = int.Parse(dr["cliente_id"].ToString()),
-                        DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString()),
+                        DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_cadastro"].ToString()),
                         RazaoSocial = dr["razao_social"].ToString(),
                         Cnpj = dr["cnpj"].ToString(),
                         Email = dr["email"].ToString(),
@@ -191,9 +191,9 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                     if (dr["data_atualizacao"] != DBNull.Value)
                     {
                         // Date and time are stored separately and joined for parsing. For example,
-                        // 05.03.2024 and 14.30.0000 become "05/03/2024 14.30.0000", which is
-                        // parsed in the current culture.
-                        dataHoraAtualizacao = DateTime.Parse(DateTime.Parse(dr["data_atualizacao"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_atualizacao"].ToString());
+                        // 05.03.2024 and 14.30.0000 become "2024-03-05 14.30.0000", which reads
+                        // the same in any culture.
+                        dataHoraAtualizacao = DateTime.Parse(DateTime.Parse(dr["data_atualizacao"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_atualizacao"].ToString());
                     }
                     // This value is not used, because Ativo below parses the same column again.
                     var ativoClienteSistema = int.Parse(dr["ativo_cliente_sistema"].ToString());

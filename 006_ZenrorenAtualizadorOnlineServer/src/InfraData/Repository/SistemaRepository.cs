@@ -98,7 +98,7 @@ namespace Zenroren.AtualizadorOnline.Server.InfraData.Repository
                 var arquivo = new Sistema
                 {
                     SistemaId = int.Parse(dr["sistema_id"].ToString()),
-                    DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString()),
+                    DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_cadastro"].ToString()),
                     Nome = dr["nome"].ToString(),
                     Ativo = (int.Parse(dr["ativo"].ToString()) == 0 ? false : true)
                 };

@@ -139,10 +139,9 @@ namespace QuateTor.Infra.Data.Repositories.Email
             {
                 var email = new EmailControleEnvio();
                 email.EmailControleEnvioId = int.Parse(dr["email_controle_envio_id"].ToString());
-                // Rebuilds the timestamp from the date column reformatted as dd/MM/yyyy plus the
-                // stored time text, so parsing depends on the current culture accepting both
-                // parts.
-                email.DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString());
+                // Rebuilds the timestamp from the date column reformatted as yyyy-MM-dd plus the
+                // stored time text, which reads the same in any culture.
+                email.DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_cadastro"].ToString());
                 email.EmailEmitente = dr["email_emitente"].ToString();
                 email.EmailDestinatario = dr["email_destinatario"].ToString();
                 EnumEmailControleStatus emailControleEnvioStatus;

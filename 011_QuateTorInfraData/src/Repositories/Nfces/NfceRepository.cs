@@ -153,9 +153,8 @@ namespace QuateTor.Infra.Data.Repositories.Nfces
                 nfce.Venda.VendaId = long.Parse(dr["venda_id"].ToString());
                 nfce.Venda.PdvId = int.Parse(dr["pdv_id"].ToString());
                 // Date and time are stored in separate columns and joined back into one value. The
-                // round trip through dd/MM/yyyy text depends on the current culture parsing day
-                // first.
-                nfce.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("dd/MM/yyyy") + " " + DateTime.Parse(dr["hora"].ToString()).ToString("HH:mm:ss"));
+                // round trip goes through yyyy-MM-dd text, which reads the same in any culture.
+                nfce.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr["hora"].ToString()).ToString("HH:mm:ss"));
                 var enumStatus = new EnumNfceStatus();
                 // If TryParse fails, Status stays at the enum's default value instead of throwing.
                 Enum.TryParse(dr["status"].ToString(), out enumStatus);
@@ -175,7 +174,7 @@ namespace QuateTor.Infra.Data.Repositories.Nfces
                 if (dr["data_cancelamento"] != DBNull.Value)
                 {
                     nfce.Cancelamento.NfceId = nfce.NfceId;
-                    nfce.Cancelamento.DataHora = DateTime.Parse(DateTime.Parse(dr["data_cancelamento"].ToString()).ToString("dd/MM/yyyy") + " " + DateTime.Parse(dr["hora_cancelamento"].ToString()).ToString("HH:mm:ss"));
+                    nfce.Cancelamento.DataHora = DateTime.Parse(DateTime.Parse(dr["data_cancelamento"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr["hora_cancelamento"].ToString()).ToString("HH:mm:ss"));
                     nfce.Cancelamento.Xml = dr["xml_cancelamento"].ToString();
                 }
 

@@ -179,10 +179,10 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
                     csf = new CfeSincronismoFinanceiro();
                     csf.CfeSincronismoFinanceiroId = long.Parse(dr["cfe_sinc_financeiro_id"].ToString());
-                    // The date column is reformatted as dd/MM/yyyy and joined with the time text,
-                    // for example "05/03/2024 14:07:30", then parsed again under the current
-                    // culture.
-                    csf.DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_cadastro"].ToString());
+                    // The date column is reformatted as yyyy-MM-dd and joined with the time text,
+                    // for example "2024-03-05 14:07:30", then parsed again; that order reads the
+                    // same in any culture.
+                    csf.DataHoraCadastro = DateTime.Parse(DateTime.Parse(dr["data_cadastro"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_cadastro"].ToString());
                     csf.VendaId = long.Parse(dr["venda_id"].ToString());
                     csf.SessaoCfe = int.Parse(dr["sessao_cfe"].ToString());
                     csf.NumeroCfe = int.Parse(dr["numero_cfe"].ToString());
@@ -201,7 +201,7 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
                     var csfh = new CfeSincronismoFinanceiroHistoricoErro();
                     csfh.CfeSincronismoFinanceiroHistoricoErroId = (long.Parse(dr["cfe_sinc_fin_hist_id"].ToString()));
                     csfh.CfeSincronismoFinanceiroId = long.Parse(dr["cfe_sinc_financeiro_id"].ToString());
-                    csfh.DataHora = DateTime.Parse(DateTime.Parse(dr["data_historico"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_historico"].ToString());
+                    csfh.DataHora = DateTime.Parse(DateTime.Parse(dr["data_historico"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_historico"].ToString());
                     csfh.Descricao = dr["descricao_historico"].ToString();
                     csf.HistoricoErros.Add(csfh);
                 }

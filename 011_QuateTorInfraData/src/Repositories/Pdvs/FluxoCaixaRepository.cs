@@ -190,9 +190,9 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
                 FluxoCaixa fluxoCaixa = new FluxoCaixa();
                 fluxoCaixa.FluxoCaixaId = long.Parse(dr["fluxo_caixa_id"].ToString());
                 // Data and hora come back as separate columns; the date is reformatted as
-                // dd/MM/yyyy and joined with the time, so parsing relies on the current culture
-                // reading that order.
-                fluxoCaixa.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora"].ToString());
+                // yyyy-MM-dd and joined with the time, an order that reads the same in any
+                // culture.
+                fluxoCaixa.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora"].ToString());
                 // An unreadable type leaves the default enum value instead of throwing.
                 Enum.TryParse<EnumTipoFluxoCaixa>(dr["tipo_fluxo_caixa"].ToString(), out tipoFluxo);
                 fluxoCaixa.TipoFluxoCaixa = tipoFluxo;

@@ -362,10 +362,10 @@ namespace QuateTor.Infra.Data.Repositories.Pdvs
 
                     venda.VendaId = long.Parse(dr["venda_id"].ToString());
                     // The date and time are stored in separate columns and joined here. The date
-                    // is normalised to dd/MM/yyyy before the time is appended, so parsing follows
-                    // the current culture. For example, a date row and "14:30:05" become one
+                    // is normalised to yyyy-MM-dd before the time is appended, so parsing does not
+                    // depend on the culture. For example, a date row and "14:30:05" become one
                     // DateTime for that day at 14:30:05.
-                    venda.DataEmissao = DateTime.Parse(DateTime.Parse(dr["data_emissao"].ToString()).ToString("dd/MM/yyyy") + " " + dr["hora_emissao"].ToString());
+                    venda.DataEmissao = DateTime.Parse(DateTime.Parse(dr["data_emissao"].ToString()).ToString("yyyy-MM-dd") + " " + dr["hora_emissao"].ToString());
                     venda.Cliente.ClienteId = long.Parse(dr["cliente_id"].ToString());
                     // TryParse leaves the default enum value when the text is not a valid member.
                     // The same applies to the regime, the rateio indicator and the UF below.

@@ -83,10 +83,10 @@ namespace QuateTor.Infra.Data.Repositories.Sats
 
                 cancelamento.CfeId = long.Parse(dr["cfe_id"].ToString());
                 cancelamento.Xml = dr["xml"].ToString();
-                // Rebuilds one DateTime from the separate date and time columns. Both the
-                // intermediate text and the final parse follow the current culture, e.g.
-                // 05/03/2024 and 14:30:00 make 5 March 2024 14:30.
-                cancelamento.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("dd/MM/yyyy") + " " + DateTime.Parse(dr["hora"].ToString()).ToString("HH:mm:ss"));
+                // Rebuilds one DateTime from the separate date and time columns through
+                // yyyy-MM-dd text, which reads the same in any culture, e.g. 2024-03-05 and
+                // 14:30:00 make 5 March 2024 14:30.
+                cancelamento.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr["hora"].ToString()).ToString("HH:mm:ss"));
 
                 result.Add(cancelamento);
             }

@@ -259,9 +259,9 @@ namespace QuateTor.Infra.Data.Repositories.Sats
                 cfe.VendaId = long.Parse(dr["venda_id"].ToString());
                 cfe.PdvId = int.Parse(dr["pdv_id"].ToString());
                 // Builds one DateTime from the separate data and hora columns by formatting each
-                // part and parsing the joined text. This depends on the current culture accepting
-                // "dd/MM/yyyy HH:mm:ss".
-                cfe.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("dd/MM/yyyy") + " " + DateTime.Parse(dr["hora"].ToString()).ToString("HH:mm:ss"));
+                // part and parsing the joined text. "yyyy-MM-dd HH:mm:ss" reads the same in any
+                // culture.
+                cfe.DataHora = DateTime.Parse(DateTime.Parse(dr["data"].ToString()).ToString("yyyy-MM-dd") + " " + DateTime.Parse(dr["hora"].ToString()).ToString("HH:mm:ss"));
 
                 // If the stored status text fails to parse, TryParse sets the default value, not
                 // Gerado.
