@@ -19,6 +19,7 @@ using QuateTor.Domain.ValueObjects.Geral;
 using QuateTor.Infra.CrossCutting.IoC;
 using QuateTor.Infra.Criptografia;
 using QuateTor.UI.Comum.Classes;
+using QuateTor.UI.Comum.Options;
 using QuateTor.UI.Comum.Views;
 using QuateTor.UI.ConfiguradorPDV.Cest;
 using QuateTor.UI.ConfiguradorPDV.Clientes;
@@ -306,9 +307,9 @@ namespace QuateTor.UI.ConfiguradorPDV
         public void ObterConfiguracoes()
         {
             IEnumerable<Domain.Entities.Configuracoes.PdvConfiguracao> configuracoes = _pdvConfiguracaoService.ObterTodosAtuaisPorEmpresaId(empresaSelecionada.EmpresaId).Where(x => x != null);
-            configUtilizaFinanceiro = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 7)?.CampoNumerico == 1;
-            configUtilizaFinanceiroSincronismo = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 10)?.CampoNumerico == 1;
-            configEhUtilizadoPorTerceiros = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == 12)?.CampoNumerico == 1;
+            configUtilizaFinanceiro = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.UtilizarFinanceiro)?.CampoNumerico == 1;
+            configUtilizaFinanceiroSincronismo = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.SincronizarFinanceiro)?.CampoNumerico == 1;
+            configEhUtilizadoPorTerceiros = configuracoes.LastOrDefault(x => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.UtilizadoPorTerceiros)?.CampoNumerico == 1;
         }
 
         public void VisualizarPacote()
