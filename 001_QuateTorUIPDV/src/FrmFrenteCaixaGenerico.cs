@@ -53,6 +53,7 @@ using QuateTor.Infra.Xml.XmlSat.EnvioDadosVendas;
 using QuateTor.Infra.Xml.XmlSat.Sats;
 using QuateTor.Infra.Xml.XmlSat.Sats.Leituras;
 using QuateTor.UI.Comum.Classes;
+using QuateTor.UI.Comum.Options;
 using QuateTor.UI.Comum.Views;
 using QuateTor.UI.PDV.FluxosCaixa;
 using QuateTor.UI.PDV.SatServService;
@@ -1139,14 +1140,14 @@ namespace QuateTor.UI.PDV
 		public void ObterConfiguracoes()
 		{
 			FrmFrenteCaixaGenerico.pdvConfiguracoes = FrmFrenteCaixaGenerico.pdvConfiguracaoService.ObterTodosAtuaisPorEmpresaId(FrmFrenteCaixaGenerico.EmpresaLogada.EmpresaId);
-			FrmFrenteCaixaGenerico.ConfigTipoTrasmissaoSat = FrmFrenteCaixaGenerico.pdvConfiguracoes.Where((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 1).LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 1);
+			FrmFrenteCaixaGenerico.ConfigTipoTrasmissaoSat = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.TransmissaoNoSatEhDe);
 			FrmFrenteCaixaGenerico.ConfigUtilizarCodigoBarras = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 2);
-			FrmFrenteCaixaGenerico.ConfigUtilizaFinanceiro = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 7);
+			FrmFrenteCaixaGenerico.ConfigUtilizaFinanceiro = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.UtilizarFinanceiro);
 			FrmFrenteCaixaGenerico.ConfigImprimeVendaA4 = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 8);
 			FrmFrenteCaixaGenerico.ConfigImprimeCancelamentoVendaA4 = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 9);
-			FrmFrenteCaixaGenerico.ConfigSincronizarFinanceiro = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 10);
-			FrmFrenteCaixaGenerico.ConfigEhServidorPDV = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 11);
-			FrmFrenteCaixaGenerico.ConfigEhUtilizadoPorTerceiros = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 12);
+			FrmFrenteCaixaGenerico.ConfigSincronizarFinanceiro = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.SincronizarFinanceiro);
+			FrmFrenteCaixaGenerico.ConfigEhServidorPDV = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.EhServidorPdv);
+			FrmFrenteCaixaGenerico.ConfigEhUtilizadoPorTerceiros = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == (int)PdvConfiguracaoCampoOption.UtilizadoPorTerceiros);
 			FrmFrenteCaixaGenerico.ConfigUsarLiberarAlterarVendaDePDV = FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 13);
 			Enum.TryParse<EnumVisualizarProduto>(FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 14).CampoNumerico.ToString(), out FrmFrenteCaixaGenerico.visualizaCodigoReferenciaBarras);
 			Enum.TryParse<EnumProdutoPesquisa>(FrmFrenteCaixaGenerico.pdvConfiguracoes.LastOrDefault((PdvConfiguracao x) => x.PdvConfiguracaoCampoId == 15).CampoNumerico.ToString(), out FrmFrenteCaixaGenerico.pesquisarCodigoReferenciaBarras);
