@@ -1076,10 +1076,10 @@ namespace QuateTor.UI.PDV
 
 		public void PagamentoPossuiTroco(IEnumerable<Pagamento> Pagamentos)
 		{
-			decimal num = Pagamentos.Sum((Pagamento x) => x.ValorTroco);
-			if (num > 0m)
+			decimal valorTroco = Pagamentos.Sum((Pagamento x) => x.ValorTroco);
+			if (valorTroco > 0m)
 			{
-				this.frmTroco = new FrmTroco(num);
+				this.frmTroco = new FrmTroco(valorTroco);
 				this.frmTroco.ShowDialog();
 			}
 		}
@@ -1511,9 +1511,9 @@ namespace QuateTor.UI.PDV
 			{
 				return false;
 			}
-			bool flag = FrmFrenteCaixaGenerico.cfeSincronismoFinanceiroService.ObterTodosPorStatusErro().Count<CfeSincronismoFinanceiro>() > 0;
-			this.lblStatusRetaguarda.BackColor = (flag ? Color.Orange : Color.Lime);
-			return flag;
+			bool existeErroDeSincronismo = FrmFrenteCaixaGenerico.cfeSincronismoFinanceiroService.ObterTodosPorStatusErro().Count<CfeSincronismoFinanceiro>() > 0;
+			this.lblStatusRetaguarda.BackColor = (existeErroDeSincronismo ? Color.Orange : Color.Lime);
+			return existeErroDeSincronismo;
 		}
 
 		public void ImprimirCFE(string xml, bool abrirGaveta)
