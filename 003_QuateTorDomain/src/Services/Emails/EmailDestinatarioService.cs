@@ -31,11 +31,7 @@ namespace QuateTor.Domain.Services.Emails
 
             // Replaces the whole e-mail list for this recipient: existing addresses are deleted
             // before the new ones are inserted.
-            if (destinatario.Emails != null && !destinatario.Emails.Any())
-            {
-                _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(destinatario.DestinatarioId);
-            }
-            Incluir(destinatario.Emails);
+            SubstituirEmails(destinatario);
 
             return destinatario;
         }
@@ -50,11 +46,7 @@ namespace QuateTor.Domain.Services.Emails
             {
                 item.EmailDestinatarioId = emailDestinatario.DestinatarioId;
             }
-            if (emailDestinatario.Emails != null && !emailDestinatario.Emails.Any())
-            {
-                _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(emailDestinatario.DestinatarioId);
-            }
-            Incluir(emailDestinatario.Emails);
+            SubstituirEmails(emailDestinatario);
         }
 
         public void Excluir(int contadorId)
@@ -62,18 +54,15 @@ namespace QuateTor.Domain.Services.Emails
             _emailDestinatarioRepository.Excluir(contadorId);
         }
 
-        private void Incluir(IEnumerable<EmailDestinatarioItem> destinatarioEmails)
+        /// <summary>
+        /// Deletes the recipient's stored e-mails and inserts its list, so an empty list clears
+        /// them.
+        /// </summary>
+        private void SubstituirEmails(EmailDestinatario destinatario)
         {
-            // A null list leaves the stored e-mails untouched; an empty list is cleared by the caller.
-            if (destinatarioEmails == null || !destinatarioEmails.Any())
-            {
-                return;
-            }
-            // The recipient id is read from the first item, so all items must share it.
-            var emailDestinatarioId = destinatarioEmails.FirstOrDefault().EmailDestinatarioId;
-
-            _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(emailDestinatarioId);
-            _emailDestinatarioRepository.Incluir(destinatarioEmails);
+            _emailDestinatarioRepository.ExcluirTodosEmailsPorDestinatario(destinatario.DestinatarioId);
+            if (destinatario.Emails.Any())
+                _emailDestinatarioRepository.Incluir(destinatario.Emails);
         }
 
         public EmailDestinatario ObterPorEmail(string email)
