@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using QuateTor.Domain.Entities.Financeiro;
+using QuateTor.Domain.Entities.Financeiro.Arquivos;
 using QuateTor.Domain.Entities.Geral.BancoDados;
 using QuateTor.Domain.Enums;
 using QuateTor.Domain.Interfaces.Services.Financeiro;
@@ -103,7 +104,7 @@ namespace QuateTor.Tests.Integrador
         }
 
         /// <summary>The PDV's import of its remittances, as the sale screen runs it at start and after each sale.</summary>
-        private static void Importar()
+        internal static void Importar()
         {
             var empresa = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IEmpresaService>().ObterTodos().Single();
             QuateTor.UI.PDV.FrmFrenteCaixaGenerico.balancaService = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Geral.IBalancaService>();
@@ -135,6 +136,42 @@ namespace QuateTor.Tests.Integrador
             Importar();
 
             Assert.Equal("ARROZ INTEGRAL 5KG", produtos.ObterPorCodigo("1").Descricao);
+        }
+    }
+
+    public class IntegradorExclusaoTests : IClassFixture<IntegradorFixture>
+    {
+        private readonly IntegradorFixture _integrador;
+
+        public IntegradorExclusaoTests(IntegradorFixture integrador)
+        {
+            _integrador = integrador;
+        }
+
+        [Fact]
+        public void ExclusoesNoErp_ChegamAoPdv()
+        {
+            var balancas = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Geral.IBalancaService>();
+            var cartoes = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Bancarios.ICartaoClienteService>();
+            var operadores = CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.IOperadorService>();
+            new QuateTor.UI.Comum.Views.FrmLogin().ImportarDoFinanceiro();
+            _integrador.Servico.Exportar();
+            IntegradorImportacaoTests.Importar();
+            Assert.Single(balancas.ObterTodos());
+            Assert.NotEmpty(cartoes.ObterTodos());
+
+            // The ERP drops its scale and a cashier; the Integrador sends each as a delete with its code.
+            Banco.Isql(QuateTor.Domain.ValueObjects.Geral.BancoDados.ObterPorTipoBd(EnumTipoBD.Financeiro).DataBase,
+                "delete from fnc_balancas where id = 1; delete from fnc_operador_caixa where id_funcionario = 2; delete from fnc_func_vend where id = 2; " +
+                "insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (6, 3, '1', 1); insert into controle_integracao_pdv (tabela, operacao, codigo, empresa_id) values (9, 3, '2', 1);");
+            _integrador.Servico.Exportar();
+            // A wipe of the card table, as the Integrador's options send one for the products.
+            CompositionRoot.Resolve<IExportacaoPdvRemessaService>().IncluirMuitos(new[] { new ExportacaoPdvRemessa { NomeArquivo = "INTEGRADOR_FINANCEIRO", NumeroPdv = 1, Tabela = EnumTabela.CartaoCliente, Operacao = EnumOperacaoSql.DeleteAll, Texto = "" } });
+            IntegradorImportacaoTests.Importar();
+
+            Assert.Empty(balancas.ObterTodos());
+            Assert.Equal(new[] { "1" }, operadores.ObterTodos().Select(x => x.Codigo));
+            Assert.Empty(cartoes.ObterTodos());
         }
     }
 }

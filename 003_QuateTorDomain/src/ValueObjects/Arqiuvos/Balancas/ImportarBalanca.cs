@@ -75,7 +75,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Balancas
             var balancasCadastradoLista = ObterBalancasParaExclusao(ExportacaoPdvRemessas.Where(x => x.Operacao == EnumOperacaoSql.Delete));
             if (balancasCadastradoLista.Count() > 0)
                 foreach (var balancaValida in balancasCadastradoLista)
-                    _balancaService.Excluir(balancaValida.BalancaId);
+                    _balancaService.Excluir(balancaValida.Codigo);
         }
 
         /// <summary>
