@@ -134,8 +134,8 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Operadores
 
         private void ExcluirOperador(IEnumerable<ExportacaoPdvRemessa> ExportacaoPdvRemessas)
         {
-            // Delete lines carry only the trimmed code, so each record built here has just Codigo
-            // set.
+            // Delete lines carry only the trimmed code, the ERP's id, which is also the stored
+            // operator's id.
             var operadores = ObterOperadoresParaExclusao(ExportacaoPdvRemessas.Where(x => x.Operacao == EnumOperacaoSql.Delete));
 
             if (operadores.Count() > 0)
@@ -218,6 +218,7 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.Operadores
             {
                 yield return new Operador
                 {
+                    OperadorId = int.Parse(item.Texto.Trim()),
                     Codigo = item.Texto.Trim(),
                 };
             }
