@@ -145,9 +145,9 @@ namespace QuateTor.Domain.ValueObjects.Arqiuvos.CartoesClientes
 
         private void ExcluirTodosCartoesClientes(IEnumerable<ExportacaoPdvRemessa> ExportacaoPdvRemessas)
         {
-            // Only the first DeleteAll record tagged with EnumTabela.Balanca triggers the wipe;
-            // further ones change nothing.
-            var controleExclusao = ExportacaoPdvRemessas.FirstOrDefault(x => x.Operacao == EnumOperacaoSql.DeleteAll && x.Tabela == EnumTabela.Balanca);
+            // Only the first DeleteAll record tagged with EnumTabela.CartaoCliente triggers the
+            // wipe; further ones change nothing.
+            var controleExclusao = ExportacaoPdvRemessas.FirstOrDefault(x => x.Operacao == EnumOperacaoSql.DeleteAll && x.Tabela == EnumTabela.CartaoCliente);
 
             if (controleExclusao != null)
                 _cartaoClienteService.ExcluirTodos();
