@@ -75,6 +75,19 @@ namespace QuateTor.Tests.Dados.Pdv
             Assert.Equal("2", Consulta("select id from teste_versao"));
         }
 
+        [Fact]
+        public void EnvioDosXmls_ServidorQueRecusaFicaComoErro()
+        {
+            Banco.Isql(Path.Combine(_pdv.Pasta, "EMAIL.FDB"), string.Format(
+                "insert into email_configuracao (email, senha, smtp, porta, assunto, texto, caminho_xml, dia_mes_envio, tipo_envio) values ('loja@mail.example', '{0}', 'localhost', '1', 'XMLs', 'Segue', '{1}', 1, 1); " +
+                "insert into email_destinatario (email_destinatario_id, nome) values (1, 'Contador'); insert into email_destinatario_item (email_destinatario_id, email) values (1, 'contador@mail.example');",
+                Cripitrografia.Criptografar("senha"), _pdv.Pasta));
+
+            new QuateTor.UI.PDV.FrmEnviaEmilDestinatarioAutomatico(_pdv.Empresa, CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Sats.ICfeService>()).EnviarEmail(false);
+
+            Assert.Equal(EnumEmailControleStatus.Erro, CompositionRoot.Resolve<QuateTor.Domain.Interfaces.Services.Emails.IEmailControleEnvioService>().ObterTodos().Single().Status);
+        }
+
         private string Consulta(string sql)
         {
             using (var conexao = new FirebirdSql.Data.FirebirdClient.FbConnection("DataSource=localhost;User=SYSDBA;Password=masterkey;Charset=NONE;Database=" + Path.Combine(_pdv.Pasta, "PDV.FDB")))

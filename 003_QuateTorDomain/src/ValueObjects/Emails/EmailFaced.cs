@@ -80,7 +80,9 @@ namespace QuateTor.Domain.ValueObjects.Emails
                 _emailConfiguracao = EmailMontaAssuntoTexto.ObterConfiguracao(_emailConfiguracao, _mes, _ano, emailArquivo.QuantidadeDeXmlNoAnexo, _empresa);
 
                 //Enviar Email com dados especificos montados.
-                emailEnviar.Enviar(_emailConfiguracao, emailsDestinatariosParaEnvio, anexosParaEnviar);
+                var retornoEmailEnviado = emailEnviar.Enviar(_emailConfiguracao, emailsDestinatariosParaEnvio, anexosParaEnviar);
+                if (!retornoEmailEnviado.EnviadoComSucesso)
+                    throw new Exception(retornoEmailEnviado.Mensagens);
 
                 //Após Enviar o Email altera o status de Controle de E-mails para conluido
                 _emailControleEnvioService.DefinirStatusSucesso(emailControleEnvio.EmailControleEnvioId);
