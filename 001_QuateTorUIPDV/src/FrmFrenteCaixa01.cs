@@ -347,6 +347,7 @@ namespace QuateTor.UI.PDV
                 // mata processo na mão
                 ProgramaTerceiros.FecharProgramaDireto("Integrador Financeiro");
                 Close();
+                return;
             }
 
             if (trocarCliente)
