@@ -66,6 +66,11 @@ namespace QuateTor.UI.Comum.Views
         /// Filled in the constructor from the first SAT configuration returned by the SAT service.
         /// </summary>
         private string _codigoAtivacao = "";
+        /// <summary>
+        /// Set while the queue runs on the worker thread, which shares this form's services and
+        /// RetornoService, so a second run or a refresh waits for it to end.
+        /// </summary>
+        private bool _sincronizando;
         #endregion
 
         /// <summary>
@@ -112,11 +117,13 @@ namespace QuateTor.UI.Comum.Views
         /// <summary>
         /// Esta função Prepara as tarefas de sincronismo antes de realizar a tarefa de Sincronização.
         /// </summary>
-        private async void Start()
+        private async Task Start()
         {
-            // Runs the whole queue on a worker thread. The method is async void, so callers get
-            // control back at the first await, and the grids they refresh next may not yet show
-            // the result.
+            // Runs the whole queue on a worker thread, one run at a time; callers await it before
+            // refreshing the grids.
+            if (_sincronizando)
+                return;
+            _sincronizando = true;
             try
             {
                 // An exception thrown inside the task comes back at this await on the UI thread
@@ -133,6 +140,10 @@ namespace QuateTor.UI.Comum.Views
             catch (Exception ex)
             {
                 MessageBox.Show("Ocorrência:\n" + ex.Message);
+            }
+            finally
+            {
+                _sincronizando = false;
             }
         }
 
@@ -1002,7 +1013,7 @@ namespace QuateTor.UI.Comum.Views
         /// <summary>
         /// Queues only the selected record for retry and starts the worker.
         /// </summary>
-        private void TsmTentarReeinviar_Click(object sender, System.EventArgs e)
+        private async void TsmTentarReeinviar_Click(object sender, System.EventArgs e)
         {
             if (!VerificarSeFinanceiroEstaAcessivel())
                 return;
@@ -1014,15 +1025,16 @@ namespace QuateTor.UI.Comum.Views
             var cfeSincronismoNaoSincronizadaId = long.Parse(dgvNaoSincronizadas.CurrentRow.Cells["col_id"].Value.ToString());
             _cfeSincronismoFinanceiroService.AlterarStatusSincronismoParaTentarSincronizarNovamente(cfeSincronismoNaoSincronizadaId);
 
-            // The refreshes that follow can run before the background work ends, so they may still
-            // show the record in its previous state.
-            Start();
+            // The refreshes that follow run once the background work has ended.
+            await Start();
             Atualizar();
             Atualizar();
         }
 
         private void BtnAtualizar_Click(object sender, System.EventArgs e)
         {
+            if (_sincronizando)
+                return;
             Atualizar();
         }
 
@@ -1030,7 +1042,7 @@ namespace QuateTor.UI.Comum.Views
         /// Queues every row of the not-synchronized grid, i.e. all error records inside the current
         /// date range; the CurrentRow check only stops the work when the grid is empty.
         /// </summary>
-        private void TentarSincronizarNovamenteToolStripMenuItem_Click(object sender, System.EventArgs e)
+        private async void TentarSincronizarNovamenteToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             if (!VerificarSeFinanceiroEstaAcessivel())
                 return;
@@ -1044,16 +1056,17 @@ namespace QuateTor.UI.Comum.Views
                 _cfeSincronismoFinanceiroService.AlterarStatusSincronismoParaTentarSincronizarNovamente(cfeSincronismoNaoSincronizadaId);
             }
 
-            Start();
+            await Start();
             Atualizar();
-            // Blocks the UI thread for two seconds so the second refresh sees more of the
-            // background work finished.
+            // Blocks the UI thread for two seconds before the second refresh.
             System.Threading.Thread.Sleep(2000);
             Atualizar();
         }
 
         private void BtnPesquisa_Click(object sender, System.EventArgs e)
         {
+            if (_sincronizando)
+                return;
             PreencherGridNaoSincronizadas();
             PreencherGridSincronizadas();
         }
