@@ -17,9 +17,10 @@ namespace RalsaLia.Financeiro.Domain.Services.PedidosCliente
 
         #region Construtor
 
-        public PedidoClienteNotaFiscalService(IPedidoClienteNotaFiscalRepository pedidoClienteNotaFiscalRepository)
+        public PedidoClienteNotaFiscalService(IPedidoClienteNotaFiscalRepository pedidoClienteNotaFiscalRepository, IPedidoClienteRepository pedidoClienteRepository)
         {
             _pedidoClienteNotaFiscalRepository = pedidoClienteNotaFiscalRepository;
+            _pedidoClienteRepository = pedidoClienteRepository;
         }
 
         #endregion
