@@ -73,7 +73,7 @@ namespace RalsaLia.Financeiro.Domain.Services.ContasPagarReceber.APagar
             {
                 bancoContaMovimento.BancoConta = new BancoConta
                 {
-                    BancoContaId = avista.ChequeRecebido.Cheque.Conta
+                    BancoContaId = avista.CartaoMovimento.Cartao.Conta.BancoContaId
                 };
                 bancoContaMovimento.HistoricoId = historicoConfiguracao.HistoricoEntradaCartaoId;
             }
