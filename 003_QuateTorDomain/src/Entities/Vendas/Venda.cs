@@ -108,13 +108,10 @@ namespace QuateTor.Domain.Entities.Vendas
 
         public decimal ObterSomaDoValorItemComSomaDoDescontoRatiado()
         {
-            // Adds each active item's apportioned discount and surcharge to its value: 100 with -5
-            // discount and +2 surcharge gives 97, assuming the discount is stored as a negative
-            // number.
+            // Each active item's value already holds its apportioned discount and surcharge: 100
+            // with 5 discount and 2 surcharge gives 97.
             return Itens.ToList().FindAll(x => x.Ativo)
-                .Sum(x => x.ValorItem +
-                          x.ValorDescontoRatiado
-                          + x.ValorAcrescimoRatiado);
+                .Sum(x => x.ValorItem);
         }
 
         public ICollection<Pagamento> ObterPagamentosAgrupados()
