@@ -118,10 +118,9 @@ namespace QuateTor.Infra.Impressao.ValueObjects.Relatorios.Venda
                     // Invoices show series-number, whereas receipts show only the number plus any
                     // cancelled number.
                     venda.NumeroCfe = string.Format("{0}-{1}", nfce.Serie, nfce.Numero);
-                    venda.ValorBruto = nfce.Valor;
+                    venda.ValorBruto = nfce.Venda.Itens.Where(x => x.Ativo).Sum(x => x.ValorBruto);
                     venda.ValorDesconto = nfce.Venda.ObterSomaDosDescontosDosItens();
-                    // Invoices carry no surcharge, and the gross value is the same as the final
-                    // value.
+                    // Invoices carry no surcharge; the gross value is the active items' gross.
                     venda.ValorAcrescimo = 0;
                     venda.ValorCfe = nfce.Valor;
                     venda.EstaCancelado = nfce.Status.ToString().Substring(0, 3);
