@@ -11,10 +11,10 @@ namespace QuateTor.Domain.ValueObjects.SAT.Dlls
         /// </summary>
         public static bool Copiar(string marca, string caminhoDiretorioExe, string caminhoDiretorioDll)
         {
-            var files = Directory.GetFiles(Path.Combine(caminhoDiretorioDll, marca));
-
             try
             {
+                var files = Directory.GetFiles(Path.Combine(caminhoDiretorioDll, marca));
+
                 foreach (var file in files)
                 {
                     var to = Path.Combine(caminhoDiretorioExe, Path.GetFileName(file));                                       
@@ -24,8 +24,8 @@ namespace QuateTor.Domain.ValueObjects.SAT.Dlls
             }
             catch(Exception)
             {
-                // Any failed copy returns false, and files copied before it stay in the exe
-                // directory.
+                // A missing brand folder or any failed copy returns false, and files copied before
+                // it stay in the exe directory.
                 return false;
             }
           
