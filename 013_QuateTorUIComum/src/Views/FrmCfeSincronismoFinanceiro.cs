@@ -119,10 +119,8 @@ namespace QuateTor.UI.Comum.Views
         /// </summary>
         private async Task Start()
         {
-            // Runs the whole queue on a worker thread, one run at a time; callers await it before
-            // refreshing the grids.
-            if (_sincronizando)
-                return;
+            // Runs the whole queue on a worker thread; callers await it before refreshing the grids,
+            // and start none while it runs.
             _sincronizando = true;
             try
             {
@@ -1015,6 +1013,9 @@ namespace QuateTor.UI.Comum.Views
         /// </summary>
         private async void TsmTentarReeinviar_Click(object sender, System.EventArgs e)
         {
+            if (_sincronizando)
+                return;
+
             if (!VerificarSeFinanceiroEstaAcessivel())
                 return;
 
@@ -1044,6 +1045,9 @@ namespace QuateTor.UI.Comum.Views
         /// </summary>
         private async void TentarSincronizarNovamenteToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
+            if (_sincronizando)
+                return;
+
             if (!VerificarSeFinanceiroEstaAcessivel())
                 return;
 
