@@ -1026,9 +1026,8 @@ namespace QuateTor.UI.Comum.Views
             var cfeSincronismoNaoSincronizadaId = long.Parse(dgvNaoSincronizadas.CurrentRow.Cells["col_id"].Value.ToString());
             _cfeSincronismoFinanceiroService.AlterarStatusSincronismoParaTentarSincronizarNovamente(cfeSincronismoNaoSincronizadaId);
 
-            // The refreshes that follow run once the background work has ended.
+            // The refresh runs once the background work has ended.
             await Start();
-            Atualizar();
             Atualizar();
         }
 
@@ -1061,9 +1060,6 @@ namespace QuateTor.UI.Comum.Views
             }
 
             await Start();
-            Atualizar();
-            // Blocks the UI thread for two seconds before the second refresh.
-            System.Threading.Thread.Sleep(2000);
             Atualizar();
         }
 
